@@ -179,7 +179,8 @@ namespace ServerConfig
         {
             New = 0,
             Delete,
-            Properties
+            Properties,
+            Add
         }
         /// <summary>
         /// Numbering starts at 1, so 0 matches no named member.
@@ -215,6 +216,32 @@ namespace ServerConfig
             MainServer = 0,
             SatelliteServer,
             Both
+        }
+
+        /// <summary>
+        /// Status flags of the configuration file ("Create DB Status" and the like). The writers
+        /// store "1" when a step is done.
+        /// </summary>
+        public enum CreateDBStatus { Completed = 1 }
+        public enum CreateConfigStatus { Completed = 1 }
+        public enum SMTPConfigStatus { Completed = 1 }
+        public enum VaultSettingStatus { Completed = 1 }
+        public enum LicensingStatus { Completed = 1 }
+
+        /// <summary>
+        /// "File Transport Mode" of the configuration file: 0 is the local vault, 1 goes through the
+        /// auxiliary server.
+        /// </summary>
+        public enum FileTransferMode
+        {
+            Local = 0
+        }
+
+        public enum SMTP_Mode
+        {
+            SMTP_BASIC_AUTH = 0,
+            SMTP_OAUTH_APP_TOKEN,
+            SMTP_OAUTH_DELEGATED_TOKEN
         }
     }
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Collections;
 using System.Management;
 using System.Windows.Forms;
+using Shared;
 
 
 namespace ServerConfig

@@ -7,6 +7,7 @@ using System.IO;
 using ServerConfig.Nucleus_Utilities;
 using System.Reflection;
 using Microsoft.Win32;
+using Shared;
 
 namespace ServerConfig
 {

@@ -3,8 +3,8 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Nucleus_GateWay;
 using System.Data.SqlClient;
+using Shared;
 
 namespace ServerConfig
 {

@@ -9,8 +9,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Net.Mail;
 using Microsoft.Win32;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -18,12 +16,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 
 using ServerMsg;
-using DataAccess;
 using DevExpress.XtraGrid.Views.Base;
 using System.Data.SqlClient;
 using ServerConfig.SatelliteServer;
 using DevExpress.XtraGrid;
 using System.Linq;
+using Shared;
 #endregion
 namespace ServerConfig
 {

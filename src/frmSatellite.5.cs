@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Management;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using Newtonsoft.Json;
-using Wrench.membership;
-using Context = Wrench.Context;
 
 namespace ServerConfig
 {

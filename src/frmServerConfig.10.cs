@@ -5,17 +5,14 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Data;
 using Microsoft.Win32;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Columns;
-using WrenchControls;
 using System.Data.SqlClient;
 using ServerConfig.SatelliteServer;
-using ServerConfig.WrenchWorkFlow;
 using System.Text;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ServerMsg;
+using Shared;
 
 #endregion
 

@@ -10,54 +10,14 @@ using System.Net.NetworkInformation;
 using ServerMsg;
 using System.Globalization;
 using Microsoft.Win32;
-using Nucleus_GateWay.API_Service;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
+using Shared;
 #endregion
 
 namespace ServerConfig
 {
     public partial class frmServerConfig : Form
     {
-        #region Declaration
-
-        Tools oTools = new Tools();
-
-        private DevExpress.XtraGrid.GridControl gcCustomMsg;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvCustomMsg;
-        private System.Windows.Forms.ComboBox cboModuleList;
-        private DevExpress.XtraGrid.GridControl grdLicenseList;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvLicenseList;
-        private System.Windows.Forms.CheckBox chkAllowAllocatedLicense;
-        private System.Windows.Forms.TextBox txtLicense_NumberOfLicenses;
-        private System.Windows.Forms.ComboBox cmbSSLMode;
-        private System.Windows.Forms.CheckBox chkEnableAuthentication;
-        private System.Windows.Forms.TextBox txtServer_Password;
-        private System.Windows.Forms.TextBox txtSMTP_EmailAddress;
-        private System.Windows.Forms.TextBox txtSMTP_Port;
-        private System.Windows.Forms.TextBox txtSMTP_Server;
-        private System.Windows.Forms.ComboBox cmbAuthenticationProtocol;
-        private System.Windows.Forms.RadioButton rdb_SMTP_AuthUsingAuthEmailSendFromCurrentUserEmail;
-        private System.Windows.Forms.RadioButton rdb_SMTP_AuthSendUsingCurrentUserEmail;
-        private System.Windows.Forms.RadioButton rdb_SMTP_AuthSendUsingAuthEmail;
-        private System.Windows.Forms.CheckBox chkSMTPDefaultProtocol;
-        private System.Windows.Forms.TextBox txtClientSecretValue;
-        private System.Windows.Forms.TextBox txtLoginUrl;
-        private System.Windows.Forms.TextBox txtDirectoryTenantId;
-        private System.Windows.Forms.TextBox txtReplyUrl;
-        private System.Windows.Forms.TextBox txtApplicationClientId;
-        private System.Windows.Forms.RadioButton rdb_OAth_SendEmailFromCurrentUsersEmail;
-        private System.Windows.Forms.RadioButton rdb_OAth_SendEmailFromAuthEmail;
-        private System.Windows.Forms.RadioButton rdbDelegatedAuth;
-        private System.Windows.Forms.RadioButton rdbAppOnlyAuth;
-
-        private System.Data.DataSet oDsModules = null;
-        private System.Data.DataSet oDsMessages = null;
-        private System.Data.DataSet oDsLicense = null;
-
-        private System.Data.DataSet oDsConfig = null;
-
-        #endregion
-
         #region Methods
 
         private void FillMessages(System.Data.DataSet oDsTemp, int iSelModule)

@@ -3,35 +3,23 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Wrench_Shared;
 using System.Management;
 using System.IO;
 using System.Data.SqlClient;
-using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Office.Interop.Word;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using System.Xml.XPath;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.ServiceProcess;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Timers;
-using MailBee.Mime;
-using MailBee.SmtpMail;
-using WrenchW3.Messages;
 
 using System.Net.Mail;
-using WrenchW3.ValidationTypes;
 using System.Globalization;
 using Newtonsoft.Json;
-using Wrench_DataContract;
-using Wrench_BizLogic;
 using ServerMsg;
 using Newtonsoft.Json.Linq;
 using System.Net.NetworkInformation;
+using Shared;
 
 namespace ServerConfig
 {
@@ -138,7 +126,7 @@ namespace ServerConfig
 
                 string sNativeConnectionString = string.Empty;
 
-                if (Wrench_Shared.Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sNativeConnectionString, oTools.ConfigurationFileName, ref sErrCode) == 1)
+                if (Shared.Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sNativeConnectionString, oTools.ConfigurationFileName, ref sErrCode) == 1)
                 {
                     // If decryption does not return 1, the still-encrypted text is used as the
                     // connection string.

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.ServiceProcess;
 using System.Data.SqlClient;
-using CSRedCrypt;
 using System.Management;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -12,6 +11,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using ServerMsg;
 using System.Globalization;
 using System.Net.Mail;
+using Shared;
 
 namespace ServerConfig
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Shared;
-using Nucleus_GateWay;
 using ServerMsg;
 using Wdoc = Utilities.DocumentTools;
 using ReturnCode_Nucleus = Shared.NucleusEnumerators.ReturnCode_Nucleus;
@@ -15,12 +14,7 @@ using System.Net.Sockets;
 using System.IO;
 using System.Management;
 using System.ServiceProcess;
-using WrenchCAD_Server;
-using WrenchCAD_Customization;
-using NucleusProvider;
 using System.Web.Services;
-using Wrench_BizLogic;
-using Wrench_Shared;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -293,7 +287,7 @@ namespace ServerConfig
 
                 NotificationResponse objNotificationResponse = new NotificationResponse();
                 int sIntServerID = GetNativeServerID();
-                Nucleus_GateWay.Nucleus_GateWay ng = new Nucleus_GateWay.Nucleus_GateWay(sIntServerID);
+                Nucleus_GateWay ng = new Nucleus_GateWay(sIntServerID);
                 // This token is generated for "ADMIN", while the OTP request names
                 // roTools.LoginName.
                 string sCurrToken = ng.GenerateToken(sIntServerID.ToString(), "-1", "ADMIN", ng.GetMachineIp());

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using Newtonsoft.Json;
+using Shared;
 
 namespace ServerConfig
 {

@@ -12,23 +12,15 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
-using wclCommon;
 using Utilities;
 using Shared;
-using SPC;
-using WRTS006;
 using System.Configuration;
-using MailBee.SmtpMail;
-using WrenchSettingsTransfer;
 using OS = System.OperatingSystem;
-using Operating_Systems = Wrench.NET.OSInformation.Native.OperatingSystems;
 using ServerConfig.SatelliteServer;
 using DevExpress.XtraNavBar;
 using System.Linq;
 using System.ComponentModel;
-using g = Shared.Globals_WrenchGateway;
 using System.Data.OleDb;
-using Microsoft.Office.Interop.Word;
 using ServerMsg;
 
 #endregion

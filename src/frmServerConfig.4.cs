@@ -8,34 +8,20 @@ using System.Net.Sockets;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 
-using DevExpress.XtraTreeList.Helpers;
 
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using System.IO;
-using Nucleus;
-using DevExpress.Data.Helpers;
 
 using System.Management;
 using System.Xml.Xsl;
+using Shared;
 
-using Microsoft.Office.Interop;
-using Microsoft.Office.Interop.Word;
-using Wrench;
-using Search;
 
-using MailBee.ImapMail;
-using MailBee.Mime;
-using MailBee.AntiSpamMail;
-using MailBee;
-using MailBee.SmtpMail;
 
-using MailBee.NewsMail;
 namespace ServerConfig
 {
 	public partial class frmServerConfig: System.Windows.Forms.Form

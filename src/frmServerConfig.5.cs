@@ -4,29 +4,11 @@ using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using ServerMsg;
-using Wrench.Logging;
+using Shared;
 namespace ServerConfig
 {
     public partial class frmServerConfig : Form
     {
-        Tools oTools;
-        private ListView lstComponents;
-        private DataGrid dgSatelliteServer;
-        private TextBox txtCreateConfig_InitialCatelog;
-        private TextBox txtCreateConfig_DataSource;
-        private TextBox txtCreateConfig_Password;
-        private TextBox txtCreateConfig_LoginName;
-        private NumericUpDown nudTimeOutVIPUser;
-        private NumericUpDown nudTimeOutNormalUser;
-        private NumericUpDown nudFrequencyOfScheduler;
-        private TextBox txtProxyUserName;
-        private TextBox txtProxyPassword;
-        private TextBox txtProxyURL;
-        private ComboBox cmbAuthentication;
-        private NumericUpDown numericupdownMaximumPoolSize;
-        private NumericUpDown numericupdownMinimumPoolSize;
-        private CheckBox chkEnableMaxPoolSize;
-        private DataSet oDsComponents;
         private void FillComponentDetails()
         {
             try
@@ -50,7 +32,7 @@ namespace ServerConfig
                             + " FROM CONFIG_INTEGRATION";
                 try
                 {
-                    // If the query fails, oDsComponents keeps its previous value, which is null on
+                    // If the query fails, oDsComponents keeps its previous value, which is empty on
                     // the first call, so the list falls back to showing every module unchecked.
                     oDsComponents = GetData(sConnectionString, sQry);
                 }

@@ -10,6 +10,7 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
 using ServerConfig.SatelliteServer;
+using Shared;
 
 namespace ServerConfig
 {

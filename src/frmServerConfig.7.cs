@@ -12,9 +12,9 @@ using System.IO;
 using System.Management; // Need to add Reference
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using WrenchASP.CommonFunctions;
 using ServerMsg;
 using ServerConfig.SatelliteServer;
+using Shared;
 namespace ServerConfig
 {
     /// <summary>

@@ -11,15 +11,10 @@ using System.Globalization;
 using DevExpress.XtraGrid.Columns;
 using System.Security.Cryptography;
 
-using IriEmail;
 using ServerMsg;
-using Util;
-using Nucleus;
-using Nucleus.ServerGeneral;
 using ServerConfig.SatelliteServer;
 using App = System.Windows.Forms.Application;
-using WinNT32Native;
-using WinNTLib;
+using Shared;
 
 namespace ServerConfig
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 using System.IO;
+using Shared;
 namespace ServerConfig
 {
 	/// <summary>

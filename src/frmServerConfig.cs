@@ -12,19 +12,15 @@ namespace ServerConfig
     using ServerConfig.Utilities;
 
     using ServerMsg;
-    using Nucleus_GateWay;
     using Shared;
     using DevExpress.XtraNavBar;
     using System.Data.SqlClient;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
-    using MailBee.Mime;
     using DevExpress.XtraGrid.Views.Grid;
 
     using Microsoft.Win32;
     using System.Management;
-    using Wrench_BizLogic;
-    using Wrench_DataContract;
     using System.Linq;
     using System.Collections.Generic;
 
@@ -61,7 +57,6 @@ namespace ServerConfig
         private bool IsLicensing_Completed = false;
         private bool IsPostBack = false;
         private bool IsViewerSetting_Completed = false;
-        private Wrench_Shared.CBaton oBaton = new Wrench_Shared.CBaton();
         private DevExpress.XtraNavBar.NavBarControl navBarControlCM;
         private DevExpress.XtraNavBar.NavBarGroup ccc;
         private DevExpress.XtraNavBar.NavBarItem navBarItemSMTP;

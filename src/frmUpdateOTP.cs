@@ -4,13 +4,13 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Word = Microsoft.Office.Interop.Word;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using System.Web;
 using ServerConfig.Utilities;
 using ServerMsg;
+using Shared;
 
 namespace ServerConfig
 {

@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Management;
+using Shared;
+
+namespace ServerConfig
+{
+    /// <summary>
+    /// Helpers shared by the forms: filling a Tools from the settings file, tokens for the web
+    /// services, and this machine's identity (IP, MAC ids).
+    /// </summary>
+    public class CommonFunctions
+    {
+        /// <summary>
+        /// Local temporary folder; ends with a separator so a file name can be appended.
+        /// </summary>
+        public static string sTempFolder = Path.Combine(Path.GetTempPath(), "ServerConfig") + Path.DirectorySeparatorChar;
+
+        // The login the tool acts as; frmLogin admits only the admin group and keeps no name.
+        private const string sAdminLoginName = "ADMIN";
+
+        // Token and IP helpers come from the gateway, built once per instance.
+        private Nucleus_GateWay oGateWay = null;
+        private int iNativeServerID = 0;
+
+        private Nucleus_GateWay GateWay
+        {
+            get
+            {
+                if (oGateWay == null)
+                    oGateWay = new Nucleus_GateWay(-1);
+                return oGateWay;
+            }
+        }
+
+        /// <summary>
+        /// Fills roTools from the settings file: connection string, Native and LoginName.
+        /// </summary>
+        /// <returns>1 on success; -1 with rsErr = M_148 when the program is not configured yet (no
+        /// settings file, or no database connection saved in it), -1 with the reason otherwise.</returns>
+        public int InitiliseTools(ref Tools roTools, ref string rsErr)
+        {
+            int iRet = -1;
+            string sValue = string.Empty;
+            string sPlain = string.Empty;
+            string sErr = string.Empty;
+
+            try
+            {
+                if (roTools == null)
+                    roTools = new Tools();
+
+                if (!File.Exists(roTools.ConfigurationFileName))
+                {
+                    rsErr = ServerMsg.MsgManager.GetMessage("M_148");
+                    return -1;
+                }
+
+                iRet = Tools.ReadConfigData(roTools.ConfigAppName, "Native DB Connect String", ref sValue, roTools.ConfigurationFileName, ref sErr);
+                if (iRet == -1)
+                {
+                    rsErr = ServerMsg.MsgManager.GetMessage("M_148");
+                    return -1;
+                }
+                if (iRet != 1)
+                    throw new Exception(sErr);
+                if (Cryptography.Decrypt_String(sValue, ref sPlain, ref sErr) != 1)
+                    throw new Exception(sErr);
+
+                roTools.SetConnectionString();
+                roTools.LoginName = sAdminLoginName;
+                iRet = 1;
+            }
+            catch (Exception Ex)
+            {
+                rsErr = Ex.Message;
+                iRet = -1;
+            }
+            return iRet;
+        }
+
+        /// <summary>
+        /// First address of this host (see Nucleus_GateWay.GetMachineIp).
+        /// </summary>
+        public string GetMachineIp()
+        {
+            return GateWay.GetMachineIp();
+        }
+
+        /// <summary>
+        /// Token for the web services (see Nucleus_GateWay.GenerateToken).
+        /// </summary>
+        public string GenerateToken(string sServerID, string sLoginId, string sLoginName, string sWorkStationId)
+        {
+            return GateWay.GenerateToken(sServerID, sLoginId, sLoginName, sWorkStationId);
+        }
+
+        /// <summary>
+        /// Token for the satellite web service: the native server id, login id -1, the admin login
+        /// and this machine's IP.
+        /// </summary>
+        public string CreateToken()
+        {
+            return GenerateToken(GetNativeServerID().ToString(), "-1", sAdminLoginName, GetMachineIp());
+        }
+
+        /// <summary>
+        /// Token for calls made where no database login exists yet: server id -1, login id -1, the
+        /// licence's MAC id as the login name and this machine's IP. Throws when the licence
+        /// cannot be read.
+        /// </summary>
+        public string CreateTokenFromLicenseFile(string vsLicenseFileName)
+        {
+            string sErr = string.Empty;
+            string sMACID = string.Empty;
+            string sDecryptFileName = sTempFolder + "WrenchLICToken.LIC";
+            DataSet dsXML = new DataSet();
+
+            try
+            {
+                if (!File.Exists(vsLicenseFileName))
+                    throw new Exception("Please upload a valid License file.");
+                if (!Directory.Exists(sTempFolder))
+                    Directory.CreateDirectory(sTempFolder);
+
+                if (Cryptography.Decrypt_File(vsLicenseFileName, sDecryptFileName, ref sErr) < 1)
+                    throw new Exception(sErr);
+                dsXML.ReadXml(sDecryptFileName);
+
+                // Key_Field holds the key's number (text or int, depending on how the XML was read).
+                foreach (DataRow dr in dsXML.Tables[0].Rows)
+                {
+                    if (dr["Key_Field"].ToString() == ((int)Enumerators.LicenseDataKeys.MACID).ToString())
+                    {
+                        if (Cryptography.Decrypt_String(dr["Value_Field"].ToString(), "LICENSE_KEY_PLACEHOLDER", ref sMACID, ref sErr) != 1)
+                            throw new Exception(sErr);
+                        break;
+                    }
+                }
+                sMACID = sMACID.Replace("\0", "");
+                if (sMACID.Length == 0)
+                    throw new Exception("Please upload a valid License file.");
+            }
+            finally
+            {
+                if (File.Exists(sDecryptFileName))
+                    File.Delete(sDecryptFileName);
+            }
+
+            return GenerateToken("-1", "-1", sMACID, GetMachineIp());
+        }
+
+        /// <summary>
+        /// Fills the list with the MAC ids of this machine (WMI form AA:BB:CC:DD:EE:FF), each once;
+        /// these decide which servers count as local. rsErr is filled on failure.
+        /// </summary>
+        public void GetMACIDsForServerCreation(ref List<string> rlstMacIDs, ref string rsErr)
+        {
+            try
+            {
+                if (rlstMacIDs == null)
+                    rlstMacIDs = new List<string>();
+
+                ManagementClass oMgmt = new ManagementClass("Win32_NetworkAdapterConfiguration");
+                foreach (ManagementObject oObj in oMgmt.GetInstances())
+                {
+                    if (oObj["MACAddress"] != null && !rlstMacIDs.Contains(oObj["MACAddress"].ToString()))
+                        rlstMacIDs.Add(oObj["MACAddress"].ToString());
+                }
+            }
+            catch (Exception Ex)
+            {
+                rsErr = Ex.Message;
+            }
+        }
+
+        public void UrlIsValid(string sUrl, ref string sErr, bool bIsWebAPI)
+        {
+            throw new NotImplementedException("Satellite servers");
+        }
+
+        public void ValidateSatelliteServer(string sUrl, ref string sErr)
+        {
+            throw new NotImplementedException("Satellite servers");
+        }
+
+        public string BrowsePathForMainServer(int iSelectFilesAlso)
+        {
+            throw new NotImplementedException("Satellite servers");
+        }
+
+        public string BrowsePathFromSatelliteServer(int iSelectFilesAlso, string sServerURL)
+        {
+            throw new NotImplementedException("Application server: stand-in, clients, custom messages, remote vault browsing, module licences");
+        }
+
+        // NATIVE_SERVER_ID of the native database, read once per instance; 1 when it cannot be
+        // read, as the login does.
+        private int GetNativeServerID()
+        {
+            if (iNativeServerID > 0)
+                return iNativeServerID;
+
+            Tools oTools = new Tools();
+            DataSet oDs = new DataSet();
+            string sErr = string.Empty;
+            int iServerID = 0;
+
+            oTools.SetConnectionString();
+            if (oTools.GetData(oTools.Native, new string[] { "*,SELECT NATIVE_SERVER_ID FROM SYS_CONFIG" }, ref oDs, ref sErr) == 1
+                && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
+                int.TryParse(oDs.Tables[0].Rows[0]["NATIVE_SERVER_ID"].ToString(), out iServerID);
+
+            iNativeServerID = iServerID < 1 ? 1 : iServerID;
+            return iNativeServerID;
+        }
+    }
+}
