@@ -884,7 +884,7 @@ namespace ServerConfig
             this.btnRunDbScript.TabIndex = 2;
             this.btnRunDbScript.Text = "Run Script";
             this.btnRunDbScript.UseVisualStyleBackColor = true;
-            this.btnRunDbScript.Click += new System.EventHandler(this.btnRunDbScript_Click);
+            this.btnRunDbScript.Click += new System.EventHandler(this.btnRunScript_Click);
             // 
             // groupBox25
             // 

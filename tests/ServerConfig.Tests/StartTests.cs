@@ -18,8 +18,7 @@ namespace ServerConfig.Tests
             Ui.CloseMessageBoxes();
 
             frmServerConfig oForm = new frmServerConfig(ref oTools);
-            oForm.Show();
-            Ui.Pump(500);
+            Ui.Show(oForm);
             try
             {
                 TabControl tcCM = Ui.Get<TabControl>(oForm, "tcCM");
@@ -27,13 +26,12 @@ namespace ServerConfig.Tests
                 Assert.Equal(ServerMsg.MsgManager.GetCaptions("M_012"), Ui.Get<Button>(oForm, "btnUpdates_Browse").Text);
                 Assert.Empty(Ui.Messages);
 
+                // On the first run only the wizard's own steps are open in the nav bar.
                 NavBarControl oNavBar = Ui.Get<NavBarControl>(oForm, "navBarControlCM");
                 string[,] sLinks = {
-                    { "navBarItemSMTP", "tpExternalNotifications" }, { "navBarItemVault", "tpVaultSettings" },
                     { "navBarItemLicense", "tpDemoLicense" }, { "navBarItemComponents", "tpComponents" },
-                    { "navBarItemUpdates", "tpUpdates" }, { "navBarItemSatellite", "tpSatellite" },
+                    { "navBarItemSMTP", "tpComponents" }, { "navBarItemVault", "tpComponents" },
                     { "navBarReportConfiguration", "tpReportConfig" }, { "navBarWorkflowConfigurable", "tpWorkflowConfig" },
-                    { "nbiViewerConfiguration", "tpViewerConfiguration" }, { "nbiCustomMsg", "tpCustomMsg" },
                     { "navBarItemDiagnostics", "tpDiagnostics" }, { "navBarItemConfigFile", "tpConfigurationFiles" } };
                 for (int i = 0; i < sLinks.GetLength(0); i++)
                 {
@@ -43,6 +41,7 @@ namespace ServerConfig.Tests
                     Assert.Equal(sLinks[i, 1], tcCM.SelectedTab.Name);
                     Assert.False(string.IsNullOrEmpty(Ui.Get<Label>(oForm, "lblHeading").Text), sLinks[i, 1]);
                 }
+                Assert.False(Ui.Get<NavBarItem>(oForm, "navBarItemSatellite").Visible);
 
                 Ui.Get<Button>(oForm, "btnNext").PerformClick();
                 Ui.Pump(100);

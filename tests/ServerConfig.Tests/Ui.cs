@@ -37,6 +37,14 @@ namespace ServerConfig.Tests
             oCloser.Start();
         }
 
+        /// <summary>Shows the form and activates it, as a window manager does (Xvfb has none).</summary>
+        public static void Show(Form oForm)
+        {
+            oForm.Show();
+            Call(oForm, "OnActivated", EventArgs.Empty);
+            Pump(300);
+        }
+
         public static void Pump(int iMilliseconds = 200)
         {
             DateTime dtEnd = DateTime.Now.AddMilliseconds(iMilliseconds);

@@ -1,0 +1,71 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+
+namespace ServerConfig.Tests
+{
+    /// <summary>
+    /// Starts a stand-in program from stubs/ (built with the solution) on a free port of 127.0.0.1,
+    /// waits until it listens, and ends it on Dispose.
+    /// </summary>
+    public class StandIn : IDisposable
+    {
+        public readonly int Port;
+        public readonly string DataDir;
+        private readonly Process oProcess;
+
+        public StandIn(string sProject, string sExe, string sArgs)
+        {
+            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
+            oProbe.Start();
+            Port = ((IPEndPoint)oProbe.LocalEndpoint).Port;
+            oProbe.Stop();
+            DataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataDir);
+
+            string sPath = Path.Combine(RepoRoot, "stubs", sProject, "bin", "Debug", "net48", sExe);
+            oProcess = Process.Start(new ProcessStartInfo("mono", "\"" + sPath + "\" --port " + Port + " " + sArgs.Replace("{data}", DataDir))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            string sLine = oProcess.StandardOutput.ReadLine();
+            if (sLine == null || !sLine.Contains("listening"))
+                throw new Exception(sExe + " did not start: " + sLine);
+        }
+
+        public static string RepoRoot
+        {
+            get
+            {
+                string sDir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(sDir, "ServerConfig.sln")))
+                    sDir = Path.GetDirectoryName(sDir.TrimEnd(Path.DirectorySeparatorChar));
+                return sDir;
+            }
+        }
+
+        public void Dispose()
+        {
+            try { oProcess.Kill(); oProcess.WaitForExit(5000); } catch { }
+            try { Directory.Delete(DataDir, true); } catch { }
+        }
+    }
+
+    /// <summary>The SQL Server stand-in, login sa with password Passw0rd.</summary>
+    public class SqlServerStandIn : StandIn
+    {
+        public const string Login = "sa", Password = "Passw0rd";
+
+        public SqlServerStandIn() : base("SqlServer", "SqlServer.exe", "--data {data} --login " + Login + " --password " + Password) { }
+
+        public string DataSource { get { return "127.0.0.1," + Port; } }
+
+        public string ConnectionString(string sCatalog)
+        {
+            return "Data Source=" + DataSource + ";user id=" + Login + ";password=" + Password + ";" + (sCatalog == null ? "" : "Initial Catalog=" + sCatalog + ";");
+        }
+    }
+}
