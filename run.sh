@@ -9,6 +9,9 @@ data="${DATA_DIR:-$PWD/.run}"
 mkdir -p "$data/sql"
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe --port 1433 --data "$data/sql" &
 pids=$!
+mono stubs/AppServer/bin/Debug/net48/AppServer.exe --port 8085 --root "$data" \
+    --db "Data Source=127.0.0.1;Initial Catalog=WrenchEPC;User ID=sa;Password=Passw0rd" &
+pids="$pids $!"
 trap 'kill $pids 2>/dev/null' EXIT
 sleep 2
 if [ -n "$DISPLAY" ]; then

@@ -191,9 +191,20 @@ namespace ServerConfig
             throw new NotImplementedException("Satellite servers");
         }
 
+        /// <summary>
+        /// Lets the user pick a folder (and, with iSelectFilesAlso 1, a file) on the server at
+        /// sServerURL through its file service; "" when nothing was picked.
+        /// </summary>
         public string BrowsePathFromSatelliteServer(int iSelectFilesAlso, string sServerURL)
         {
-            throw new NotImplementedException("Application server: stand-in, clients, custom messages, remote vault browsing, module licences");
+            using (frmOpenFileDialog oDialog = new frmOpenFileDialog())
+            {
+                oDialog.DisplayMessage = "Select a path from the server " + sServerURL;
+                oDialog.AuxiliaryServerURL = sServerURL;
+                oDialog.SelectFilesAlso = iSelectFilesAlso;
+                oDialog.ShowDialog();
+                return oDialog.DirectoryName;
+            }
         }
 
         // NATIVE_SERVER_ID of the native database, read once per instance; 1 when it cannot be

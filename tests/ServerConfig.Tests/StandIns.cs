@@ -68,4 +68,15 @@ namespace ServerConfig.Tests
             return "Data Source=" + DataSource + ";user id=" + Login + ";password=" + Password + ";" + (sCatalog == null ? "" : "Initial Catalog=" + sCatalog + ";");
         }
     }
+
+    /// <summary>The application server stand-in, reading the database through the SQL Server stand-in.</summary>
+    public class AppServerStandIn : StandIn
+    {
+        public AppServerStandIn(string sConnectionString) : base("AppServer", "AppServer.exe", "--root {data} --db \"" + sConnectionString + "\"") { }
+
+        public string Url(string sPage)
+        {
+            return "http://127.0.0.1:" + Port + "/" + sPage;
+        }
+    }
 }
