@@ -505,14 +505,16 @@ namespace ServerConfig
                 if (cmbAuthenticationProtocol.SelectedIndex == 0)
                     form.iAuthMode = (int)Enumerators.SMTP_Mode.SMTP_BASIC_AUTH;
 
-                // App-only and delegated token modes both pass the client id, the tenant id and
-                // the secret. Delegated mode also passes the reply and login URLs.
+                // App-only and delegated token modes both pass the client id, the tenant id, the
+                // secret and the login URL (the sign-in service). Delegated mode also passes the
+                // reply URL.
                 if (cmbAuthenticationProtocol.SelectedIndex == 1 && rdbAppOnlyAuth.Checked)
                 {
                     form.iAuthMode = (int)Enumerators.SMTP_Mode.SMTP_OAUTH_APP_TOKEN;
                     form.ClientId = txtApplicationClientId.Text;
                     form.TenantId = txtDirectoryTenantId.Text;
                     form.CLIENT_SECRET = txtClientSecretValue.Text;
+                    form.LOGIN_URL = txtLoginUrl.Text;
                 }
                 //'Delegated Authentication
                 if (cmbAuthenticationProtocol.SelectedIndex == 1 && rdbDelegatedAuth.Checked)

@@ -13,8 +13,8 @@
 // Defaults: --port 8085; --root the current folder (base of paths that are not rooted); without --db the
 //           database calls fail with "No database: start with --db".
 // It prints one line "AppServer stand-in listening on http://127.0.0.1:<port>/" when it accepts calls.
-// Not yet (issue 6, "Mail: settings, test mail, notification mail"): the OAuth app-only test mail's token
-// endpoint and EWS-like endpoint.
+// It also stands in for the sign-in service and Exchange of the OAuth app-only test mail (Mail.cs): a POST
+// to <any prefix>/<tenant>/oauth2/v2.0/token, and a SOAP body in the EWS messages namespace.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -69,7 +69,17 @@ namespace AppServerStandIn
                 string sBody;
                 using (var oReader = new StreamReader(oCtx.Request.InputStream, Encoding.UTF8))
                     sBody = oReader.ReadToEnd();
-                if (oCtx.Request.Headers["SOAPAction"] != null || (oCtx.Request.ContentType ?? "").StartsWith("text/xml"))
+                if (oCtx.Request.Url.AbsolutePath.EndsWith("/oauth2/v2.0/token"))
+                {
+                    sType = "application/json; charset=utf-8";
+                    sOut = Mail.Token(sBody, ref iStatus);
+                }
+                else if (sBody.Contains(Mail.EwsNs))
+                {
+                    sType = "text/xml; charset=utf-8";
+                    sOut = Mail.CreateItem(oCtx.Request.Headers["Authorization"], sBody, ref iStatus);
+                }
+                else if (oCtx.Request.Headers["SOAPAction"] != null || (oCtx.Request.ContentType ?? "").StartsWith("text/xml"))
                 {
                     sType = "text/xml; charset=utf-8";
                     sOut = SoapAnswer(sBody, ref iStatus);
