@@ -12,6 +12,8 @@ pids=$!
 mono stubs/AppServer/bin/Debug/net48/AppServer.exe --port 8085 --root "$data" \
     --db "Data Source=127.0.0.1;Initial Catalog=WrenchEPC;User ID=sa;Password=Passw0rd" &
 pids="$pids $!"
+/usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 &
+pids="$pids $!"
 trap 'kill $pids 2>/dev/null' EXIT
 sleep 2
 if [ -n "$DISPLAY" ]; then

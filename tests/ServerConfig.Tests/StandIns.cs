@@ -79,4 +79,53 @@ namespace ServerConfig.Tests
             return "http://127.0.0.1:" + Port + "/" + sPage;
         }
     }
+
+    /// <summary>
+    /// An SMTP server (Debian's python3-aiosmtpd) on a free port of 127.0.0.1; Printed is what it printed of
+    /// the messages it received.
+    /// </summary>
+    public class SmtpServer : IDisposable
+    {
+        public readonly int Port;
+        private readonly Process oProcess;
+        private readonly System.Text.StringBuilder oPrinted = new System.Text.StringBuilder();
+
+        public SmtpServer()
+        {
+            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
+            oProbe.Start();
+            Port = ((IPEndPoint)oProbe.LocalEndpoint).Port;
+            oProbe.Stop();
+            oProcess = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + Port)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            oProcess.OutputDataReceived += (s, e) => { lock (oPrinted) oPrinted.AppendLine(e.Data); };
+            oProcess.BeginOutputReadLine();
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", Port)) return; }
+                catch (SocketException) { System.Threading.Thread.Sleep(100); }
+            }
+            throw new Exception("aiosmtpd did not start");
+        }
+
+        /// <summary>What it printed, once it holds sText (or after 5 s).</summary>
+        public string Printed(string sText)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                lock (oPrinted)
+                    if (oPrinted.ToString().Contains(sText)) break;
+                System.Threading.Thread.Sleep(100);
+            }
+            lock (oPrinted) return oPrinted.ToString();
+        }
+
+        public void Dispose()
+        {
+            try { oProcess.Kill(); oProcess.WaitForExit(5000); } catch { }
+        }
+    }
 }
