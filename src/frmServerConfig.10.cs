@@ -712,7 +712,8 @@ namespace ServerConfig
                     // When the current value decrypts to something other than the two known modes,
                     // the method refuses to overwrite it. A value that fails to decrypt is
                     // overwritten.
-                    iRetVal = Cryptography.Decrypt_String(sLicMode, sKey, ref sLicMode, ref rsErr);
+                    // So is an empty one: no mode has been recorded yet.
+                    iRetVal = sLicMode.Length == 0 ? -1 : Cryptography.Decrypt_String(sLicMode, sKey, ref sLicMode, ref rsErr);
                     if (iRetVal == 1)
                     {
                         sLicMode = sLicMode.Replace("\0", "");
