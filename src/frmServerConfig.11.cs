@@ -608,7 +608,7 @@ namespace ServerConfig
                 if (selectedRowHandles.Length == 1)
                 {
                     int.TryParse(((DevExpress.XtraGrid.Views.Grid.GridView)grdLicenseList.FocusedView).GetDataRow(selectedRowHandles[0])["ORIGIN_TYPE"].ToString(), out iLib);
-                    MyRow = ((DevExpress.XtraGrid.Views.Base.ColumnView)grdLicenseList.FocusedView).GetDataRow(((DevExpress.XtraGrid.Views.Base.ColumnView)grdLicenseList.FocusedView).GetSelectedRows()[iLib]);
+                    MyRow = ((DevExpress.XtraGrid.Views.Base.ColumnView)grdLicenseList.FocusedView).GetDataRow(((DevExpress.XtraGrid.Views.Base.ColumnView)grdLicenseList.FocusedView).GetSelectedRows()[0]);
 
                     if (oDsLicense != null && oDsLicense.Tables.Count > 0)
                     {
