@@ -16,18 +16,26 @@ namespace ServerConfig.Tests
     public static class Ui
     {
         public static readonly List<string> Messages = new List<string>();
+        private static readonly Dictionary<string, Action<Form>> dAnswers = new Dictionary<string, Action<Form>>();
         private static Timer oCloser;
 
         /// <summary>Starts closing every message box that opens, from now on, and forgets earlier ones.</summary>
         public static void CloseMessageBoxes()
         {
             Messages.Clear();
+            dAnswers.Clear();
             if (oCloser != null) return;
             oCloser = new Timer { Interval = 50 };
             oCloser.Tick += (s, e) =>
             {
                 foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    Action<Form> fAnswer;
+                    if (oForm.Visible && dAnswers.TryGetValue(oForm.GetType().Name, out fAnswer))
+                    {
+                        dAnswers.Remove(oForm.GetType().Name);
+                        oForm.BeginInvoke(fAnswer, oForm);
+                    }
                     if (oForm.GetType().Name != "MessageBoxForm") continue;
                     FieldInfo oText = oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Messages.Add(oText != null ? (string)oText.GetValue(oForm) : oForm.Text);
@@ -35,6 +43,26 @@ namespace ServerConfig.Tests
                 }
             };
             oCloser.Start();
+        }
+
+        /// <summary>Answers the next window of this type, once it shows, with fAnswer (from the message loop, while
+        /// message boxes are being closed).</summary>
+        public static void Answer(string sFormType, Action<Form> fAnswer)
+        {
+            dAnswers[sFormType] = fAnswer;
+        }
+
+        /// <summary>Picks sPath in the next file dialog (Mono's dialog form), as a user types it and presses Open.</summary>
+        public static void OpenFile(string sPath)
+        {
+            Answer("DialogForm", f =>
+            {
+                object oDialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                FieldInfo oName = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo oOpen = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
+                ((ComboBox)oName.GetValue(oDialog)).Text = sPath;
+                ((Button)oOpen.GetValue(oDialog)).PerformClick();
+            });
         }
 
         /// <summary>Shows the form and activates it, as a window manager does (Xvfb has none).</summary>
