@@ -176,7 +176,7 @@ namespace ServerConfig
             {
                 if(! Tag.ToString().Equals(string.Empty))
                 {
-                    Hide();
+                    Close();
                 }
             }
         }
@@ -198,6 +198,9 @@ namespace ServerConfig
         /// <param name="e">Arguments for the event.</param>
         private void frmOpenFileDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Shown with ShowDialog it closes, which gives back the windows ShowDialog disabled
+            // (a hidden modal dialog leaves them disabled under Mono); shown modeless it only hides.
+            if (Modal) return;
             e.Cancel = true;
             Hide();
         }
@@ -239,7 +242,7 @@ namespace ServerConfig
         /// <param name="e">Arguments for the event.</param>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Hide();
+            Close();
         }
 
         /// <summary>
@@ -440,7 +443,7 @@ namespace ServerConfig
                     return;
 
                  sDirectoryName = tvSystem.SelectedNode.Tag.ToString();
-                Hide();
+                Close();
             }
             catch
             {
