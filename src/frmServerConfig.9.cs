@@ -696,8 +696,8 @@ namespace ServerConfig
                     {
                         sSelectedFile = myDialog.FileName;
                         // The application path is the folder of the XML file, with its trailing
-                        // backslash. The component DLLs are expected beside it.
-                        sAppPath = sSelectedFile.Substring(0, sSelectedFile.LastIndexOf("\\") + 1);
+                        // separator ('/' where the dialog gives one). The component DLLs are expected beside it.
+                        sAppPath = sSelectedFile.Substring(0, sSelectedFile.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                         if (!System.IO.File.Exists(sSelectedFile))
                             throw new Exception(ServerMsg.MsgManager.GetMessage("M_040"));
 
