@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using Shared;
 
@@ -37,7 +38,13 @@ namespace ServerConfig
         /// </summary>
         private DataTable SearchGenealogy(string vsText)
         {
-            throw new NotImplementedException("Vault, components, watch folders, viewer");
+            DataTable oDt = new DataTable("GENEALOGY");
+            using (SqlDataAdapter oDa = new SqlDataAdapter("SELECT GENO_KEY, GENEALOGY_STRING FROM GENEALOGY WHERE GENEALOGY_STRING LIKE @TEXT ORDER BY GENEALOGY_STRING", oTools.ConnectionString))
+            {
+                oDa.SelectCommand.Parameters.AddWithValue("@TEXT", "%" + vsText + "%");
+                oDa.Fill(oDt);
+            }
+            return oDt;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
