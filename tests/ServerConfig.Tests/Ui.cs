@@ -17,6 +17,8 @@ namespace ServerConfig.Tests
     {
         public static readonly List<string> Messages = new List<string>();
         private static readonly Dictionary<string, Action<Form>> dAnswers = new Dictionary<string, Action<Form>>();
+        /// <summary>When set, a message box with a button of this text (e.g. "Yes") is answered with it.</summary>
+        public static string Press;
         private static Timer oCloser;
 
         /// <summary>Starts closing every message box that opens, from now on, and forgets earlier ones.</summary>
@@ -24,6 +26,7 @@ namespace ServerConfig.Tests
         {
             Messages.Clear();
             dAnswers.Clear();
+            Press = null;
             if (oCloser != null) return;
             oCloser = new Timer { Interval = 50 };
             oCloser.Tick += (s, e) =>
@@ -39,7 +42,8 @@ namespace ServerConfig.Tests
                     if (oForm.GetType().Name != "MessageBoxForm") continue;
                     FieldInfo oText = oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Messages.Add(oText != null ? (string)oText.GetValue(oForm) : oForm.Text);
-                    oForm.Close();
+                    Button oPress = oForm.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Press);
+                    if (oPress != null) oPress.PerformClick(); else oForm.Close();
                 }
             };
             oCloser.Start();
