@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Net;
 using System.Net.Mail;
 using Shared;
@@ -123,9 +124,18 @@ namespace ServerConfig
         {
             int iDocId = 0;
             int.TryParse(sDocId, out iDocId);
-            if (iDocId <= 0)
+            DataTable dtFile = new DataTable();
+            if (iDocId > 0)
+            {
+                using (SqlDataAdapter oDa = new SqlDataAdapter("SELECT VAULT_PATH FROM FILE_INDEX WHERE FILE_ID = @FileId", Convert.ToString(oTools.Native)))
+                {
+                    oDa.SelectCommand.Parameters.AddWithValue("@FileId", iDocId);
+                    oDa.Fill(dtFile);
+                }
+            }
+            if (dtFile.Rows.Count == 0)
                 throw new Exception("File does not exist: document " + sDocId);
-            throw new NotImplementedException("Licensing: upload, demo licence, origin allocation, module licence upload, agreement acceptance");
+            return dtFile.Rows[0]["VAULT_PATH"].ToString();
         }
 
         private static void AddTable(DataSet oDs, string sName, params string[] sColumns)

@@ -89,13 +89,13 @@ namespace ServerConfig
         }
 
         /// <summary>
-        /// Gets an app-only token for ClientId from the sign-in service (LOGIN_URL, else the Microsoft
-        /// identity platform) of TenantId for SScope, then sends the message as the From mailbox with
-        /// an EWS CreateItem request to SEWS_SERVER_URL.
+        /// Gets an app-only token for ClientId from the sign-in service at LOGIN_URL of TenantId for
+        /// SScope, then sends the message as the From mailbox with an EWS CreateItem request to
+        /// SEWS_SERVER_URL.
         /// </summary>
         private void SendThroughExchange(MailMessage oMessage)
         {
-            string sLogin = LOGIN_URL.Trim().Length > 0 ? LOGIN_URL.Trim().TrimEnd('/') : "https://login.microsoftonline.com";
+            string sLogin = LOGIN_URL.Trim().TrimEnd('/');
             string sFrom = SecurityElement.Escape(oMessage.From.Address);
             string sToken;
             using (WebClient oClient = new WebClient())

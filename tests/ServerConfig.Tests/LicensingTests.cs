@@ -264,18 +264,21 @@ namespace ServerConfig.Tests
             // The blank agreement document that ships beside the program.
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "License Agreement"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sDoc), Path.Combine(Application.StartupPath, sDoc), true);
+            using (SmtpServer oSmtp = new SmtpServer())
             using (frmServerConfig oForm = Start())
             {
+                Sql("UPDATE SYS_CONFIG SET SMTP_SERVER_NAME = '127.0.0.1', SMTP_PORT = '" + oSmtp.Port + "', SMTP_SENDER_ID = 'admin@localhost', IS_SMTP_AUTH_ENABLED = 0, SSL_MODE = 0");
                 CreateDemo(oForm);
                 Ui.Get<Button>(oForm, "btnSendLicAgreementForAcceptance").PerformClick();
                 DataRow oIndex = oDb.Query("SELECT FILE_ID, VAULT_PATH FROM FILE_INDEX").Rows[0];
                 Assert.Equal(oIndex["FILE_ID"], oDb.Query("SELECT FILE_ID FROM LICENSE_CONFIG").Rows[0][0]);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Application.StartupPath, sDoc)), File.ReadAllBytes((string)oIndex["VAULT_PATH"]));
 
-                // The code the mail carries is the one the Web API hands out.
-                string sOtp;
-                using (var oClient = new System.Net.WebClient())
-                    sOtp = (string)Newtonsoft.Json.Linq.JObject.Parse(oClient.UploadString(oApp.Url("api/AccessControl/GetOTP"), "{\"Token\":\"t\"}"))["DataList"][0]["OTP"];
+                // The mail reaches the organisation with the code and the agreement attached.
+                string sMail = oSmtp.Printed("License Agreement.docx");
+                Assert.Contains("content-disposition: attachment; filename=\"SmartProject License Agreement.docx\"", sMail);
+                string sBody = System.Text.RegularExpressions.Regex.Match(sMail, "text/html; charset=utf-8\ncontent-transfer-encoding: base64\n\n([^-]+)").Groups[1].Value;
+                string sOtp = System.Text.RegularExpressions.Regex.Match(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(sBody)), @"OTP: <b>(\d+)</b>").Groups[1].Value;
                 Ui.Messages.Clear();
                 Ui.Answer("frmUpdateOTP", f =>
                 {
