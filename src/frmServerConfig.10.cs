@@ -307,11 +307,11 @@ namespace ServerConfig
                     throw new Exception(MsgManager.GetMessage("M_044"));
                 }
 
-                // LastIndexOf returns -1 when there is no backslash. The name is then the whole
-                // text, and the Substring on the next line throws.
-                sFileName = rsFileName.Substring(rsFileName.LastIndexOf("\\") + 1);
+                // The name follows the last '\' or, for a path from this platform's file dialog,
+                // the last '/'. A bare name without either makes the Substring on the next line throw.
+                sFileName = rsFileName.Substring(rsFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 string sDllFilePath;
-                string sScriptFilePath = rsFileName.Substring(0, rsFileName.LastIndexOf("\\"));
+                string sScriptFilePath = rsFileName.Substring(0, rsFileName.LastIndexOfAny(new char[] { '\\', '/' }));
 
                 sExtension = System.IO.Path.GetExtension(rsFileName);
                 if (sExtension.ToUpper() != ".XML")
@@ -408,8 +408,8 @@ namespace ServerConfig
                     throw new Exception(MsgManager.GetMessage("M_044"));//Please select a Query script file.
                 }
 
-                sFileName = rsFileName.Substring(rsFileName.LastIndexOf("\\") + 1);
-                string sScriptFilePath = rsFileName.Substring(0, rsFileName.LastIndexOf("\\"));
+                sFileName = rsFileName.Substring(rsFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
+                string sScriptFilePath = rsFileName.Substring(0, rsFileName.LastIndexOfAny(new char[] { '\\', '/' }));
 
                 // Only a file named WorkflowConfig.XML, in any letter case, is accepted.
                 if (string.Compare(sFileName, "WorkflowConfig.XML",true)!=0)

@@ -45,6 +45,23 @@ namespace ServerConfig.Tests
             Pump(300);
         }
 
+        /// <summary>Answers the next file dialog that opens (Mono's own dialog form) with the file sPath.</summary>
+        public static void AnswerFileDialog(string sPath)
+        {
+            Timer oTimer = new Timer { Interval = 50 };
+            oTimer.Tick += (s, e) =>
+            {
+                Form oForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (oForm == null) return;
+                oTimer.Dispose();
+                object oDialog = oForm.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm);
+                FieldInfo[] aFields = typeof(FileDialog).GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
+                ((ComboBox)aFields.First(f => f.Name == "fileNameComboBox").GetValue(oDialog)).Text = sPath;
+                ((Button)aFields.First(f => f.Name == "openSaveButton").GetValue(oDialog)).PerformClick();
+            };
+            oTimer.Start();
+        }
+
         public static void Pump(int iMilliseconds = 200)
         {
             DateTime dtEnd = DateTime.Now.AddMilliseconds(iMilliseconds);
