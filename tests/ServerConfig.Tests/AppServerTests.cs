@@ -127,7 +127,7 @@ namespace ServerConfig.Tests
             Tools.WriteConfigData(oTools.ConfigAppName, "Auxiliary Server URL", ApplicationServers.Encrypt(oServers.AppServer.Url("WrenchServer.asmx")), oTools.ConfigurationFileName, ref sErr);
             using (frmServerConfig oForm = OpenMainWindow(oTools))
             {
-                Ui.Answer("frmOpenFileDialog", oDialog =>
+                Ui.WhenOpen<frmOpenFileDialog>(oDialog =>
                 {
                     TreeView tvSystem = Ui.Get<TreeView>(oDialog, "tvSystem");
                     TreeNode oFolder = tvSystem.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (string)n.Tag == "/");
@@ -137,7 +137,7 @@ namespace ServerConfig.Tests
                         oFolder = oFolder.Nodes.Cast<TreeNode>().First(n => n.Text == sPart);
                     }
                     tvSystem.SelectedNode = oFolder;
-                    Ui.Answer("frmGetNewFolderName", oAsk =>
+                    Ui.WhenOpen<frmGetNewFolderName>(oAsk =>
                     {
                         oAsk.Controls.Find("txtName", true)[0].Text = "Vault1";
                         oAsk.AcceptButton.PerformClick();

@@ -77,6 +77,21 @@ namespace ServerConfig.Tests
             Pump(300);
         }
 
+        /// <summary>Once a window of type T opens (a modal one too), does what the user does in it.</summary>
+        public static void WhenOpen<T>(Action<T> oAct) where T : Form
+        {
+            Timer oWait = new Timer { Interval = 100 };
+            oWait.Tick += (s, e) =>
+            {
+                T oForm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (oForm == null) return;
+                oWait.Stop();
+                try { oAct(oForm); }
+                catch (Exception oEx) { Messages.Add(oEx.ToString()); }
+            };
+            oWait.Start();
+        }
+
         public static void Pump(int iMilliseconds = 200)
         {
             DateTime dtEnd = DateTime.Now.AddMilliseconds(iMilliseconds);
