@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Management;
+using System.Net;
+using System.Windows.Forms;
+using ServerConfig.SatelliteServer;
 using Shared;
 
 namespace ServerConfig
@@ -176,19 +179,93 @@ namespace ServerConfig
             }
         }
 
+        /// <summary>
+        /// Checks that sUrl is well formed and that a web server answers it (through the proxy of
+        /// the settings file), and says so (M_108). A Web API (bIsWebAPI) has no page at its root,
+        /// so any HTTP answer counts; other addresses must answer with success. rsErr holds the
+        /// reason when the URL is not valid.
+        /// </summary>
         public void UrlIsValid(string sUrl, ref string sErr, bool bIsWebAPI)
         {
-            throw new NotImplementedException("Satellite servers");
+            sErr = CheckURL(sUrl);
+            if (sErr.Length > 0)
+                return;
+            try
+            {
+                WebRequest oRequest = WebRequest.Create(sUrl.Trim());
+                oRequest.Proxy = GetProxy() ?? oRequest.Proxy;
+                oRequest.GetResponse().Close();
+            }
+            catch (WebException Ex)
+            {
+                if (!bIsWebAPI || Ex.Response == null)
+                {
+                    sErr = ServerMsg.MsgManager.GetMessage("M_109") + Ex.Message;
+                    return;
+                }
+            }
+            MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_108"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// Checks that the server at sUrl answers its file service (GetDrives, with the licence's
+        /// token) and says so (M_108); rsErr holds the reason when it does not.
+        /// </summary>
         public void ValidateSatelliteServer(string sUrl, ref string sErr)
         {
-            throw new NotImplementedException("Satellite servers");
+            sErr = CheckURL(sUrl);
+            if (sErr.Length > 0)
+                return;
+            try
+            {
+                string sError = string.Empty;
+                string[] sDrives = null;
+                using (WrenchServer oServer = new WrenchServer())
+                {
+                    oServer.Url = sUrl.Trim();
+                    oServer.Proxy = GetProxy() ?? oServer.Proxy;
+                    if (oServer.GetDrives(CreateTokenFromLicenseFile(new Tools().LicenseFileName), ref sDrives, ref sError) < 0)
+                        throw new Exception(ServerMsg.MsgManager.GetMessage("M_106") + sError);
+                }
+                if (sDrives == null || sDrives.Length < 1)
+                    throw new Exception(ServerMsg.MsgManager.GetMessage("M_107"));
+                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_108"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception Ex)
+            {
+                sErr = ServerMsg.MsgManager.GetMessage("M_109") + Ex.Message;
+            }
         }
 
+        // "" for a well-formed URL, else the message to show.
+        private string CheckURL(string sUrl)
+        {
+            if (sUrl == null || sUrl.Trim().Length == 0)
+                return ServerMsg.MsgManager.GetMessage("M_103");
+            return CustomRegularExpressions.IsValidURL(sUrl.Trim()) ? string.Empty : ServerMsg.MsgManager.GetMessage("M_104");
+        }
+
+        // The proxy named in the settings file (local addresses bypass it); null when none is set.
+        private IWebProxy GetProxy()
+        {
+            string sURL = string.Empty, sUserName = string.Empty, sPassword = string.Empty;
+            new Tools().GetProxyDetailsFromConfigFile(ref sURL, ref sUserName, ref sPassword);
+            if (sURL.Trim().Length == 0)
+                return null;
+            return new WebProxy(sURL, true) { Credentials = new NetworkCredential(sUserName, sPassword) };
+        }
+
+        /// <summary>
+        /// Lets the user pick a folder (with iSelectFilesAlso 1, a file) on this machine; "" when
+        /// nothing was picked.
+        /// </summary>
         public string BrowsePathForMainServer(int iSelectFilesAlso)
         {
-            throw new NotImplementedException("Satellite servers");
+            if (iSelectFilesAlso == 1)
+                using (OpenFileDialog oDialog = new OpenFileDialog())
+                    return oDialog.ShowDialog() == DialogResult.OK ? oDialog.FileName : string.Empty;
+            using (FolderBrowserDialog oDialog = new FolderBrowserDialog())
+                return oDialog.ShowDialog() == DialogResult.OK ? oDialog.SelectedPath : string.Empty;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace ServerConfig
@@ -45,9 +46,27 @@ namespace ServerConfig
             }
         }
 
+        // New: a row of server iServerID under the next EXCEL_SERV_ID; Properties: the URL of the
+        // selected row.
         private void SaveExcelServer(string vsUrl)
         {
-            throw new NotImplementedException("Satellite servers");
+            using (SqlConnection oCon = new SqlConnection(sConnectionString))
+            using (SqlCommand oCmd = oCon.CreateCommand())
+            {
+                if (eOperationMode == Enumerators.OperationMode.New)
+                {
+                    oCmd.CommandText = "INSERT INTO EXCEL_SERVER_MST (EXCEL_SERV_ID, SERVER_ID, EXCEL_SERVER_URL, IS_DELETED) SELECT ISNULL(MAX(EXCEL_SERV_ID), 0) + 1, @SERVER_ID, @URL, 0 FROM EXCEL_SERVER_MST";
+                    oCmd.Parameters.AddWithValue("@SERVER_ID", iServerID);
+                }
+                else
+                {
+                    oCmd.CommandText = "UPDATE EXCEL_SERVER_MST SET EXCEL_SERVER_URL = @URL WHERE EXCEL_SERV_ID = @EXCEL_SERV_ID";
+                    oCmd.Parameters.AddWithValue("@EXCEL_SERV_ID", Convert.ToInt32(oDrSelectedServer["EXCEL_SERV_ID"]));
+                }
+                oCmd.Parameters.AddWithValue("@URL", vsUrl);
+                oCon.Open();
+                oCmd.ExecuteNonQuery();
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
