@@ -965,7 +965,7 @@ namespace ServerConfig
                 }
             }
             //get new from local
-            else if (iPublisherID <= 0)
+            else
             {
                 iNewServID = GetNextServerID(0);
             }

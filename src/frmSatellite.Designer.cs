@@ -90,6 +90,7 @@ namespace ServerConfig {
             this.txtLocalServerRootPath = new System.Windows.Forms.TextBox();
             this.lblCloudServerPath = new System.Windows.Forms.Label();
             this.btnLocalServerRootPath = new System.Windows.Forms.Button();
+            this.btnNewPublishSer = new System.Windows.Forms.Button();
             this.lblLocalServerPath = new System.Windows.Forms.Label();
             this.pnlHide = new System.Windows.Forms.Panel();
             this.lblAlternateServerUrl = new System.Windows.Forms.Label();
@@ -865,6 +866,7 @@ namespace ServerConfig {
             this.tpServerAdvancedDetails.Controls.Add(this.groupBox11);
             this.tpServerAdvancedDetails.Controls.Add(this.groupBox9);
             this.tpServerAdvancedDetails.Controls.Add(this.pnlHide);
+            this.tpServerAdvancedDetails.Controls.Add(this.btnNewPublishSer);
             this.tpServerAdvancedDetails.Location = new System.Drawing.Point(4, 26);
             this.tpServerAdvancedDetails.Name = "tpServerAdvancedDetails";
             this.tpServerAdvancedDetails.Padding = new System.Windows.Forms.Padding(3);
@@ -1034,6 +1036,11 @@ namespace ServerConfig {
             this.lblLocalServerPath.Size = new System.Drawing.Size(133, 16);
             this.lblLocalServerPath.TabIndex = 41;
             this.lblLocalServerPath.Text = "Local Server Root Path:";
+            this.btnNewPublishSer.Location = new System.Drawing.Point(7, 212);
+            this.btnNewPublishSer.Name = "btnNewPublishSer";
+            this.btnNewPublishSer.Size = new System.Drawing.Size(160, 23);
+            this.btnNewPublishSer.Text = "Publishing Server...";
+            this.btnNewPublishSer.Click += new System.EventHandler(this.btnNewPublishSer_Click);
             // 
             // pnlHide
             // 
@@ -2351,7 +2358,7 @@ namespace ServerConfig {
             // frmSatellite
             // 
             this.AcceptButton = this.btnOk;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 17F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(799, 619);

@@ -139,6 +139,7 @@ namespace ServerConfig
         private Label lblWrenchDrive;
         private Label lblCloudServerPath;
         private Button btnLocalServerRootPath;
+        private Button btnNewPublishSer;
         private TextBox txtLocalServerRootPath;
         private Label lblLocalServerPath;
         private CheckBox chkIsDisabled;
@@ -326,12 +327,12 @@ namespace ServerConfig
 
                     // The check uses >= and not ==, so a count already past the license limit is
                     // refused as well. For example, with 3 allowed and 3 existing, the message
-                    // reads M_078 + "3" + M_079 and the form is disposed.
+                    // reads M_078 + "3" + M_079 and the form closes.
                     if (iSateliteServersExist >= iAllowedSatelliteServers)
                     {
                         System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_078") + iAllowedSatelliteServers.ToString() + MsgManager.GetMessage("M_079"), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
-                        // Dispose is called inside Load and the code below still runs.
-                        this.Dispose();
+                        this.Close();
+                        return;
                     }
 
                     // Replication is locked only when the licensed count is reached exactly. New
@@ -525,17 +526,21 @@ namespace ServerConfig
                 {
                     this.tabControl1.TabPages.Remove(tpBasicDetails);
                     this.tabControl1.TabPages.Remove(tpViewerDetails);
+                    // The member tab is now selected; Mono does not show it by itself.
+                    this.tbMemberServer.Show();
                 }
                 else
                 {
                     this.tabControl1.TabPages.Remove(tbMemberServer);
                 }
 
-                // A new server has no stored viewer settings, so the viewer group is disabled and
-                // only the default web panel is shown.
+                // A new server has no stored viewer settings and no server ID yet, so the viewer
+                // group and the publishing servers are disabled and only the default web panel is
+                // shown.
                 if (eOperationMode == Enumerators.OperationMode.New)
                 {
                     grpbxViewerDetails.Enabled = false;
+                    btnNewPublishSer.Enabled = false;
 
                     pnlAutoDeskForge.Visible = false;
                     pnlRasterx.Visible = false;
