@@ -47,7 +47,7 @@ namespace ServerConfig.Tests
             return sCipher;
         }
 
-        public new void Dispose()
+        public override void Dispose()
         {
             AppServer.Dispose();
             base.Dispose();

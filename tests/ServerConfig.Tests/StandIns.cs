@@ -47,7 +47,7 @@ namespace ServerConfig.Tests
             }
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             try { oProcess.Kill(); oProcess.WaitForExit(5000); } catch { }
             try { Directory.Delete(DataDir, true); } catch { }
