@@ -25,19 +25,14 @@ namespace Utilities
         /// <returns>1 on success, -1 on failure with rsErr filled.</returns>
         public int Add_File(ref int rFileId, string vsFilePath, ref string rsErr, NucleusEnumerators.Document.DocumentType veDocType)
         {
-            int iRet = -1;
-            SqlConnection oConn = null;
-            SqlTransaction oTrans = null;
-
-            try
+            int iFileId = 0;
+            if (!File.Exists(vsFilePath))
             {
-                if (!File.Exists(vsFilePath))
-                    throw new Exception("File " + vsFilePath + " does not exist");
-
-                oConn = new SqlConnection(Convert.ToString(oTools.Native));
-                oConn.Open();
-                oTrans = oConn.BeginTransaction();
-
+                rsErr = "File " + vsFilePath + " does not exist";
+                return -1;
+            }
+            int iRet = Tools.InTransaction(Convert.ToString(oTools.Native), (oConn, oTrans) =>
+            {
                 DataTable dtConfig = new DataTable();
                 using (SqlCommand oCmd = new SqlCommand("SELECT SYSTEM_VAULT_PATH, NATIVE_SERVER_ID FROM SYS_CONFIG", oConn, oTrans))
                 using (SqlDataAdapter oDa = new SqlDataAdapter(oCmd))
@@ -46,7 +41,6 @@ namespace Utilities
                 if (sVault.Length == 0)
                     throw new Exception("The vault path is not set.");
 
-                int iFileId;
                 using (SqlCommand oCmd = new SqlCommand("SELECT ISNULL(MAX(FILE_ID),0) + 1 FROM FILE_INDEX", oConn, oTrans))
                     iFileId = Convert.ToInt32(oCmd.ExecuteScalar());
 
@@ -64,24 +58,9 @@ namespace Utilities
                 }
                 Directory.CreateDirectory(sFolder);
                 File.Copy(vsFilePath, sTarget, true);
-                oTrans.Commit();
-
+            }, ref rsErr);
+            if (iRet == 1)
                 rFileId = iFileId;
-                iRet = 1;
-            }
-            catch (Exception Ex)
-            {
-                rsErr = Ex.Message;
-                try
-                {
-                    if (oTrans != null && oTrans.Connection != null) oTrans.Rollback();
-                }
-                catch (Exception) { }
-            }
-            finally
-            {
-                if (oConn != null) oConn.Close();
-            }
             return iRet;
         }
     }

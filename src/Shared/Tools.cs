@@ -383,20 +383,14 @@ namespace Shared
         /// <returns>1 on success, -1 on failure with rsErr filled.</returns>
         public int ExecuteSQL(object voNative, string[] vsStatements, ref string[] rsResults, ref string rsErr)
         {
-            int iRet = -1;
-            SqlConnection oConn = null;
-            SqlTransaction oTrans = null;
-
-            try
+            if (vsStatements == null || vsStatements.Length == 0)
             {
-                string sConn = Convert.ToString(voNative);
-                if (sConn.Trim().Length == 0) throw new Exception("Connection string is empty");
-                if (vsStatements == null || vsStatements.Length == 0) throw new Exception("Command string is empty");
-
-                rsResults = new string[vsStatements.Length];
-                oConn = new SqlConnection(sConn);
-                oConn.Open();
-                oTrans = oConn.BeginTransaction();
+                rsErr = "Command string is empty";
+                return -1;
+            }
+            string[] sResults = new string[vsStatements.Length];
+            int iRet = InTransaction(Convert.ToString(voNative), (oConn, oTrans) =>
+            {
                 for (int i = 0; i < vsStatements.Length; i++)
                 {
                     if (vsStatements[i] == null || vsStatements[i].Trim().Length == 0)
@@ -404,9 +398,33 @@ namespace Shared
                     using (SqlCommand oCmd = new SqlCommand(vsStatements[i], oConn, oTrans))
                     {
                         oCmd.CommandTimeout = 3600;
-                        rsResults[i] = oCmd.ExecuteNonQuery().ToString();
+                        sResults[i] = oCmd.ExecuteNonQuery().ToString();
                     }
                 }
+            }, ref rsErr);
+            rsResults = sResults;
+            return iRet;
+        }
+
+        /// <summary>
+        /// Runs fWork on an open connection of vsConnectionString inside one transaction, committed
+        /// when fWork returns and rolled back when it throws.
+        /// </summary>
+        /// <returns>1 on success, -1 on failure with rsErr filled.</returns>
+        public static int InTransaction(string vsConnectionString, Action<SqlConnection, SqlTransaction> fWork, ref string rsErr)
+        {
+            int iRet = -1;
+            SqlConnection oConn = null;
+            SqlTransaction oTrans = null;
+
+            try
+            {
+                if (vsConnectionString.Trim().Length == 0) throw new Exception("Connection string is empty");
+
+                oConn = new SqlConnection(vsConnectionString);
+                oConn.Open();
+                oTrans = oConn.BeginTransaction();
+                fWork(oConn, oTrans);
                 oTrans.Commit();
                 iRet = 1;
             }
@@ -444,18 +462,9 @@ namespace Shared
         /// <returns>1 on success, -1 on failure with rsErr filled.</returns>
         public int GetNextID(string vsCounterName, string vsTableName, ref int riNextID, ref string rsErr)
         {
-            int iRet = -1;
-            SqlConnection oConn = null;
-            SqlTransaction oTrans = null;
-
-            try
+            int iNextID = 0;
+            int iRet = InTransaction(sConnectionString, (oConn, oTrans) =>
             {
-                if (sConnectionString.Trim().Length == 0) throw new Exception("Connection string is empty");
-
-                oConn = new SqlConnection(sConnectionString);
-                oConn.Open();
-                oTrans = oConn.BeginTransaction();
-
                 DataTable dtCounter = new DataTable();
                 // The names are the caller's constants, not user input.
                 using (SqlCommand oCmd = new SqlCommand("SELECT " + vsCounterName + " FROM " + vsTableName, oConn, oTrans))
@@ -465,7 +474,6 @@ namespace Shared
                 }
                 if (dtCounter.Rows.Count == 0) throw new Exception("The counter " + vsCounterName + " does not exist in " + vsTableName);
 
-                int iNextID = 0;
                 int.TryParse(dtCounter.Rows[0][0].ToString(), out iNextID);
                 if (iNextID < 1) iNextID = 1;
 
@@ -474,24 +482,9 @@ namespace Shared
                     oCmd.Parameters.AddWithValue("@NextID", iNextID + 1);
                     oCmd.ExecuteNonQuery();
                 }
-                oTrans.Commit();
-
+            }, ref rsErr);
+            if (iRet == 1)
                 riNextID = iNextID;
-                iRet = 1;
-            }
-            catch (Exception Ex)
-            {
-                rsErr = Ex.Message;
-                try
-                {
-                    if (oTrans != null && oTrans.Connection != null) oTrans.Rollback();
-                }
-                catch (Exception) { }
-            }
-            finally
-            {
-                if (oConn != null) oConn.Close();
-            }
             return iRet;
         }
 
