@@ -303,7 +303,7 @@ namespace ServerConfig
                 // only when that row is the selected server.
                 if(Convert.ToInt32(dsMachineServers.Tables[0].Rows[0]["SERVER_ID"].ToString())==Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString()))
                 {
-                    string strFile = Application.StartupPath + "\\Wrenchconfig.XML";
+                    string strFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WrenchConfig.xml");
 
                     sMasterURL = txtServerURL.Text;
                     sMasterExternalURL = txtExtServerURL.Text;

@@ -26,7 +26,7 @@ namespace ServerConfig.Tests
                 + AppServer.Url("api/") + "' WHERE SERVER_ID = 1; SELECT 1");
         }
 
-        /// <summary>Writes the settings a saved configuration page leaves, and the main server's WrenchConfig.xml.</summary>
+        /// <summary>Writes the settings a saved configuration page leaves.</summary>
         public Tools Configure()
         {
             Tools oTools = new Tools();
@@ -34,7 +34,6 @@ namespace ServerConfig.Tests
             string sErr = "";
             Tools.WriteConfigData(oTools.ConfigAppName, "Native DB Connect String", Encrypt(ConnectionString(Catalog)), oTools.ConfigurationFileName, ref sErr);
             Tools.WriteConfigData(oTools.ConfigAppName, "File Transport Mode", "0", oTools.ConfigurationFileName, ref sErr);
-            Tools.WriteConfigData("SERVER", "SERVER_URL", Encrypt(AppServer.Url("WrenchENTService.asmx")), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WrenchConfig.xml"), ref sErr);
             oTools.SetConnectionString();
             oTools.WebAPIURL = AppServer.Url("api/");
             return oTools;
@@ -75,8 +74,24 @@ namespace ServerConfig.Tests
         public void CustomMessagesLoadSaveReloadAndReset()
         {
             Tools oTools = oServers.Configure();
+            string sVault = Path.Combine(oServers.DataDir, "mainvault");
+            Directory.CreateDirectory(sVault);
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WrenchConfig.xml"));
             using (frmServerConfig oForm = OpenMainWindow(oTools))
             {
+                // The main server's Properties, saved, tell the Utilities client the server's URL.
+                NavBarControl oNavBar = Ui.Get<NavBarControl>(oForm, "navBarControlCM");
+                Ui.Call(oNavBar, "ClickLink", new NavBarItemLink(Ui.Get<NavBarItem>(oForm, "navBarItemLicense")));
+                Ui.Get<Button>(oForm, "btnLicense_CreateDemo").PerformClick();
+                Ui.Call(oNavBar, "ClickLink", new NavBarItemLink(Ui.Get<NavBarItem>(oForm, "navBarItemSatellite")));
+                Ui.WhenOpen<frmSatellite>(f =>
+                {
+                    Ui.Get<TextBox>(f, "txtServerVaultPath").Text = Ui.Get<TextBox>(f, "txtWebAPIPath").Text = sVault;
+                    Ui.Get<Button>(f, "btnOk").PerformClick();
+                });
+                SatelliteTests.SelectServer(oForm, 1);
+                Ui.Get<Button>(oForm, "btnSatelliteProperties").PerformClick();
+
                 NavBarItem nbiCustomMsg = Ui.Get<NavBarItem>(oForm, "nbiCustomMsg");
                 Assert.True(nbiCustomMsg.Visible);
                 Ui.Call(Ui.Get<NavBarControl>(oForm, "navBarControlCM"), "ClickLink", new NavBarItemLink(nbiCustomMsg));
@@ -103,6 +118,7 @@ namespace ServerConfig.Tests
                 oMessages = Ui.Get<DataSet>(oForm, "oDsMessages").Tables[0];
                 Assert.Equal("", oMessages.Select("MSG_ID = " + oMsgId)[0]["CUSTOM_MSG"].ToString());
             }
+            File.Delete(oTools.LicenseFileName);
         }
 
         [Fact]

@@ -124,7 +124,7 @@ namespace ServerConfig.Tests
                 oDialog.Close();
         }
 
-        private static void SelectServer(frmServerConfig oForm, int iServerId)
+        internal static void SelectServer(frmServerConfig oForm, int iServerId)
         {
             DataGrid dgGrid = Ui.Get<DataGrid>(oForm, "dgSatelliteServer");
             DataTable oTable = ((DataView)dgGrid.DataSource).ToTable();
@@ -306,7 +306,7 @@ namespace ServerConfig.Tests
             Assert.Equal(sNew + "/doc.pdf", oDb.Query("SELECT VAULT_PATH FROM FILE_INDEX").Rows[0][0]);
             Assert.Equal(sNew + "/CLIENT_FILES/X64/Client64.dll", oDb.Query("SELECT VI_VAULT_PATH FROM VERSION_INDEX WHERE VI_ID = 2").Rows[0][0]);
             string sValue = "", sUrl = "", sErr = "";
-            Tools.ReadConfigData("SERVER", "PUBLIC_SERVER_URL", ref sValue, Path.Combine(Application.StartupPath, "Wrenchconfig.XML"), ref sErr);
+            Tools.ReadConfigData("SERVER", "PUBLIC_SERVER_URL", ref sValue, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WrenchConfig.xml"), ref sErr);
             Cryptography.Decrypt_String(sValue, ref sUrl, ref sErr);
             Assert.Equal(oDb.AppServer.Url("public"), sUrl.TrimEnd('\0'));
             Assert.Equal("x64", File.ReadAllText(sNew + "/CLIENT_FILES/X64/Client64.dll"));
