@@ -7,7 +7,6 @@ dotnet build ServerConfig.sln -v q -nologo
 export MONO_IOMAP=all
 data="${DATA_DIR:-$PWD/.run}"
 mkdir -p "$data/sql"
-mkdir -p src/bin/Debug/net48/CLIENT_FILES   # the client files Vault Settings copies (none ship here)
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe --port 1433 --data "$data/sql" &
 pids=$!
 mono stubs/AppServer/bin/Debug/net48/AppServer.exe --port 8085 --root "$data" \

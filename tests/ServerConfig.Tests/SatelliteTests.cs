@@ -38,8 +38,9 @@ namespace ServerConfig.Tests
         private readonly string sClientFiles = Path.Combine(Application.StartupPath, "CLIENT_FILES");
 
         /// <summary>
-        /// The seeded main server (1) as its Properties leave it: this machine's MAC ids, the stand-in's
-        /// URL, a vault holding the client file the database lists, a Web API path; no other server.
+        /// The seeded main server (1) with this machine's MAC ids, the stand-in's URL, a vault and a Web API
+        /// path; no other server. The client files that ship beside the program are put beside it (the
+        /// tests' host runs from the SDK's folder).
         /// </summary>
         public SatelliteTests(SatelliteServers db)
         {
@@ -48,7 +49,9 @@ namespace ServerConfig.Tests
             string sErr = "";
             new CommonFunctions().GetMACIDsForServerCreation(ref lstMacs, ref sErr);
             sMacs = string.Join(",", lstMacs);
-            File.WriteAllText(Dir("main", "CLIENT_FILES") + "/UpgradeAngel.exe", "angel");
+            Directory.CreateDirectory(sClientFiles);
+            foreach (string sFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLIENT_FILES")))
+                File.Copy(sFile, Path.Combine(sClientFiles, Path.GetFileName(sFile)), true);
             Exec("DELETE FROM SERVER_MST WHERE SERVER_ID <> 1; DELETE FROM WF_DEFAULTS WHERE SERVER_ID <> 1; DELETE FROM VAULT_MASTER WHERE SERVER_ID <> 1;"
                 + " DELETE FROM FILE_INDEX; DELETE FROM PUBLISH_MST; DELETE FROM EXCEL_SERVER_MST; DELETE FROM VERSION_INDEX WHERE VI_ID <> 1;"
                 + " UPDATE SYS_CONFIG SET NATIVE_SERVER_ID = 1; UPDATE SYS_COUNTERS SET NEXT_SERVER_ID = 2;"
@@ -124,6 +127,15 @@ namespace ServerConfig.Tests
                 oDialog.Close();
         }
 
+        /// <summary>Main Server → Properties → OK: its vault receives the client files beside the program.</summary>
+        private static void SaveMainServer(frmServerConfig oForm)
+        {
+            Ui.WhenOpen<frmSatellite>(Ok);
+            SelectServer(oForm, 1);
+            Ui.Get<Button>(oForm, "btnSatelliteProperties").PerformClick();
+            Ui.Messages.Clear();
+        }
+
         internal static void SelectServer(frmServerConfig oForm, int iServerId)
         {
             DataGrid dgGrid = Ui.Get<DataGrid>(oForm, "dgSatelliteServer");
@@ -150,6 +162,7 @@ namespace ServerConfig.Tests
             Exec("UPDATE SERVER_MST SET PUBLISHER_SERVER_ID = 1 WHERE SERVER_ID = 1");
             using (frmServerConfig oForm = OpenSatellitePage())
             {
+                SaveMainServer(oForm);
                 // The vault path is picked on the new server through its file service.
                 Ui.WhenOpen<frmOpenFileDialog>(d =>
                 {
@@ -191,16 +204,17 @@ namespace ServerConfig.Tests
             Assert.Equal(1, Count("SELECT COUNT(*) FROM WF_DEFAULTS WHERE SERVER_ID = 2"));
             Assert.Equal(sVault.Replace('/', '\\'), oDb.Query("SELECT VAULT_PATH FROM VAULT_MASTER WHERE SERVER_ID = 2").Rows[0][0]);
             Assert.True(File.Exists(sRoot + "/W_FolderKey.XML"));
-            Assert.Equal("angel", File.ReadAllText(sVault + "/CLIENT_FILES/UpgradeAngel.exe"));
+            Assert.Equal(File.ReadAllText(sClientFiles + "/UpgradeAngel.exe"), File.ReadAllText(sVault + "/CLIENT_FILES/UpgradeAngel.exe"));
         }
 
         [Fact]
         public void NewMainServerBecomesTheNativeServer()
         {
-            Exec("UPDATE SERVER_MST SET MAC_ID = '00:00:5E:00:53:01' WHERE SERVER_ID = 1");
             string sVault = Dir("main2");
             using (frmServerConfig oForm = OpenSatellitePage())
             {
+                SaveMainServer(oForm);
+                Exec("UPDATE SERVER_MST SET MAC_ID = '00:00:5E:00:53:01' WHERE SERVER_ID = 1");
                 Ui.WhenOpen<frmSatellite>(f =>
                 {
                     Ui.Get<RadioButton>(f, "rbMain").Checked = true;
@@ -274,8 +288,6 @@ namespace ServerConfig.Tests
         public void MainServerPropertiesMoveTheVaultAndSaveTheClientFiles()
         {
             string sOld = Dir("main"), sNew = Dir("moved");
-            Directory.CreateDirectory(sClientFiles);
-            File.WriteAllText(Path.Combine(sClientFiles, "UpgradeAngel.exe"), "angel");
             using (ZipArchive oZip = ZipFile.Open(Path.Combine(sClientFiles, "X64.zip"), ZipArchiveMode.Create))
             using (StreamWriter oEntry = new StreamWriter(oZip.CreateEntry("X64/Client64.dll").Open()))
                 oEntry.Write("x64");
