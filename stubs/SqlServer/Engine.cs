@@ -63,6 +63,12 @@ namespace SqlServerStandIn
             if (cn != null) cn.Dispose();
         }
 
+        // The user transactions open on this server's sessions: transaction id and database.
+        public static List<KeyValuePair<long, string>> OpenTransactions()
+        {
+            lock (Live) return Live.Where(e => e.iTranCount > 0).Select(e => new KeyValuePair<long, string>(e.lTx, e.Db)).ToList();
+        }
+
         // The client's reset-connection flag (a pooled connection handed out again).
         public void Reset()
         {

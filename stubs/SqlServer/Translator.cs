@@ -251,8 +251,9 @@ namespace SqlServerStandIn
                 return "(SELECT rowid AS object_id, name, CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type, "
                      + "CASE type WHEN 'table' THEN 'USER_TABLE' ELSE 'VIEW' END AS type_desc, 1 AS schema_id FROM sqlite_master "
                      + "WHERE type " + (s == "tables" ? "= 'table'" : "IN ('table','view')") + " AND name NOT LIKE 'sqlite%')";
-            if (s.StartsWith("dm_tran_"))   // no transaction of this server is ever seen there
-                return "(SELECT 0 AS transaction_id, 0 AS transaction_state, 0 AS database_id, 0 AS is_user_transaction, 0 AS session_id WHERE 0)";
+            if (s.StartsWith("dm_tran_"))   // the user transactions open on this server's sessions, all active (2)
+                return "(SELECT 0 AS transaction_id, 0 AS transaction_state, 0 AS database_id, 0 AS is_user_transaction WHERE 0"
+                     + string.Concat(Engine.OpenTransactions().Select(x => " UNION ALL SELECT " + x.Key + ", 2, " + Databases.Id(x.Value) + ", 1")) + ")";
             throw new SqlErr(208, 16, 1, "Invalid object name 'sys." + sName + "'.", true);
         }
 
