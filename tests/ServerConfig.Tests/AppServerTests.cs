@@ -94,7 +94,7 @@ namespace ServerConfig.Tests
 
                 NavBarItem nbiCustomMsg = Ui.Get<NavBarItem>(oForm, "nbiCustomMsg");
                 Assert.True(nbiCustomMsg.Visible);
-                Ui.Call(Ui.Get<NavBarControl>(oForm, "navBarControlCM"), "ClickLink", new NavBarItemLink(nbiCustomMsg));
+                Ui.Call(oNavBar, "ClickLink", new NavBarItemLink(nbiCustomMsg));
                 ComboBox cboModuleList = Ui.Get<ComboBox>(oForm, "cboModuleList");
                 cboModuleList.SelectedValue = 2;
                 Ui.Pump(100);
