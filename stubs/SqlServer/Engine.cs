@@ -3,6 +3,7 @@
 // USE, CREATE/DROP DATABASE, transactions, SET (ignored); everything else goes to SQLite through Translator.
 // Result columns are typed like SQL Server's (declared column types, else ROW_NUMBER()/literal aliases, else the values), and
 // SQLite's failures come back as SQL Server's errors (number, class, state, wording).
+// Transactions start deferred; one that has written holds SQLite's single write lock for its database until it ends.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -225,7 +226,7 @@ namespace SqlServerStandIn
         public void Begin(List<Out> lOut)
         {
             if (iTranCount++ > 0) return;
-            try { Sql("BEGIN IMMEDIATE"); }
+            try { Sql("BEGIN"); }
             catch { iTranCount = 0; throw; }
             lTx = Interlocked.Increment(ref lLastTx);
             lOut.Add(new Out { Kind = 'B', Tx = lTx });

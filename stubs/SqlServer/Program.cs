@@ -80,7 +80,7 @@ namespace SqlServerStandIn
 
         public static SqliteConnection Open(string sName)
         {
-            var cn = new SqliteConnection("Data Source=" + Path.Combine(Dir, sName + ".sqlite") + ";Version=3;Default Timeout=30");
+            var cn = new SqliteConnection("Data Source=" + Path.Combine(Dir, sName + ".sqlite") + ";Version=3;Default Timeout=30;Journal Mode=Wal");
             cn.Open();
             using (var c = cn.CreateCommand()) { c.CommandText = "PRAGMA foreign_keys = ON"; c.ExecuteNonQuery(); }
             return cn;

@@ -173,15 +173,13 @@ namespace ServerConfig.Tests
         public void ServerUpdateIsRefusedWhileAUserTransactionIsOpen()
         {
             SetUpServers(null);
-            // An upgrade that stopped part way: no flags are reset before the check, so nothing waits on the
-            // stand-in's write lock, which an open transaction holds for its whole database.
-            Exec("UPDATE SERVER_MST SET UPGRADED = 0 WHERE SERVER_ID = 1");
             using (SqlConnection oOther = new SqlConnection(oDb.ConnectionString(ScriptedDatabase.Catalog)))
             {
                 oOther.Open();
-                using (oOther.BeginTransaction())
+                using (SqlTransaction oTx = oOther.BeginTransaction())
                 using (frmServerConfig oForm = Open("navBarItemUpdates"))
                 {
+                    new SqlCommand("SELECT COUNT(*) FROM SERVER_MST", oOther, oTx).ExecuteScalar();
                     Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = WritePackage("6.0.0.1", "6.0.0.0");
                     Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
                     Assert.StartsWith("Failed to Upgrade. System database is currently handling large number of transactions.", Assert.Single(Ui.Messages));
