@@ -299,7 +299,7 @@ namespace ServerConfig
 
                 if (dsMachineServers == null || dsMachineServers.Tables.Count == 0 || dsMachineServers.Tables[0].Rows.Count == 0)
                     return;
-                // Only the first matching row is compared. The local Wrenchconfig.XML is written
+                // Only the first matching row is compared. The local WrenchConfig.xml is written
                 // only when that row is the selected server.
                 if(Convert.ToInt32(dsMachineServers.Tables[0].Rows[0]["SERVER_ID"].ToString())==Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString()))
                 {
