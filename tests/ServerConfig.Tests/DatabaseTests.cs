@@ -34,6 +34,23 @@ namespace ServerConfig.Tests
             new SqlDataAdapter(sSql, ConnectionString(Catalog)).Fill(oDs);
             return oDs.Tables[0];
         }
+
+        public void Exec(string sSql, params object[] aArgs)
+        {
+            ExecIn(Catalog, sSql, aArgs);
+        }
+
+        public void ExecIn(string sCatalog, string sSql, params object[] aArgs)
+        {
+            using (SqlConnection oCn = new SqlConnection(ConnectionString(sCatalog)))
+            using (SqlCommand oCmd = new SqlCommand(sSql, oCn))
+            {
+                for (int i = 0; i < aArgs.Length; i++)
+                    oCmd.Parameters.AddWithValue("@P" + i, aArgs[i]);
+                oCn.Open();
+                oCmd.ExecuteNonQuery();
+            }
+        }
     }
 
     public class DatabaseTests : IClassFixture<ScriptedDatabase>

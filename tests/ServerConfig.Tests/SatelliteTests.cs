@@ -52,7 +52,7 @@ namespace ServerConfig.Tests
             Directory.CreateDirectory(sClientFiles);
             foreach (string sFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLIENT_FILES")))
                 File.Copy(sFile, Path.Combine(sClientFiles, Path.GetFileName(sFile)), true);
-            Exec("DELETE FROM SERVER_MST WHERE SERVER_ID <> 1; DELETE FROM WF_DEFAULTS WHERE SERVER_ID <> 1; DELETE FROM VAULT_MASTER WHERE SERVER_ID <> 1;"
+            oDb.Exec("DELETE FROM SERVER_MST WHERE SERVER_ID <> 1; DELETE FROM WF_DEFAULTS WHERE SERVER_ID <> 1; DELETE FROM VAULT_MASTER WHERE SERVER_ID <> 1;"
                 + " DELETE FROM FILE_INDEX; DELETE FROM PUBLISH_MST; DELETE FROM EXCEL_SERVER_MST; DELETE FROM VERSION_INDEX WHERE VI_ID <> 1;"
                 + " UPDATE SYS_CONFIG SET NATIVE_SERVER_ID = 1; UPDATE SYS_COUNTERS SET NEXT_SERVER_ID = 2;"
                 + " UPDATE SERVER_MST SET SERVER_URL = @P0, SERVER_VAULT_PATH = @P1, MAC_ID = @P2, WEB_API_SERVER_PATH = @P1, PUBLISHER_SERVER_ID = NULL WHERE SERVER_ID = 1",
@@ -75,26 +75,9 @@ namespace ServerConfig.Tests
             return sDir;
         }
 
-        private void Exec(string sSql, params object[] aArgs)
-        {
-            ExecIn(ScriptedDatabase.Catalog, sSql, aArgs);
-        }
-
-        private void ExecIn(string sCatalog, string sSql, params object[] aArgs)
-        {
-            using (SqlConnection oCn = new SqlConnection(oDb.ConnectionString(sCatalog)))
-            using (SqlCommand oCmd = new SqlCommand(sSql, oCn))
-            {
-                for (int i = 0; i < aArgs.Length; i++)
-                    oCmd.Parameters.AddWithValue("@P" + i, aArgs[i]);
-                oCn.Open();
-                oCmd.ExecuteNonQuery();
-            }
-        }
-
         private void AddSatellite(int iId)
         {
-            Exec("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, SERVER_URL, SERVER_VAULT_PATH, SERVER_TYPE, PARENT_SERVER_ID, GUI_ID) VALUES (@P0, 'Site', @P1, @P2, 2, 1, NEWID());"
+            oDb.Exec("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, SERVER_URL, SERVER_VAULT_PATH, SERVER_TYPE, PARENT_SERVER_ID, GUI_ID) VALUES (@P0, 'Site', @P1, @P2, 2, 1, NEWID());"
                 + " INSERT INTO WF_DEFAULTS (SERVER_ID, DRAW_WIDTH, LAST_EDITED_BY) VALUES (@P0, 1, 'ADMIN')", iId, oDb.AppServer.Url(""), Dir("site" + iId));
         }
 
@@ -159,7 +142,7 @@ namespace ServerConfig.Tests
         {
             string sVault = Dir("site", "vault"), sRoot = Dir("root");
             // The main server is its own publisher, as configuring a member server leaves it.
-            Exec("UPDATE SERVER_MST SET PUBLISHER_SERVER_ID = 1 WHERE SERVER_ID = 1");
+            oDb.Exec("UPDATE SERVER_MST SET PUBLISHER_SERVER_ID = 1 WHERE SERVER_ID = 1");
             using (frmServerConfig oForm = OpenSatellitePage())
             {
                 SaveMainServer(oForm);
@@ -214,7 +197,7 @@ namespace ServerConfig.Tests
             using (frmServerConfig oForm = OpenSatellitePage())
             {
                 SaveMainServer(oForm);
-                Exec("UPDATE SERVER_MST SET MAC_ID = '00:00:5E:00:53:01' WHERE SERVER_ID = 1");
+                oDb.Exec("UPDATE SERVER_MST SET MAC_ID = '00:00:5E:00:53:01' WHERE SERVER_ID = 1");
                 Ui.WhenOpen<frmSatellite>(f =>
                 {
                     Ui.Get<RadioButton>(f, "rbMain").Checked = true;
@@ -291,7 +274,7 @@ namespace ServerConfig.Tests
             using (ZipArchive oZip = ZipFile.Open(Path.Combine(sClientFiles, "X64.zip"), ZipArchiveMode.Create))
             using (StreamWriter oEntry = new StreamWriter(oZip.CreateEntry("X64/Client64.dll").Open()))
                 oEntry.Write("x64");
-            Exec("INSERT INTO FILE_INDEX (FILE_ID, SERVER_ID, VAULT_PATH, VAULT_TYPE) VALUES (1, 1, @P0, 0);"
+            oDb.Exec("INSERT INTO FILE_INDEX (FILE_ID, SERVER_ID, VAULT_PATH, VAULT_TYPE) VALUES (1, 1, @P0, 0);"
                 + " INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VAULT_PATH) VALUES (2, 'Client64.dll', @P1)", sOld + "/doc.pdf", sOld + "/CLIENT_FILES/X64/Client64.dll");
 
             using (frmServerConfig oForm = OpenSatellitePage())
@@ -393,8 +376,8 @@ namespace ServerConfig.Tests
             using (AppServerStandIn oMember = new AppServerStandIn(oDb.ConnectionString(sMemberDb)))
             {
                 AddSatellite(2);
-                Exec("UPDATE SYS_COUNTERS SET NEXT_SERVER_ID = 3");
-                ExecIn(sMemberDb, "UPDATE SERVER_MST SET SERVER_ID = 2, SERVER_DESC = 'Member', SERVER_URL = @P0, GUI_ID = @P1; UPDATE SYS_CONFIG SET NATIVE_SERVER_ID = 2",
+                oDb.Exec("UPDATE SYS_COUNTERS SET NEXT_SERVER_ID = 3");
+                oDb.ExecIn(sMemberDb, "UPDATE SERVER_MST SET SERVER_ID = 2, SERVER_DESC = 'Member', SERVER_URL = @P0, GUI_ID = @P1; UPDATE SYS_CONFIG SET NATIVE_SERVER_ID = 2",
                     oMember.Url(""), Server(2)["GUI_ID"]);
                 string sName = null;
                 using (frmServerConfig oForm = OpenSatellitePage())

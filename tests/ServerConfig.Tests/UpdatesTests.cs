@@ -30,18 +30,6 @@ namespace ServerConfig.Tests
             try { Directory.Delete(sDir, true); } catch { }
         }
 
-        private void Exec(string sSql, params object[] aArgs)
-        {
-            using (SqlConnection oCn = new SqlConnection(oDb.ConnectionString(ScriptedDatabase.Catalog)))
-            using (SqlCommand oCmd = new SqlCommand(sSql, oCn))
-            {
-                for (int i = 0; i < aArgs.Length; i++)
-                    oCmd.Parameters.AddWithValue("@P" + i, aArgs[i]);
-                oCn.Open();
-                oCmd.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>Settings naming the created database, then the main window on the page of a nav bar item.</summary>
         private frmServerConfig Open(string sNavItem)
         {
@@ -111,11 +99,11 @@ namespace ServerConfig.Tests
 
         private void SetUpServers(string sSatelliteUrl)
         {
-            Exec("DELETE FROM UPGRADE_LOG; DELETE FROM SERVER_UPGRADES; DELETE FROM SERVER_MST WHERE SERVER_ID = 2; "
+            oDb.Exec("DELETE FROM UPGRADE_LOG; DELETE FROM SERVER_UPGRADES; DELETE FROM SERVER_MST WHERE SERVER_ID = 2; "
                 + "UPDATE SERVER_MST SET SERVER_VAULT_PATH = @P0, WEB_API_SERVER_PATH = @P1, DB_VERSION = '6.0.0.0', UPGRADED = 1 WHERE SERVER_ID = 1",
                 Path.Combine(sDir, "vault"), Path.Combine(sDir, "webapi"));
             if (sSatelliteUrl != null)
-                Exec("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, SERVER_URL, SERVER_VAULT_PATH, DISABLED, UPGRADED, SERVER_TYPE, DB_VERSION) VALUES (2, 'Satellite', @P0, @P1, 0, 1, 2, '6.0.0.0')",
+                oDb.Exec("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, SERVER_URL, SERVER_VAULT_PATH, DISABLED, UPGRADED, SERVER_TYPE, DB_VERSION) VALUES (2, 'Satellite', @P0, @P1, 0, 1, 2, '6.0.0.0')",
                     sSatelliteUrl, Path.Combine(sDir, "satvault"));
             Directory.CreateDirectory(Path.Combine(sDir, "vault"));
             Directory.CreateDirectory(Path.Combine(sDir, "satvault"));
@@ -145,7 +133,7 @@ namespace ServerConfig.Tests
                     Assert.Contains("6.0.0.1", File.ReadAllText(Path.Combine(sDir, sVault, "CLIENT_FILES", "WrenchClient.xml")));
                 Assert.True(File.Exists(Path.Combine(sStartup, "UpgradeTest.xml")));
                 Assert.True(File.Exists(Path.Combine(sDir, "webapi", "bin", "WebApiTest.xml")));
-                Exec("DROP TABLE UPG_TEST; DELETE FROM SERVER_MST WHERE SERVER_ID = 2");
+                oDb.Exec("DROP TABLE UPG_TEST; DELETE FROM SERVER_MST WHERE SERVER_ID = 2");
             }
         }
 
@@ -153,7 +141,7 @@ namespace ServerConfig.Tests
         public void ServerUpdateRefusesAMissingPackageAndOneOlderThanTheDatabase()
         {
             SetUpServers(null);
-            Exec("INSERT INTO UPGRADE_LOG (UPGRADE_ID, UPGRADE_VERSION, UPGRADE_TYPE, UPGRADE_STATUS) VALUES (1, '6.0.2.5', 1, 1)");
+            oDb.Exec("INSERT INTO UPGRADE_LOG (UPGRADE_ID, UPGRADE_VERSION, UPGRADE_TYPE, UPGRADE_STATUS) VALUES (1, '6.0.2.5', 1, 1)");
             using (frmServerConfig oForm = Open("navBarItemUpdates"))
             {
                 Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sDir;
@@ -208,13 +196,13 @@ namespace ServerConfig.Tests
             Assert.Equal("dll", File.ReadAllText(Path.Combine(sStartup, "ReportTest.dll")));
             Assert.Equal("report", File.ReadAllText(Path.Combine(sStartup, "ReportTest.rpt")));
             Assert.Equal(3, oDb.Query("SELECT ID FROM RPT_TEST").Rows[0][0]);
-            Exec("DROP TABLE RPT_TEST");
+            oDb.Exec("DROP TABLE RPT_TEST");
         }
 
         [Fact]
         public void FailingReportScriptIsRolledBackAndShownWithItsErrorLog()
         {
-            Exec("CREATE TABLE RPT_FAIL (ID int)");
+            oDb.Exec("CREATE TABLE RPT_FAIL (ID int)");
             string sXml = WriteXml(Path.Combine(sDir, "Reports.xml"),
                 Table("SCRIPT_TABLE", new[] { "SQL_SCRIPT" }, new object[] { "INSERT INTO RPT_FAIL (ID) VALUES (1)" }, new object[] { "CREATE TABLE RPT_FAIL (ID int)" }));
             string sShown = null, sDetails = null;
@@ -240,7 +228,7 @@ namespace ServerConfig.Tests
             Assert.StartsWith("Some of the details specified in the script file are already avaiable", sShown);
             Assert.Contains("There is already an object named 'RPT_FAIL'", sDetails);
             Assert.Equal(0, oDb.Query("SELECT COUNT(*) FROM RPT_FAIL").Rows[0][0]);
-            Exec("DROP TABLE RPT_FAIL");
+            oDb.Exec("DROP TABLE RPT_FAIL");
         }
 
         [Fact]
@@ -255,7 +243,7 @@ namespace ServerConfig.Tests
                 Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_046") }, Ui.Messages);
             }
             Assert.Equal(4, oDb.Query("SELECT ID FROM WF_TEST").Rows[0][0]);
-            Exec("DROP TABLE WF_TEST");
+            oDb.Exec("DROP TABLE WF_TEST");
         }
 
         // ---- Diagnostics ----
@@ -307,7 +295,7 @@ namespace ServerConfig.Tests
         [Fact]
         public void PastDiagnosticsExpiryIsRefused()
         {
-            Exec("UPDATE SYS_CONFIG SET DIAGNOSIS_EXPIRY_DATE = NULL");
+            oDb.Exec("UPDATE SYS_CONFIG SET DIAGNOSIS_EXPIRY_DATE = NULL");
             using (frmServerConfig oForm = Open("navBarItemDiagnostics"))
             {
                 Ui.OpenFile(WriteDiagnostics(DateTime.Now.AddHours(-1)));
