@@ -15,7 +15,8 @@ namespace ServerConfig
         #region Declarations
         /// <summary>
         /// Set to the edited row only after a successful save. The caller reads null as nothing
-        /// saved: the user cancelled, closed the form, or the folder was refused as a duplicate.
+        /// saved: the user cancelled, closed the form, or the folder was refused as a duplicate or
+        /// could not be saved.
         /// </summary>
         public DataRow oDrSetting = null;
         /// <summary>
@@ -241,6 +242,9 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
+                // Nothing was saved: the caller's row gets its values back and is not handed out.
+                if (oDrSetting != null) oDrSetting.CancelEdit();
+                oDrSetting = null;
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }

@@ -238,5 +238,28 @@ namespace ServerConfig.Tests
             using (frmServerConfig oForm = Open("nbiViewerConfiguration"))
                 Assert.Equal("AutoView Web", Ui.Get<ComboBox>(oForm, "cboWrenchViewer").Text);
         }
+
+        [Fact]
+        public void WatchFolderThatFailsToSaveIsNotListed()
+        {
+            string sFolder = NewFolder("watch4");
+            // A folder already holds the ID the counter gives next, so the insert fails.
+            oServers.Query("DELETE FROM WATCH_FOLDER_MST; INSERT INTO WATCH_FOLDER_MST (ID, GENO_KEY, WATCH_FOLDER_PATH, SERVER_ID, STATUS_ID) "
+                + "SELECT NEXT_WATCH_ID, 1, 'taken', 1, 1 FROM SYS_COUNTERS; SELECT 1");
+            DataTable oList = null;
+            using (frmServerConfig oForm = Open("navBarItemComponents"))
+            {
+                Ui.WhenOpen<frmWatchFolders>(oWatch =>
+                {
+                    oList = ((DataView)Ui.Get<GridControl>(oWatch, "grdWatch").DataSource).Table;
+                    EnterWatchFolder(sFolder, true);
+                    Ui.Get<ToolStripButton>(oWatch, "tSBNew").PerformClick();
+                    oWatch.Close();
+                });
+                Ui.Get<Button>(oForm, "btnConfigureWatchFolder").PerformClick();
+            }
+            Assert.Equal(new[] { "Watch folder configuration failed" }, Ui.Messages);
+            Assert.Equal(new object[] { "taken" }, oList.Rows.Cast<DataRow>().Select(r => r["WATCH_FOLDER_PATH"]));
+        }
     }
 }
