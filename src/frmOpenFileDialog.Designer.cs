@@ -575,9 +575,8 @@ namespace ServerConfig
                     Directory.CreateDirectory(sTmpFolder);
                 }
 
-                //if the file doesn't exist then create it
-                if (!File.Exists(sTmpFolder + sFile))
-                    File.AppendAllText(sTmpFolder + sFile, " ");
+                //create the file blank, also over one of that name left from before
+                File.WriteAllText(sTmpFolder + sFile, " ");
 
                 oFileStream = File.OpenRead(sTmpFolder + sFile);
                 arrFileContent = new byte[oFileStream.Length];
