@@ -581,6 +581,7 @@ namespace ServerConfig
                 oFileStream = File.OpenRead(sTmpFolder + sFile);
                 arrFileContent = new byte[oFileStream.Length];
                 oFileStream.Read(arrFileContent, 0, (int)oFileStream.Length);
+                oFileStream.Close();
 
                 string sParentPath = tvSystem.SelectedNode.Tag.ToString();
                 if (sParentPath[sParentPath.Length - 1] != '\\')

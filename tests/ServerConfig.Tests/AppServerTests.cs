@@ -190,5 +190,36 @@ namespace ServerConfig.Tests
             Assert.NotEqual(1, oResponse.ProcessDetails[0].ProcessStatus);
             Assert.Equal("Invalid token.", oResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
         }
+
+        [Fact]
+        public void NewFileIsMadeInTheRemoteFolderAndLeavesItsLocalCopyFree()
+        {
+            oServers.Configure();
+            string sRoot = Path.Combine(oServers.DataDir, "files"), sFile = Guid.NewGuid() + ".txt";
+            Directory.CreateDirectory(sRoot);
+            Ui.CloseMessageBoxes();
+            using (frmOpenFileDialog oDialog = new frmOpenFileDialog { AuxiliaryServerURL = oServers.AppServer.Url("WrenchServer.asmx"), SelectFilesAlso = 1 })
+            {
+                Ui.Show(oDialog);
+                TreeView tvSystem = Ui.Get<TreeView>(oDialog, "tvSystem");
+                TreeNode oNode = tvSystem.Nodes[0].Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "/");
+                foreach (string sPart in sRoot.Trim('/').Split('/'))
+                {
+                    tvSystem.SelectedNode = oNode;
+                    oNode = oNode.Nodes.Cast<TreeNode>().First(n => n.Text == sPart);
+                }
+                tvSystem.SelectedNode = oNode;
+                Ui.WhenOpen<frmGetNewFolderName>(oAsk =>
+                {
+                    oAsk.Controls.Find("txtName", true)[0].Text = sFile;
+                    oAsk.AcceptButton.PerformClick();
+                });
+                Ui.Get<Button>(oDialog, "btnNewFile").PerformClick();
+                File.Open(CommonFunctions.sTempFolder + sFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                File.Delete(CommonFunctions.sTempFolder + sFile);
+            }
+            Assert.Equal(new string[0], Ui.Messages);
+            Assert.True(File.Exists(Path.Combine(sRoot, sFile)));
+        }
     }
 }
