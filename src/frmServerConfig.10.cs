@@ -869,10 +869,10 @@ namespace ServerConfig
                     Process installService = new Process();
                     installService.EnableRaisingEvents = false;
                     installService.StartInfo.FileName = "msiexec";
-                    // TARGETDIR installs the service into this application's folder, and msiexec
-                    // resolves the relative package name there. The call does not wait for the
-                    // installer to finish.
-                    installService.StartInfo.Arguments = @" TARGETDIR=""" + Application.StartupPath + @""" /i WrenchWatchFolder.msi";
+                    // TARGETDIR installs the service into this application's folder, and the
+                    // package is named by its full path there, whatever the current folder. The
+                    // call does not wait for the installer to finish.
+                    installService.StartInfo.Arguments = @" TARGETDIR=""" + Application.StartupPath + @""" /i """ + Application.StartupPath + @"\WrenchWatchFolder.msi""";
                     installService.Start();
                 }
                 else
