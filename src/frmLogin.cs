@@ -315,7 +315,7 @@ namespace ServerConfig
             finally
             {
                 txtPassword.TextChanged += new System.EventHandler(this.txtPassword_TextChanged);
-                txtPassword.Enter -= new System.EventHandler(this.txtPassword_Enter);
+                txtPassword.Enter += new System.EventHandler(this.txtPassword_Enter);
             }
         }
        
