@@ -413,8 +413,7 @@ namespace ServerConfig
                     {
                         iLoginSuccessfull = -1;
                         // Unlike the button path, this fixed message replaces the one from
-                        // ValidateLogin. The empty catch below shows neither, so the form just
-                        // stays open.
+                        // ValidateLogin. The catch below shows it and the form stays open.
                         throw new Exception("Invalid login. Only users in the admin user group can login to server.");
                     }
 
@@ -422,8 +421,9 @@ namespace ServerConfig
                     base.Dispose();
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
