@@ -93,9 +93,8 @@ namespace ServerConfig
                     new SqlParameter("@Password", sHashedPassword.Trim())
                 };
 
-                // GetData swallows its own errors and returns an empty DataSet. A database or
-                // connection failure therefore arrives here as zero tables and is reported as an
-                // invalid login/password.
+                // A database or connection failure is thrown by GetData and reported with its own
+                // message, not as an invalid login/password.
                 dsUsrDetails = GetData(oTools.ConnectionString, sSql, arrParams);
 
                 if ((dsUsrDetails != null) && (dsUsrDetails.Tables.Count >= 1))
@@ -171,6 +170,7 @@ namespace ServerConfig
             }
             catch (Exception)
             {
+                throw;
             }
             return ds;
         }
