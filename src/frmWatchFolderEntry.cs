@@ -96,6 +96,7 @@ namespace ServerConfig
                     txtGen.Text = oFrmSearch.oDtGenalogy.Rows[0]["GENEALOGY_STRING"].ToString().Trim();
                     Int32.TryParse(oFrmSearch.oDtGenalogy.Rows[0]["GENO_KEY"].ToString(), out iGenoKey);
                 }
+                oFrmSearch.Dispose();
             }
             catch (Exception ex)
             {
@@ -116,6 +117,7 @@ namespace ServerConfig
                 // A new dialog starts with an empty SelectedPath, so cancelling clears the field,
                 // and OK then refuses the empty path.
                 txtFolder.Text = folderBrowserDialog.SelectedPath;
+                folderBrowserDialog.Dispose();
 
             }
             catch (Exception ex)
