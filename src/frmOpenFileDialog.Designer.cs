@@ -482,7 +482,10 @@ namespace ServerConfig
                 oNewFolderNameForm.ShowDialog();
 
                 if (oNewFolderNameForm.sFileOrFolderName.Trim().Equals(string.Empty))
+                {
+                    oNewFolderNameForm.Dispose();
                     return;
+                }
                 string sFolder = oNewFolderNameForm.sFileOrFolderName.Trim();
                 oNewFolderNameForm.Dispose();
 
@@ -562,7 +565,10 @@ namespace ServerConfig
                 oNewFolderNameForm.ShowDialog();
 
                 if (oNewFolderNameForm.sFileOrFolderName.Trim().Equals(string.Empty))
+                {
+                    oNewFolderNameForm.Dispose();
                     return;
+                }
                 string sFile = oNewFolderNameForm.sFileOrFolderName.Trim();
                 oNewFolderNameForm.Dispose();
 
