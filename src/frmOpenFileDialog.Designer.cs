@@ -199,8 +199,9 @@ namespace ServerConfig
         private void frmOpenFileDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Shown with ShowDialog it closes, which gives back the windows ShowDialog disabled
-            // (a hidden modal dialog leaves them disabled under Mono); shown modeless it only hides.
-            if (Modal) return;
+            // (a hidden modal dialog leaves them disabled under Mono); shown modeless it only hides,
+            // unless the application or Windows is closing.
+            if (Modal || e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             Hide();
         }
