@@ -93,9 +93,8 @@ namespace ServerConfig
                     new SqlParameter("@Password", sHashedPassword.Trim())
                 };
 
-                // GetData swallows its own errors and returns an empty DataSet. A database or
-                // connection failure therefore arrives here as zero tables and is reported as an
-                // invalid login/password.
+                // A database or connection failure is thrown by GetData and reported with its own
+                // message, not as an invalid login/password.
                 dsUsrDetails = GetData(oTools.ConnectionString, sSql, arrParams);
 
                 if ((dsUsrDetails != null) && (dsUsrDetails.Tables.Count >= 1))
@@ -171,6 +170,7 @@ namespace ServerConfig
             }
             catch (Exception)
             {
+                throw;
             }
             return ds;
         }
@@ -315,7 +315,7 @@ namespace ServerConfig
             finally
             {
                 txtPassword.TextChanged += new System.EventHandler(this.txtPassword_TextChanged);
-                txtPassword.Enter -= new System.EventHandler(this.txtPassword_Enter);
+                txtPassword.Enter += new System.EventHandler(this.txtPassword_Enter);
             }
         }
        
@@ -413,8 +413,7 @@ namespace ServerConfig
                     {
                         iLoginSuccessfull = -1;
                         // Unlike the button path, this fixed message replaces the one from
-                        // ValidateLogin. The empty catch below shows neither, so the form just
-                        // stays open.
+                        // ValidateLogin. The catch below shows it and the form stays open.
                         throw new Exception("Invalid login. Only users in the admin user group can login to server.");
                     }
 
@@ -422,8 +421,9 @@ namespace ServerConfig
                     base.Dispose();
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion

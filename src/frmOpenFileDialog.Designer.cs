@@ -199,8 +199,9 @@ namespace ServerConfig
         private void frmOpenFileDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Shown with ShowDialog it closes, which gives back the windows ShowDialog disabled
-            // (a hidden modal dialog leaves them disabled under Mono); shown modeless it only hides.
-            if (Modal) return;
+            // (a hidden modal dialog leaves them disabled under Mono); shown modeless it only hides,
+            // unless the application or Windows is closing.
+            if (Modal || e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             Hide();
         }
@@ -482,7 +483,10 @@ namespace ServerConfig
                 oNewFolderNameForm.ShowDialog();
 
                 if (oNewFolderNameForm.sFileOrFolderName.Trim().Equals(string.Empty))
+                {
+                    oNewFolderNameForm.Dispose();
                     return;
+                }
                 string sFolder = oNewFolderNameForm.sFileOrFolderName.Trim();
                 oNewFolderNameForm.Dispose();
 
@@ -562,7 +566,10 @@ namespace ServerConfig
                 oNewFolderNameForm.ShowDialog();
 
                 if (oNewFolderNameForm.sFileOrFolderName.Trim().Equals(string.Empty))
+                {
+                    oNewFolderNameForm.Dispose();
                     return;
+                }
                 string sFile = oNewFolderNameForm.sFileOrFolderName.Trim();
                 oNewFolderNameForm.Dispose();
 
@@ -575,13 +582,13 @@ namespace ServerConfig
                     Directory.CreateDirectory(sTmpFolder);
                 }
 
-                //if the file doesn't exist then create it
-                if (!File.Exists(sTmpFolder + sFile))
-                    File.AppendAllText(sTmpFolder + sFile, " ");
+                //create the file blank, also over one of that name left from before
+                File.WriteAllText(sTmpFolder + sFile, " ");
 
                 oFileStream = File.OpenRead(sTmpFolder + sFile);
                 arrFileContent = new byte[oFileStream.Length];
                 oFileStream.Read(arrFileContent, 0, (int)oFileStream.Length);
+                oFileStream.Close();
 
                 string sParentPath = tvSystem.SelectedNode.Tag.ToString();
                 if (sParentPath[sParentPath.Length - 1] != '\\')

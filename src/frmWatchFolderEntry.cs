@@ -15,7 +15,8 @@ namespace ServerConfig
         #region Declarations
         /// <summary>
         /// Set to the edited row only after a successful save. The caller reads null as nothing
-        /// saved: the user cancelled, closed the form, or the folder was refused as a duplicate.
+        /// saved: the user cancelled, closed the form, or the folder was refused as a duplicate or
+        /// could not be saved.
         /// </summary>
         public DataRow oDrSetting = null;
         /// <summary>
@@ -95,6 +96,7 @@ namespace ServerConfig
                     txtGen.Text = oFrmSearch.oDtGenalogy.Rows[0]["GENEALOGY_STRING"].ToString().Trim();
                     Int32.TryParse(oFrmSearch.oDtGenalogy.Rows[0]["GENO_KEY"].ToString(), out iGenoKey);
                 }
+                oFrmSearch.Dispose();
             }
             catch (Exception ex)
             {
@@ -115,6 +117,7 @@ namespace ServerConfig
                 // A new dialog starts with an empty SelectedPath, so cancelling clears the field,
                 // and OK then refuses the empty path.
                 txtFolder.Text = folderBrowserDialog.SelectedPath;
+                folderBrowserDialog.Dispose();
 
             }
             catch (Exception ex)
@@ -241,6 +244,9 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
+                // Nothing was saved: the caller's row gets its values back and is not handed out.
+                if (oDrSetting != null) oDrSetting.CancelEdit();
+                oDrSetting = null;
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
