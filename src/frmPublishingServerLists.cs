@@ -69,8 +69,11 @@ namespace ServerConfig
                 }
                 else
                 {
-                    UpdateSelectedServer();
-                    DialogResult = DialogResult.OK;
+                    // As for a new server, only a return of 1 means the update ran.
+                    if (UpdateSelectedServer() != 1)
+                        DialogResult = DialogResult.Cancel;
+                    else
+                        DialogResult = DialogResult.OK;
                 }
             }
             catch (Exception ex)
@@ -87,9 +90,9 @@ namespace ServerConfig
             return InputString.Replace("'", "''").Replace("|", "").Trim();
         }
 
-        private void UpdateSelectedServer()
+        private int UpdateSelectedServer()
         {
-            int nIsRepublish = 1;
+            int iIsUpdated = -1, nIsRepublish = 1;
             try
             {
                 nIsRepublish = (chkRepublish.Checked ? 1 : 0);
@@ -111,13 +114,18 @@ namespace ServerConfig
                         new SqlParameter("@PublishServerUrl", txtPublishSerURL.Text.Trim().ToString()),
                         new SqlParameter("@DocPublishFolder", sToBePublishFolder),
                         new SqlParameter("@PdfPublishFolder", sPublishFolder));
+                    iIsUpdated = 1;
                 }
                 else
                 {
                     MessageBox.Show("Some of the mandatory fields not entered.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            return iIsUpdated;
         }
 
         private int CreateNewPublishServer()
@@ -154,7 +162,10 @@ namespace ServerConfig
                     MessageBox.Show("Some of the mandatory fields not entered.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
             finally { }
             return iIsCreated;
 
@@ -174,10 +185,10 @@ namespace ServerConfig
                 if ((Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString())) == 0) return 1;
                 return (Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString()) + 1);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure returns -1 and leaves sErr untouched, so the caller returns -1
-                // without showing a message.
+                // Any failure returns -1 with its message in sErr, which the caller shows.
+                sErr = ex.Message;
                 return -1;
             }
         }

@@ -482,5 +482,36 @@ namespace ServerConfig.Tests
             DataRow oRow = oDb.Query("SELECT * FROM EXCEL_SERVER_MST").Rows[0];
             Assert.Equal(new object[] { 1, 1, oDb.AppServer.Url("excel2"), 0 }, new[] { oRow["EXCEL_SERV_ID"], oRow["SERVER_ID"], oRow["EXCEL_SERVER_URL"], oRow["IS_DELETED"] });
         }
+
+        /// <summary>OK in the publishing server dialog with the URL text given (null: as loaded); its result.</summary>
+        private static DialogResult PublishOk(string sConn, Enumerators.OperationMode eMode, DataRow oRow, string sUrl)
+        {
+            using (frmPublishingServerLists oForm = new frmPublishingServerLists(sConn, eMode, 2) { oDrSelectedServer = oRow })
+            {
+                Ui.Show(oForm);
+                if (sUrl != null) Ui.Get<TextBox>(oForm, "txtPublishSerURL").Text = sUrl;
+                Ui.Get<Button>(oForm, "btnOK").PerformClick();
+                return oForm.DialogResult;
+            }
+        }
+
+        [Fact]
+        public void PublishingServerNotSavedIsToldAndNotOk()
+        {
+            AddSatellite(2);
+            oDb.Exec("INSERT INTO PUBLISH_MST (PUBLISH_SERV_ID, SERVER_ID, PUBLISH_SERVER_URL, DOC_PUBLISH_FOLDER, PDF_PUBLISH_FOLDER, IS_REPUBLISH) VALUES (1, 2, @P0, 'docs', 'pdf', 0)", oDb.AppServer.Url("publish"));
+            DataRow oRow = oDb.Query("SELECT * FROM PUBLISH_MST").Rows[0];
+            string sConn = oDb.ConnectionString(ScriptedDatabase.Catalog), sRefused = sConn.Replace(SqlServerStandIn.Password, "wrong");
+            Ui.CloseMessageBoxes();
+
+            // A blank URL, then a database that refuses the login, on an edit and on a new server.
+            Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Cancel, DialogResult.Cancel }, new[] {
+                PublishOk(sConn, Enumerators.OperationMode.Properties, oRow, ""),
+                PublishOk(sRefused, Enumerators.OperationMode.Properties, oRow, null),
+                PublishOk(sRefused, Enumerators.OperationMode.New, null, null) });
+            Assert.Equal(3, Ui.Messages.Count);
+            Assert.Equal("Some of the mandatory fields not entered.", Ui.Messages[0]);
+            Assert.All(Ui.Messages.Skip(1), m => Assert.StartsWith("Login failed", m));
+        }
     }
 }
