@@ -539,7 +539,7 @@ namespace ServerConfig
             string sEncryptedPwd = string.Empty;
             if (chkDiffDomain.CheckState == System.Windows.Forms.CheckState.Checked)
             {
-                // With a different domain selected and no user name, the method returns without
+                // With a different domain selected and no user name, the method throws without
                 // inserting any row.
                 if (sImpUsr_UserName.Trim().Length > 0)
                 {
@@ -550,7 +550,7 @@ namespace ServerConfig
                     }
                 }
                 else
-                    return;
+                    throw (new Exception(MsgManager.GetMessage("M_101")));
             }
             else
             {

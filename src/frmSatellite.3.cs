@@ -92,7 +92,7 @@ namespace ServerConfig
             }
 
             // When the vault is in a different domain, a user name is required. Without one, the
-            // method returns before any SQL runs, so nothing is saved. With a user name but an
+            // method throws before any SQL runs, so nothing is saved. With a user name but an
             // empty password, an empty encrypted password is stored.
             if (chkDiffDomain.CheckState == CheckState.Checked)
             {
@@ -105,7 +105,7 @@ namespace ServerConfig
                 }
                 else
                 {
-                    return;
+                    throw (new Exception(ServerMsg.MsgManager.GetMessage("M_101")));
                 }
             }
             else
