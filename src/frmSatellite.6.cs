@@ -372,7 +372,7 @@ namespace ServerConfig
                 else
                 {
                     Qstr[0] = string.Format(@"select * from server_mst where server_id = {0} ", NextServerID);
-                    Qryr[0] = string.Format(@"select max(VAULT_ID) as max_vault_id from VAULT_MASTER ");
+                    Qryr[0] = string.Format(@"select ISNULL(max(VAULT_ID),0) as max_vault_id from VAULT_MASTER ");
                     dsStr = this.GetData(ConnectionString, Qstr[0]);
                     dsr = this.GetData(ConnectionString, Qryr[0]);
                     // When server_mst has no row for this id, nothing is inserted and no message
@@ -381,10 +381,8 @@ namespace ServerConfig
                     {
                         if (dsr != null && dsr.Tables.Count > 0 && dsr.Tables[0].Rows.Count > 0)
                         {
-                            // An empty VAULT_MASTER makes MAX return NULL, which reads back as an
-                            // empty string, so Convert.ToInt32 throws; the catch below shows the
-                            // message and no vault row is inserted. With a current maximum of 7,
-                            // the new VAULT_ID is 8.
+                            // An empty VAULT_MASTER counts as a maximum of 0, so the first
+                            // VAULT_ID is 1. With a current maximum of 7, the new VAULT_ID is 8.
                             var max_vlt_id = Convert.ToInt32(dsr.Tables[0].Rows[0]["max_vault_id"].ToString()) + 1;
                             var server_vlt_path = dsStr.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
                             Qry[0] = @"INSERT INTO VAULT_MASTER(VAULT_ID,SERVER_ID,VAULT_TYPE,VAULT_PATH,VAULT_PATH_INTERNAL,LAST_EDITED_BY,LAST_EDITED_ON) " +

@@ -513,5 +513,16 @@ namespace ServerConfig.Tests
             Assert.Equal("Some of the mandatory fields not entered.", Ui.Messages[0]);
             Assert.All(Ui.Messages.Skip(1), m => Assert.StartsWith("Login failed", m));
         }
+
+        [Fact]
+        public void SavingAServerMakesTheFirstVaultRow()
+        {
+            oDb.Exec("DELETE FROM VAULT_MASTER");
+            using (frmServerConfig oForm = OpenSatellitePage())
+                SaveMainServer(oForm);
+
+            DataRow oRow = oDb.Query("SELECT * FROM VAULT_MASTER").Rows[0];
+            Assert.Equal(new object[] { 1, 1, Dir("main") }, new[] { oRow["VAULT_ID"], oRow["SERVER_ID"], oRow["VAULT_PATH"] });
+        }
     }
 }
