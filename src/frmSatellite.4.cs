@@ -211,8 +211,8 @@ namespace ServerConfig
                     objServer.Dispose();
                 }
                 // When the vault path has changed, every stored document path is rewritten with a
-                // plain text replacement of the old prefix. Database errors here are swallowed, so
-                // the save still looks successful.
+                // plain text replacement of the old prefix. A database error here is passed on, so
+                // the save is not reported as done.
                 try
                 {
                     sPath = sPath + "\\";
@@ -228,7 +228,7 @@ namespace ServerConfig
                         sOldVaultPath = txtServerVaultPath.Text;
                     }
                 }
-                catch { }
+                catch { throw; }
             }
         }
 
