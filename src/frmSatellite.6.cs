@@ -22,8 +22,8 @@ namespace ServerConfig
         /// </summary>
         private void SaveJvueDetails()
         {
-            // This writes the viewer settings to CONFIG_JVUE, or deletes them when there is no ini
-            // path. It then updates the cached details and the viewer status grid.
+            // This writes the viewer settings to CONFIG_JVUE, each empty path field taking its
+            // default first. It then updates the cached details and the viewer status grid.
             string[] Query = new string[1];
             try
             {
@@ -31,15 +31,15 @@ namespace ServerConfig
                 {
                     txtCacheFolder.Text = @"C:\Oracle\AutoVue\bin\Cache";
                 }
-                else if (txtMarkUp.Text == string.Empty)
+                if (txtMarkUp.Text == string.Empty)
                 {
                     txtMarkUp.Text = @"C:\Oracle\AutoVue\bin\Markups\marukups.map";
                 }
-                else if (txtUserProfile.Text == string.Empty)
+                if (txtUserProfile.Text == string.Empty)
                 {
                     txtUserProfile.Text = @"C:\Oracle\AutoVue\bin\Profiles";
                 }
-                else if (txtJVueServerIni.Text == string.Empty)
+                if (txtJVueServerIni.Text == string.Empty)
                 {
                     txtJVueServerIni.Text = @"C:\Oracle\AutoVue\bin\VueServer.ini";
                 }
@@ -47,7 +47,8 @@ namespace ServerConfig
                 // selected server row.
                 if (eOperationMode == Enumerators.OperationMode.New)
                 {
-                    // An empty ini path field chooses the delete branch instead of the insert.
+                    // An empty ini path would choose the delete branch instead of the insert; the
+                    // default above fills it.
                     if (txtJVueServerIni.Text != string.Empty)
                     {
                         // The column list here orders VUESERVLET_DLL, JRE_PATH, JVUE_CODEBASE,

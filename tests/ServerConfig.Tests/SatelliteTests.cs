@@ -524,5 +524,26 @@ namespace ServerConfig.Tests
             DataRow oRow = oDb.Query("SELECT * FROM VAULT_MASTER").Rows[0];
             Assert.Equal(new object[] { 1, 1, Dir("main") }, new[] { oRow["VAULT_ID"], oRow["SERVER_ID"], oRow["VAULT_PATH"] });
         }
+
+        [Fact]
+        public void ViewerPathsLeftEmptyAllTakeTheirDefaults()
+        {
+            AddSatellite(2);
+            using (frmServerConfig oForm = OpenSatellitePage())
+            {
+                // The viewer tab is taken out at load; its OK is pressed with every field empty.
+                Ui.WhenOpen<frmSatellite>(f =>
+                {
+                    Ui.Call(f, "btnJvueOK_Click", f, EventArgs.Empty);
+                    f.Close();
+                });
+                SelectServer(oForm, 2);
+                Ui.Get<Button>(oForm, "btnSatelliteProperties").PerformClick();
+            }
+
+            DataRow oRow = oDb.Query("SELECT * FROM CONFIG_JVUE WHERE SERVER_ID = 2").Rows[0];
+            Assert.Equal(new object[] { @"C:\Oracle\AutoVue\bin\Markups\marukups.map", @"C:\Oracle\AutoVue\bin\Profiles", @"C:\Oracle\AutoVue\bin\VueServer.ini" },
+                new[] { oRow["MARKUP_PATH"], oRow["USER_PROFILE_FILE_PATH"], oRow["SERVER_SETTINGS_INI_PATH"] });
+        }
     }
 }
