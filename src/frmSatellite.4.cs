@@ -580,17 +580,16 @@ namespace ServerConfig
                     {
                         string[] sSql = new string[1];
 
-                        // Deletion is soft: the row is only flagged, and the grid is reloaded
-                        // after each row.
+                        // Deletion is soft: the row is only flagged.
                         sSql[0] = "UPDATE EXCEL_SERVER_MST SET IS_DELETED=1 WHERE EXCEL_SERV_ID = " + iExcelServID.ToString();
                         ExecuteQuery(ConnectionString, sSql);
-                        // Reloading the grid after each deletion can change which rows the
-                        // selected indices refer to.
-                        FillExcelServerDetails(ref sErr);
                     }
                     else
-                        return;
+                        break;
                 }
+                // The grid is reloaded once the selected rows are done, so the selected indices
+                // keep pointing at the rows they were read from.
+                FillExcelServerDetails(ref sErr);
             }
             catch (Exception e)
             {
