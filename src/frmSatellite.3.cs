@@ -491,6 +491,7 @@ namespace ServerConfig
                             if (!sVaultPath[sVaultPath.Length - 1].ToString().Equals("\\")) sVaultPath = sVaultPath + "\\";
 
                             oNGTWObj.GetSchemaBulkCopy(ref oDs, ref sError);
+                            if (sError.Length > 0) throw new Exception(sError);
                             // A schema with exactly one table is expected. Any other shape skips
                             // the copy without a message.
                             if (oDs != null && oDs.Tables.Count == 1)
@@ -517,6 +518,7 @@ namespace ServerConfig
                                 if (oDs.Tables[0].Rows.Count > 0)
                                 {
                                     oNGTWObj.BulkCopyFile(ref oDs, ref sError);
+                                    if (sError.Length > 0) throw new Exception(sError);
                                 }
                             }
                         }
