@@ -642,7 +642,7 @@ namespace ServerConfig
 
             // Local time is written as text in yyyy/MM/dd HH:mm form, for example 2024/03/05
             // 14:07.
-            string sLast_Editd_On = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm");
+            string sLast_Editd_On = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             // Each new server gets the same fixed default stage colours as integer colour values,
             // with a draw width of 1.
             arrQueries.Add("INSERT INTO WF_DEFAULTS (SERVER_ID, COMPLETED_STAGE_FORECOLOR, COMPLETED_STAGE_FILLCOLOR, CURRENT_STAGE_FORECOLOR, CURRENT_STAGE_FILLCOLOR, DEFAULT_STAGE_FORECOLOR, DEFAULT_STAGE_FILLCOLOR, DRAW_WIDTH, LAST_EDITED_BY, LAST_EDITED_ON) VALUES ("+ iNewServerID.ToString() +", "+ 16777215 +", "+ 16744576 +", "+ 4210752 +", "+ 8454143 +", "+ 16777215 +", "+ 6053069 +", "+ 1 +", 'ADMIN', '"+ sLast_Editd_On +"')");

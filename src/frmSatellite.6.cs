@@ -387,7 +387,7 @@ namespace ServerConfig
                             var max_vlt_id = Convert.ToInt32(dsr.Tables[0].Rows[0]["max_vault_id"].ToString()) + 1;
                             var server_vlt_path = dsStr.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
                             Qry[0] = @"INSERT INTO VAULT_MASTER(VAULT_ID,SERVER_ID,VAULT_TYPE,VAULT_PATH,VAULT_PATH_INTERNAL,LAST_EDITED_BY,LAST_EDITED_ON) " +
-                                        " VALUES(" + max_vlt_id.ToString() + "," + NextServerID + ",0,'" + server_vlt_path + "','" + server_vlt_path + "',1,'" + DateTime.Now.ToString("yyyy/MM/dd HH:mm") + "') ";
+                                        " VALUES(" + max_vlt_id.ToString() + "," + NextServerID + ",0,'" + server_vlt_path + "','" + server_vlt_path + "',1,'" + DateTime.Now.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "') ";
                             this.ExecuteQuery(ConnectionString, Qry);
                         }
                     }
