@@ -166,10 +166,6 @@ namespace ServerConfig
                         // null, and ExecuteQuery skips null slots.
                         sSQL[2] = "UPDATE FILE_INDEX SET VAULT_PATH = REPLACE(VAULT_PATH,'" + CompileSQL(sOldVaultPath) + "','" + CompileSQL(txtServerVaultPath.Text.ToString()) + "') FROM FILE_INDEX"
                                   + " WHERE VAULT_PATH LIKE '" + CompileSQL(sOldVaultPath) + "%' AND ISNULL(VAULT_TYPE,0) <> 1 AND SERVER_ID = " + Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString()).ToString();
-
-                        // Clear the flag once the path update has been queued so that a later save
-                        // in the same session does not rewrite the paths again.
-                        bChanageVaultOfExistingFiles = false;
                     }
                 }
             }
@@ -177,6 +173,9 @@ namespace ServerConfig
             // The server update and the optional path update run in one transaction, so either
             // both apply or neither does.
             ExecuteQuery(ConnectionString, sSQL);
+            // Clear the flag once the path update has run so that a later save in the same
+            // session does not rewrite the paths again; after a failure it is tried again.
+            if (sSQL[2] != null) bChanageVaultOfExistingFiles = false;
 
             int iServerID = -1;
             iServerID = Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString());
@@ -556,7 +555,7 @@ namespace ServerConfig
                 }
                 if (txtWebAPIUrl.Text.Trim().Equals(string.Empty))
                 {
-                    txtWebAPIPath.Focus();
+                    txtWebAPIUrl.Focus();
                     throw (new Exception(ServerMsg.MsgManager.GetMessage("M_099")));
                 }
             }
