@@ -21,7 +21,8 @@ namespace ServerConfig
         {
             string sSQL = string.Empty;
             iMainServerID = 0;
-            sMACID = string.Empty;
+            sMainServerURL = string.Empty;
+            sMainServerMACID = string.Empty;
             iPublisherID = 0;
             sPublisherURL = string.Empty;
             string sConditionStr = string.Empty;
@@ -44,7 +45,7 @@ namespace ServerConfig
                                         WHERE SM1.SERVER_TYPE=1");
             // Main-server rows (SERVER_TYPE=1) with no MAC_ID recorded are also accepted, so a
             // main server not yet bound to an address still matches from any machine.
-            sSQL += @" AND (SM1.MAC_ID IS NULL OR SM1.MAC_ID='' OR (" + sConditionStr + "))";
+            sSQL += @" AND (SM1.MAC_ID IS NULL OR SM1.MAC_ID=''" + (sConditionStr.Length > 0 ? " OR (" + sConditionStr + ")" : "") + ")";
             DataSet dsMain = GetData(ConnectionString, sSQL);
             // A null DataSet or one with no tables is treated as a failed query and raised as an
             // error. A query that runs but returns no rows is not an error.
@@ -96,7 +97,7 @@ namespace ServerConfig
                         catch { }
                     }
                 }
-                catch { }
+                catch { throw; }
 
             }
             catch (System.Exception ex)
@@ -182,6 +183,7 @@ namespace ServerConfig
                     sImpUsr_UserName = oImpUsrDetails.sUserName;
                     sImpUsr_Password = oImpUsrDetails.sPassword;
                 }
+                oImpUsrDetails.Dispose();
             }
             catch (System.Exception)
             {
