@@ -57,7 +57,7 @@ namespace ServerConfig
 			System.Windows.Forms.DataGridTextBoxColumn oCol1 = new System.Windows.Forms.DataGridTextBoxColumn();
 			oCol1.MappingName = "SERVER_ID"; 
 			oCol1.HeaderText = "Server ID";
-			oCol0.Width = 100;
+			oCol1.Width = 100;
 			oGridTableStyle.GridColumnStyles.Add(oCol1);
 		}
 

@@ -155,6 +155,7 @@ namespace ServerConfig
                     else //-----> For New Mode
                     {
                         drNew = oDsViewerDetails.Tables["JVUEDETAILS"].NewRow();
+                        drNew["SERVER_ID"] = iServerID;
                         drNew["FILE_VIEW_URL"] = txtURLView.Text.ToString();
                         drNew["MARKUP_PATH"] = txtMarkUp.Text.ToString();
                         drNew["FILE_MARKUP_URL"] = txtURLViewMarkUp.Text.ToString();
