@@ -57,7 +57,7 @@ namespace ServerConfig
 			System.Windows.Forms.DataGridTextBoxColumn oCol1 = new System.Windows.Forms.DataGridTextBoxColumn();
 			oCol1.MappingName = "SERVER_ID"; 
 			oCol1.HeaderText = "Server ID";
-			oCol0.Width = 100;
+			oCol1.Width = 100;
 			oGridTableStyle.GridColumnStyles.Add(oCol1);
 		}
 
@@ -539,7 +539,7 @@ namespace ServerConfig
             string sEncryptedPwd = string.Empty;
             if (chkDiffDomain.CheckState == System.Windows.Forms.CheckState.Checked)
             {
-                // With a different domain selected and no user name, the method returns without
+                // With a different domain selected and no user name, the method throws without
                 // inserting any row.
                 if (sImpUsr_UserName.Trim().Length > 0)
                 {
@@ -550,7 +550,7 @@ namespace ServerConfig
                     }
                 }
                 else
-                    return;
+                    throw (new Exception(MsgManager.GetMessage("M_101")));
             }
             else
             {
@@ -642,7 +642,7 @@ namespace ServerConfig
 
             // Local time is written as text in yyyy/MM/dd HH:mm form, for example 2024/03/05
             // 14:07.
-            string sLast_Editd_On = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm");
+            string sLast_Editd_On = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             // Each new server gets the same fixed default stage colours as integer colour values,
             // with a draw width of 1.
             arrQueries.Add("INSERT INTO WF_DEFAULTS (SERVER_ID, COMPLETED_STAGE_FORECOLOR, COMPLETED_STAGE_FILLCOLOR, CURRENT_STAGE_FORECOLOR, CURRENT_STAGE_FILLCOLOR, DEFAULT_STAGE_FORECOLOR, DEFAULT_STAGE_FILLCOLOR, DRAW_WIDTH, LAST_EDITED_BY, LAST_EDITED_ON) VALUES ("+ iNewServerID.ToString() +", "+ 16777215 +", "+ 16744576 +", "+ 4210752 +", "+ 8454143 +", "+ 16777215 +", "+ 6053069 +", "+ 1 +", 'ADMIN', '"+ sLast_Editd_On +"')");

@@ -211,8 +211,8 @@ namespace ServerConfig
                     objServer.Dispose();
                 }
                 // When the vault path has changed, every stored document path is rewritten with a
-                // plain text replacement of the old prefix. Database errors here are swallowed, so
-                // the save still looks successful.
+                // plain text replacement of the old prefix. A database error here is passed on, so
+                // the save is not reported as done.
                 try
                 {
                     sPath = sPath + "\\";
@@ -228,7 +228,7 @@ namespace ServerConfig
                         sOldVaultPath = txtServerVaultPath.Text;
                     }
                 }
-                catch { }
+                catch { throw; }
             }
         }
 
@@ -580,17 +580,16 @@ namespace ServerConfig
                     {
                         string[] sSql = new string[1];
 
-                        // Deletion is soft: the row is only flagged, and the grid is reloaded
-                        // after each row.
+                        // Deletion is soft: the row is only flagged.
                         sSql[0] = "UPDATE EXCEL_SERVER_MST SET IS_DELETED=1 WHERE EXCEL_SERV_ID = " + iExcelServID.ToString();
                         ExecuteQuery(ConnectionString, sSql);
-                        // Reloading the grid after each deletion can change which rows the
-                        // selected indices refer to.
-                        FillExcelServerDetails(ref sErr);
                     }
                     else
-                        return;
+                        break;
                 }
+                // The grid is reloaded once the selected rows are done, so the selected indices
+                // keep pointing at the rows they were read from.
+                FillExcelServerDetails(ref sErr);
             }
             catch (Exception e)
             {

@@ -22,8 +22,8 @@ namespace ServerConfig
         /// </summary>
         private void SaveJvueDetails()
         {
-            // This writes the viewer settings to CONFIG_JVUE, or deletes them when there is no ini
-            // path. It then updates the cached details and the viewer status grid.
+            // This writes the viewer settings to CONFIG_JVUE, each empty path field taking its
+            // default first. It then updates the cached details and the viewer status grid.
             string[] Query = new string[1];
             try
             {
@@ -31,15 +31,15 @@ namespace ServerConfig
                 {
                     txtCacheFolder.Text = @"C:\Oracle\AutoVue\bin\Cache";
                 }
-                else if (txtMarkUp.Text == string.Empty)
+                if (txtMarkUp.Text == string.Empty)
                 {
                     txtMarkUp.Text = @"C:\Oracle\AutoVue\bin\Markups\marukups.map";
                 }
-                else if (txtUserProfile.Text == string.Empty)
+                if (txtUserProfile.Text == string.Empty)
                 {
                     txtUserProfile.Text = @"C:\Oracle\AutoVue\bin\Profiles";
                 }
-                else if (txtJVueServerIni.Text == string.Empty)
+                if (txtJVueServerIni.Text == string.Empty)
                 {
                     txtJVueServerIni.Text = @"C:\Oracle\AutoVue\bin\VueServer.ini";
                 }
@@ -47,7 +47,8 @@ namespace ServerConfig
                 // selected server row.
                 if (eOperationMode == Enumerators.OperationMode.New)
                 {
-                    // An empty ini path field chooses the delete branch instead of the insert.
+                    // An empty ini path would choose the delete branch instead of the insert; the
+                    // default above fills it.
                     if (txtJVueServerIni.Text != string.Empty)
                     {
                         // The column list here orders VUESERVLET_DLL, JRE_PATH, JVUE_CODEBASE,
@@ -154,6 +155,7 @@ namespace ServerConfig
                     else //-----> For New Mode
                     {
                         drNew = oDsViewerDetails.Tables["JVUEDETAILS"].NewRow();
+                        drNew["SERVER_ID"] = iServerID;
                         drNew["FILE_VIEW_URL"] = txtURLView.Text.ToString();
                         drNew["MARKUP_PATH"] = txtMarkUp.Text.ToString();
                         drNew["FILE_MARKUP_URL"] = txtURLViewMarkUp.Text.ToString();
@@ -372,7 +374,7 @@ namespace ServerConfig
                 else
                 {
                     Qstr[0] = string.Format(@"select * from server_mst where server_id = {0} ", NextServerID);
-                    Qryr[0] = string.Format(@"select max(VAULT_ID) as max_vault_id from VAULT_MASTER ");
+                    Qryr[0] = string.Format(@"select ISNULL(max(VAULT_ID),0) as max_vault_id from VAULT_MASTER ");
                     dsStr = this.GetData(ConnectionString, Qstr[0]);
                     dsr = this.GetData(ConnectionString, Qryr[0]);
                     // When server_mst has no row for this id, nothing is inserted and no message
@@ -381,14 +383,12 @@ namespace ServerConfig
                     {
                         if (dsr != null && dsr.Tables.Count > 0 && dsr.Tables[0].Rows.Count > 0)
                         {
-                            // An empty VAULT_MASTER makes MAX return NULL, which reads back as an
-                            // empty string, so Convert.ToInt32 throws; the catch below shows the
-                            // message and no vault row is inserted. With a current maximum of 7,
-                            // the new VAULT_ID is 8.
+                            // An empty VAULT_MASTER counts as a maximum of 0, so the first
+                            // VAULT_ID is 1. With a current maximum of 7, the new VAULT_ID is 8.
                             var max_vlt_id = Convert.ToInt32(dsr.Tables[0].Rows[0]["max_vault_id"].ToString()) + 1;
                             var server_vlt_path = dsStr.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
                             Qry[0] = @"INSERT INTO VAULT_MASTER(VAULT_ID,SERVER_ID,VAULT_TYPE,VAULT_PATH,VAULT_PATH_INTERNAL,LAST_EDITED_BY,LAST_EDITED_ON) " +
-                                        " VALUES(" + max_vlt_id.ToString() + "," + NextServerID + ",0,'" + server_vlt_path + "','" + server_vlt_path + "',1,'" + DateTime.Now.ToString("yyyy/MM/dd HH:mm") + "') ";
+                                        " VALUES(" + max_vlt_id.ToString() + "," + NextServerID + ",0,'" + server_vlt_path + "','" + server_vlt_path + "',1,'" + DateTime.Now.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "') ";
                             this.ExecuteQuery(ConnectionString, Qry);
                         }
                     }
