@@ -271,9 +271,9 @@ namespace ServerConfig
         }
         /// <summary>
         /// Makes two calls: GenerateOTP for the login name, then GetOTP by registration code. It
-        /// returns the OTP column of the first row of the first table, or empty. Server errors are
-        /// returned in sError. An exception gives an empty result and leaves sError as it was, so
-        /// the caller still mails an empty OTP.
+        /// returns the OTP column of the first row of the first table, or empty. Server errors and
+        /// an exception (e.g. a login with no user row) are returned in sError, so the caller
+        /// mails no empty OTP.
         /// </summary>
         private string getOtp(string eMailId, string sUserID, string sRegCode, ref Tools roTools, ref string sError)
         {
@@ -365,6 +365,7 @@ namespace ServerConfig
             }
             catch (Exception lpException)
             {
+                sError = lpException.Message;
                 return sOtp;
             }
         }

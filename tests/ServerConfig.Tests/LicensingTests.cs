@@ -295,5 +295,30 @@ namespace ServerConfig.Tests
             DataRow oAccept = oDb.Query("SELECT ACCEPT_LICENSE_AGREEMENT, AGREED_BY, MAIL_ID FROM LICENSE_CONFIG").Rows[0];
             Assert.Equal(new object[] { 1, "ADMIN", "admin@localhost" }, oAccept.ItemArray);
         }
+
+        [Fact]
+        public void AgreementIsNotMailedWithoutAnOtpWhenTheLoginHasNoUser()
+        {
+            string sDoc = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"License Agreement\SmartProject License Agreement.docx");
+            Sql("UPDATE LICENSE_CONFIG SET ACCEPT_LICENSE_AGREEMENT = 0, FILE_ID = 1; DELETE FROM FILE_INDEX; INSERT INTO FILE_INDEX (FILE_ID, SERVER_ID, VAULT_PATH, VAULT_TYPE) VALUES (1, 1, '" + sDoc + "', 0)");
+            using (SmtpServer oSmtp = new SmtpServer())
+            using (frmServerConfig oForm = Start())
+            {
+                Sql("UPDATE SYS_CONFIG SET SMTP_SERVER_NAME = '127.0.0.1', SMTP_PORT = '" + oSmtp.Port + "', SMTP_SENDER_ID = 'admin@localhost', IS_SMTP_AUTH_ENABLED = 0, SSL_MODE = 0; "
+                    + "UPDATE USER_MSTR SET LOGIN_NAME = 'ADMIN2' WHERE LOGIN_NAME = 'ADMIN'");
+                try
+                {
+                    CreateDemo(oForm);
+                    Ui.Messages.Clear();
+                    Ui.Get<Button>(oForm, "btnSendLicAgreementForAcceptance").PerformClick();
+                    Assert.Equal(new[] { "Input string was not in a correct format." }, Ui.Messages);
+                    Assert.DoesNotContain("License Agreement", oSmtp.Printed("License Agreement"));
+                }
+                finally
+                {
+                    Sql("UPDATE USER_MSTR SET LOGIN_NAME = 'ADMIN' WHERE LOGIN_NAME = 'ADMIN2'");
+                }
+            }
+        }
     }
 }
