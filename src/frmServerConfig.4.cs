@@ -29,7 +29,8 @@ namespace ServerConfig
 		/// <summary>
 		/// Fills every tab of the form from the encrypted settings file and from the SYS_CONFIG,
 		/// CONFIG_MAIL, CONFIG_TRANSPORT and SERVER_MST tables. Any exception ends loading at that
-		/// point, and the fields not yet reached keep their designer values.
+		/// point, and the fields not yet reached keep their designer values; it is shown once the
+		/// settings file exists.
 		/// </summary>
 		private void LoadConfigurationFile()
 		{						
@@ -576,11 +577,16 @@ namespace ServerConfig
 				// The grid is bound first and the custom style applied afterwards, so the style
 				// can see the bound columns.
 				this.dgSatelliteServer.DataSource = _dsIP.Tables[0].DefaultView;
-				this.addCustomDataTableStyle();
+				// The grid takes one style per table name, so a later load keeps the first one.
+				if (!this.dgSatelliteServer.TableStyles.Contains("ServerDetails"))
+					this.addCustomDataTableStyle();
 				#endregion Loading complete code for Satellite Server Grid
 			}
-			catch(Exception)
+			catch(Exception Ex)
 			{
+				// With no settings file yet (the first run) there is nothing to load or report.
+				if (System.IO.File.Exists(this.oTools.ConfigurationFileName))
+					MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 	}

@@ -156,5 +156,23 @@ namespace ServerConfig.Tests
                 Assert.Contains("This is a test mail.", sMail);
             }
         }
+
+        [Fact]
+        public void ASecretThatDoesNotDecryptIsReportedWhenThePageLoads()
+        {
+            oDb.Exec("UPDATE CONFIG_MAIL SET CLIENT_SECRET = 'typed-secret'");
+            try
+            {
+                using (frmServerConfig oForm = OpenMailPage())
+                {
+                    Ui.Get<TabControl>(oForm, "tcCM").SelectedTab = Ui.Get<TabPage>(oForm, "tpConfigurationFiles");
+                    Assert.Equal(new[] { "Configuration is not complete, you can't save SMTP Details" }, Ui.Messages);
+                }
+            }
+            finally
+            {
+                oDb.Exec("UPDATE CONFIG_MAIL SET CLIENT_SECRET = ''");
+            }
+        }
     }
 }
