@@ -554,8 +554,15 @@ namespace ServerConfig
 				// The grid style is expected to refer to this table name.
 				_dsIP.Tables[0].TableName = "ServerDetails";
 				// The generated SQL is written to ServerList.txt in the startup folder and
-				// replaces the file's contents on every load.
-				File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\ServerList.txt", strSql);
+				// replaces the file's contents on every load. Where the user may not write there
+				// (a read-only install), the grid is still filled.
+				try
+				{
+					File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\ServerList.txt", strSql);
+				}
+				catch (UnauthorizedAccessException)
+				{
+				}
 				#region Satellite Server Grid
 				// Display-only YES/NO columns. Only the exact text "1" counts as YES; anything
 				// else, including NULL, shows NO.

@@ -190,5 +190,26 @@ namespace ServerConfig.Tests
             Assert.NotEqual(1, oResponse.ProcessDetails[0].ProcessStatus);
             Assert.Equal("Invalid token.", oResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
         }
+
+        [Fact]
+        public void ServerGridIsFilledWhereServerListTxtCannotBeWritten()
+        {
+            // A folder of that name stands for a folder the user may not write to (the tests run as root).
+            string sList = Path.Combine(Application.StartupPath, "ServerList.txt");
+            File.Delete(sList);
+            Directory.CreateDirectory(sList);
+            try
+            {
+                using (frmServerConfig oForm = OpenMainWindow(oServers.Configure()))
+                {
+                    Assert.NotNull(Ui.Get<DataGrid>(oForm, "dgSatelliteServer").DataSource);
+                    Assert.Empty(Ui.Messages);
+                }
+            }
+            finally
+            {
+                Directory.Delete(sList);
+            }
+        }
     }
 }
