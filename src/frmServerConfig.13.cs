@@ -38,10 +38,10 @@ namespace ServerConfig
                 // they held before.
                 if (connectionString.Trim().Length > 0)
                 {
-                    // The query always returns IS_DEFAULT 'No' and IS_ENABLED 'Disabled' as
-                    // literals, STATUS 'U' and SL_NO 0, so the grid shows those text values for
-                    // every row, not the stored flags. SL_NO is filled in after loading.
-                    strQuery[0] = "SELECT SMS_PROVIDER_ID,\r\n                                       'No' AS IS_DEFAULT, 'Disabled' AS IS_ENABLED,SMS_PROVIDER_NAME  PROVIDER_NAME,\r\n                                        NULL PROVIDER_URL,\r\n                                        NULL CALL_METHOD,NULL CALL_TEXT,'U' AS STATUS, 0 AS SL_NO FROM SMS_PROVIDERS";
+                    // The stored flags show as IS_DEFAULT 'Yes'/'No' and IS_ENABLED
+                    // 'Enabled'/'Disabled', the texts the buttons below test; STATUS is 'U' and
+                    // SL_NO 0 for every row. SL_NO is filled in after loading.
+                    strQuery[0] = "SELECT SMS_PROVIDER_ID,\r\n                                       CASE WHEN IS_DEFAULT = 1 THEN 'Yes' ELSE 'No' END AS IS_DEFAULT, CASE WHEN IS_ENABLED = 1 THEN 'Enabled' ELSE 'Disabled' END AS IS_ENABLED,SMS_PROVIDER_NAME  PROVIDER_NAME,\r\n                                        NULL PROVIDER_URL,\r\n                                        NULL CALL_METHOD,NULL CALL_TEXT,'U' AS STATUS, 0 AS SL_NO FROM SMS_PROVIDERS";
                     oDsServiceProvider = GetData(connectionString, strQuery[0]);
 
                     if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0 && oDsServiceProvider.Tables[0].Rows.Count > 0)
@@ -220,8 +220,7 @@ namespace ServerConfig
                     if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0)
                         Defaultprovider = oDsServiceProvider.Tables[0].Select("IS_DEFAULT='Yes'");
 
-                    // Because IS_DEFAULT is loaded as the literal 'No', this branch is reached
-                    // only if the cached table was changed to hold 'Yes' after loading.
+                    // A provider that is already the default is cleared in the same batch.
                     if (Defaultprovider != null && Defaultprovider.Length != 0)
                     {
                         int rowHandle = -1;
