@@ -528,12 +528,13 @@ namespace ServerConfig
                 else
                 {
                     string Expdate, Exptime, expdatetime;
-                    // The date is formatted as yyyy-MM-dd with an en-US culture. The time uses the
-                    // current culture's AM/PM designator. For example, 2 March at 3:05 PM becomes
-                    // "yyyy-MM-dd 03:05 PM" with the date filled in. That combined string is
-                    // parsed back for the past-time check and is also stored as text.
+                    // The date is formatted as yyyy-MM-dd with an en-US culture and the time on the
+                    // 24-hour clock, which needs no AM/PM designator (some cultures have none). For
+                    // example, 2 March at 3:05 PM becomes "yyyy-MM-dd 15:05" with the date filled
+                    // in. That combined string is parsed back for the past-time check and is also
+                    // stored as text.
                     Expdate = dtpExpDate.Value.Date.ToString("yyyy-MM-dd", CultureInfo.CreateSpecificCulture("en-US"));
-                    Exptime = dtpExpTime.Value.ToString("hh:mm tt");
+                    Exptime = dtpExpTime.Value.ToString("HH:mm");
                     expdatetime = Expdate + " " + Exptime;
 
                     // An expiry earlier than now is rejected. Precision is to the minute, because

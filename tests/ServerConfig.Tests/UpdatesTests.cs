@@ -306,5 +306,27 @@ namespace ServerConfig.Tests
             }
             Assert.Equal(DBNull.Value, oDb.Query("SELECT DIAGNOSIS_EXPIRY_DATE FROM SYS_CONFIG").Rows[0][0]);
         }
+
+        [Fact]
+        public void AnAfternoonExpiryIsSavedAsSuchInACultureWithoutAmPm()
+        {
+            DateTime dtExpiry = DateTime.Today.AddDays(3).AddHours(15).AddMinutes(5);
+            System.Globalization.CultureInfo oCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("st-ZA");
+            try
+            {
+                using (frmServerConfig oForm = Open("navBarItemDiagnostics"))
+                {
+                    Ui.Get<DateTimePicker>(oForm, "dtpExpDate").Value = Ui.Get<DateTimePicker>(oForm, "dtpExpTime").Value = dtExpiry;
+                    Ui.Get<Button>(oForm, "btnSaveDiagnostics").PerformClick();
+                    Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_169") }, Ui.Messages);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = oCulture;
+            }
+            Assert.Equal(dtExpiry, oDb.Query("SELECT DIAGNOSIS_EXPIRY_DATE FROM SYS_CONFIG").Rows[0][0]);
+        }
     }
 }
