@@ -115,10 +115,9 @@ namespace ServerConfig
             if (!File.Exists(ConfigurationFilePath))
                 throw (new System.Exception(MsgManager.GetMessage("M_007")));
 
-            // The connection string and the other settings are read from
-            // oTools.ConfigurationFileName, not from ConfigurationFilePath, so the existence check
-            // above and the values read can refer to different files.
-            if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref EncryptedString, oTools.ConfigurationFileName, ref ErrorMsg) < 0)
+            // The connection string and the other settings are read from the file checked above;
+            // only the proxy details come from oTools.ConfigurationFileName.
+            if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref EncryptedString, ConfigurationFilePath, ref ErrorMsg) < 0)
                 throw (new System.Exception(ErrorMsg));
 
             if (Cryptography.Decrypt_String(EncryptedString, ref DecryptedString, ref ErrorMsg) < 0)
@@ -128,7 +127,7 @@ namespace ServerConfig
             TestConnection(DecryptedString.Replace("\0",""));
 
             string FileTransportMode = string.Empty;
-            if (Tools.ReadConfigData(oTools.ConfigAppName, "File Transport Mode", ref FileTransportMode, oTools.ConfigurationFileName, ref ErrorMsg) < 0)
+            if (Tools.ReadConfigData(oTools.ConfigAppName, "File Transport Mode", ref FileTransportMode, ConfigurationFilePath, ref ErrorMsg) < 0)
                 throw (new System.Exception(ErrorMsg));
 
             // Convert.ToInt32 throws on an empty or non-numeric mode value, which surfaces as an
@@ -138,7 +137,7 @@ namespace ServerConfig
                 string sEncryptedAuxiliaryIndexServerURL = string.Empty;
                 string sAuxiliaryIndexServerURL = string.Empty;
 
-                if (Tools.ReadConfigData(oTools.ConfigAppName, "Auxiliary Server URL", ref sEncryptedAuxiliaryIndexServerURL, oTools.ConfigurationFileName, ref ErrorMsg) < 0)
+                if (Tools.ReadConfigData(oTools.ConfigAppName, "Auxiliary Server URL", ref sEncryptedAuxiliaryIndexServerURL, ConfigurationFilePath, ref ErrorMsg) < 0)
                     throw (new System.Exception(ErrorMsg));
 
                 if (Cryptography.Decrypt_String(sEncryptedAuxiliaryIndexServerURL, ref sAuxiliaryIndexServerURL, ref ErrorMsg) < 0)
