@@ -510,8 +510,8 @@ namespace ServerConfig
 
             try
             {
-                // Every failure is reported with M_012 and then caught below, so the caller sees
-                // no error and sConnectionString keeps its old value.
+                // Every failure is thrown on to the caller with M_012, and sConnectionString keeps
+                // its old value.
                 if(!File.Exists(ConfigurationFileName))
                     throw(new System.Exception(MsgManager.GetMessage("M_012")));					
                     
@@ -530,6 +530,7 @@ namespace ServerConfig
             catch(System.Exception ex)
             {                
                 sErr=ex.Message;                
+                throw;
             }            
         }
         #endregion
