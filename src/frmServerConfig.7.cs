@@ -376,15 +376,14 @@ namespace ServerConfig
                 // filled by merge.
                 oDS.ReadXml(sPath);
                 oDsWebConfigDetails.ReadXmlSchema(sPath);
-                // Tables[0] is merged here and again in the loop below, so the first table's rows
-                // are merged twice.
+                // Tables[0] is merged here, so the loop below starts at the second table.
                 oDsWebConfigDetails.Tables[0].Merge(oDS.Tables[0]);
                 if (oDsWebConfigDetails != null && oDsWebConfigDetails.Tables.Count > 0 && oDS != null && oDS.Tables.Count > 0)
                 {
                     var sTbName = string.Empty;
                     // Only tables named in both the schema and the data get rows; data tables
                     // missing from the schema are dropped.
-                    for ( int iTbCount =0; iTbCount < oDsWebConfigDetails.Tables.Count; iTbCount++)
+                    for ( int iTbCount =1; iTbCount < oDsWebConfigDetails.Tables.Count; iTbCount++)
                     {
                         sTbName = oDsWebConfigDetails.Tables[iTbCount].TableName;
                         if (sTbName.Length > 0)
@@ -441,9 +440,9 @@ namespace ServerConfig
                         sTbName = oDsENTWebConfig.Tables[iTbCount].TableName;
                         if (sTbName.Length > 0)
                         {
-                            // This check always passes, since the name was just taken from the
-                            // same collection; a table missing in the API set is merged as null.
-                            if (oDsENTWebConfig.Tables.Contains(sTbName))
+                            // Only a table the API set has too is merged; the others stay as
+                            // they are.
+                            if (oDsWrenchWebAPIConfig.Tables.Contains(sTbName))
                             {
                                 oDsENTWebConfig.Tables[sTbName].Merge(oDsWrenchWebAPIConfig.Tables[sTbName]);
                                 oDS.Tables.Add(oDsWrenchWebAPIConfig.Tables[sTbName].Copy());
