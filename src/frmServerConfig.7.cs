@@ -487,13 +487,14 @@ namespace ServerConfig
                     // directory; the merged rows are not written.
                     oDsENTWebConfig.WriteXmlSchema("Web.Config");
                 }
+                ireturn = 1;
             }
             catch (Exception exc)
             {
                 sErr = exc.Message;
+                ireturn = -1;
             }
-            // ireturn is never changed, so this returns 0 both on success and on error; callers
-            // must check sErr to tell them apart.
+            // 1 means success and -1 means failure, with sErr holding the message.
             return ireturn;
 
         }
