@@ -98,10 +98,11 @@ namespace ServerConfig
                                 {
                                     try
                                     {
-                                        // oDsTempRead is created once, outside the loop, and is
-                                        // reused for every module. A failed or partial read is
-                                        // swallowed so that one bad file does not stop the other
-                                        // modules from loading.
+                                        // Each module's file is read into a set of its own, so
+                                        // no earlier module's rows come with it. A failed or
+                                        // partial read is swallowed so that one bad file does not
+                                        // stop the other modules from loading.
+                                        oDsTempRead = new System.Data.DataSet();
                                         oDsTempRead.ReadXml(sFilepath, XmlReadMode.ReadSchema);
                                         if (oDsTempRead != null && oDsTempRead.Tables.Count > 0 && oDsTempRead.Tables[0].Rows.Count > 0)
                                         {
