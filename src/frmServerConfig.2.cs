@@ -69,8 +69,7 @@ namespace ServerConfig
             this.lblEnableUserAuthentication.Text = ServerMsg.MsgManager.GetCaptions("M_051");
             this.lblTestMail.Text = ServerMsg.MsgManager.GetCaptions("M_052");
             this.lblIncomingMailServer.Text = ServerMsg.MsgManager.GetCaptions("M_053");
-            // lblPortNo was already set from M_046 above; this assignment replaces it with M_054.
-            this.lblPortNo.Text = ServerMsg.MsgManager.GetCaptions("M_054");
+            this.lblPortNumber.Text = ServerMsg.MsgManager.GetCaptions("M_054");
             this.lblMailServerType.Text = ServerMsg.MsgManager.GetCaptions("M_055");
 
             this.lblSaveMailSettings.Text = ServerMsg.MsgManager.GetCaptions("M_056");
