@@ -448,7 +448,7 @@ namespace ServerConfig
 
                     label17.Location = new Point(10, 121);
                     txtClientSecretValue.Location = new Point(195, 118);
-                    txtDirectoryTenantId.BringToFront();
+                    txtClientSecretValue.BringToFront();
 
                     label18.Location = new Point(10, 224);
                     txtAuthenticationMailId.Location = new Point(195, 224);
@@ -497,7 +497,7 @@ namespace ServerConfig
 
                     label17.Location = new Point(10, 175);
                     txtClientSecretValue.Location = new Point(195, 172);
-                    txtDirectoryTenantId.BringToFront();
+                    txtClientSecretValue.BringToFront();
 
                     label18.Visible = false;
                     txtAuthenticationMailId.Visible = false;
