@@ -155,8 +155,8 @@ namespace ServerConfig
         }
         /// <summary>
         /// Builds one SendMail request from three rows (main, external recipient, attachment), all
-        /// with PROCESS_ID 1. Returns 1 only on an empty service output and -1 otherwise.
-        /// Exceptions are swallowed here without a message.
+        /// with PROCESS_ID 1. Returns 1 only on an empty service output and -1 otherwise; an
+        /// exception is shown, like the service's errors.
         /// </summary>
         private int SendNotificationMail(string sSubject, string sContent, string sEMailId, string sFileId)
         {
@@ -266,6 +266,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return -1;
             }
         }
