@@ -684,8 +684,7 @@ namespace ServerConfig
 
         /// <summary>
         /// Clears all the diagnosis settings in SYS_CONFIG to NULL and reloads the configuration
-        /// file. Errors, including the M_168 and M_170 messages thrown here, are caught and not
-        /// shown.
+        /// file. Errors, including the M_168 and M_170 messages thrown here, are shown.
         /// </summary>
         private void btnStopDiagnostic_Click(object sender, EventArgs e)
         {
@@ -719,8 +718,9 @@ namespace ServerConfig
                     throw new Exception(MsgManager.GetMessage("M_170"));
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                MessageBox.Show(Ex.Message);
             }
         }
 
