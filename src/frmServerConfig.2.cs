@@ -202,8 +202,8 @@ namespace ServerConfig
         private void frmServerConfig_Activated(object sender, System.EventArgs e)
         {
             this.Msg("Please wait while we load your start up data");
-            // Any load failure is swallowed here, and the wait message is always cleared in
-            // finally.
+            // HandleLoad shows its own failures; anything else is swallowed here, and the wait
+            // message is always cleared in finally.
             try
             {
                 if (this.IsPostBack == false)
@@ -364,7 +364,10 @@ namespace ServerConfig
                 this.ManageHeading();
             
             }
-            catch { }
+            catch (Exception Ex)
+            {
+                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
         #endregion
 
@@ -696,9 +699,9 @@ namespace ServerConfig
                 FillLicenseAllocationDtls();
                 #endregion
             }
-            catch
+            catch (Exception Ex)
             {
-
+                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             { this.Msg(); }
