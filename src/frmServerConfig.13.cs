@@ -38,10 +38,10 @@ namespace ServerConfig
                 // they held before.
                 if (connectionString.Trim().Length > 0)
                 {
-                    // The query always returns IS_DEFAULT 'No' and IS_ENABLED 'Disabled' as
-                    // literals, STATUS 'U' and SL_NO 0, so the grid shows those text values for
-                    // every row, not the stored flags. SL_NO is filled in after loading.
-                    strQuery[0] = "SELECT SMS_PROVIDER_ID,\r\n                                       'No' AS IS_DEFAULT, 'Disabled' AS IS_ENABLED,SMS_PROVIDER_NAME  PROVIDER_NAME,\r\n                                        NULL PROVIDER_URL,\r\n                                        NULL CALL_METHOD,NULL CALL_TEXT,'U' AS STATUS, 0 AS SL_NO FROM SMS_PROVIDERS";
+                    // The stored flags show as IS_DEFAULT 'Yes'/'No' and IS_ENABLED
+                    // 'Enabled'/'Disabled', the texts the buttons below test; STATUS is 'U' and
+                    // SL_NO 0 for every row. SL_NO is filled in after loading.
+                    strQuery[0] = "SELECT SMS_PROVIDER_ID,\r\n                                       CASE WHEN IS_DEFAULT = 1 THEN 'Yes' ELSE 'No' END AS IS_DEFAULT, CASE WHEN IS_ENABLED = 1 THEN 'Enabled' ELSE 'Disabled' END AS IS_ENABLED,SMS_PROVIDER_NAME  PROVIDER_NAME,\r\n                                        NULL PROVIDER_URL,\r\n                                        NULL CALL_METHOD,NULL CALL_TEXT,'U' AS STATUS, 0 AS SL_NO FROM SMS_PROVIDERS";
                     oDsServiceProvider = GetData(connectionString, strQuery[0]);
 
                     if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0 && oDsServiceProvider.Tables[0].Rows.Count > 0)
@@ -220,8 +220,7 @@ namespace ServerConfig
                     if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0)
                         Defaultprovider = oDsServiceProvider.Tables[0].Select("IS_DEFAULT='Yes'");
 
-                    // Because IS_DEFAULT is loaded as the literal 'No', this branch is reached
-                    // only if the cached table was changed to hold 'Yes' after loading.
+                    // A provider that is already the default is cleared in the same batch.
                     if (Defaultprovider != null && Defaultprovider.Length != 0)
                     {
                         int rowHandle = -1;
@@ -529,12 +528,13 @@ namespace ServerConfig
                 else
                 {
                     string Expdate, Exptime, expdatetime;
-                    // The date is formatted as yyyy-MM-dd with an en-US culture. The time uses the
-                    // current culture's AM/PM designator. For example, 2 March at 3:05 PM becomes
-                    // "yyyy-MM-dd 03:05 PM" with the date filled in. That combined string is
-                    // parsed back for the past-time check and is also stored as text.
+                    // The date is formatted as yyyy-MM-dd with an en-US culture and the time on the
+                    // 24-hour clock, which needs no AM/PM designator (some cultures have none). For
+                    // example, 2 March at 3:05 PM becomes "yyyy-MM-dd 15:05" with the date filled
+                    // in. That combined string is parsed back for the past-time check and is also
+                    // stored as text.
                     Expdate = dtpExpDate.Value.Date.ToString("yyyy-MM-dd", CultureInfo.CreateSpecificCulture("en-US"));
-                    Exptime = dtpExpTime.Value.ToString("hh:mm tt");
+                    Exptime = dtpExpTime.Value.ToString("HH:mm");
                     expdatetime = Expdate + " " + Exptime;
 
                     // An expiry earlier than now is rejected. Precision is to the minute, because
@@ -684,8 +684,7 @@ namespace ServerConfig
 
         /// <summary>
         /// Clears all the diagnosis settings in SYS_CONFIG to NULL and reloads the configuration
-        /// file. Errors, including the M_168 and M_170 messages thrown here, are caught and not
-        /// shown.
+        /// file. Errors, including the M_168 and M_170 messages thrown here, are shown.
         /// </summary>
         private void btnStopDiagnostic_Click(object sender, EventArgs e)
         {
@@ -719,8 +718,9 @@ namespace ServerConfig
                     throw new Exception(MsgManager.GetMessage("M_170"));
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                MessageBox.Show(Ex.Message);
             }
         }
 

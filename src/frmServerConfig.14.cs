@@ -155,8 +155,8 @@ namespace ServerConfig
         }
         /// <summary>
         /// Builds one SendMail request from three rows (main, external recipient, attachment), all
-        /// with PROCESS_ID 1. Returns 1 only on an empty service output and -1 otherwise.
-        /// Exceptions are swallowed here without a message.
+        /// with PROCESS_ID 1. Returns 1 only on an empty service output and -1 otherwise; an
+        /// exception is shown, like the service's errors.
         /// </summary>
         private int SendNotificationMail(string sSubject, string sContent, string sEMailId, string sFileId)
         {
@@ -266,14 +266,15 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return -1;
             }
         }
         /// <summary>
         /// Makes two calls: GenerateOTP for the login name, then GetOTP by registration code. It
-        /// returns the OTP column of the first row of the first table, or empty. Server errors are
-        /// returned in sError. An exception gives an empty result and leaves sError as it was, so
-        /// the caller still mails an empty OTP.
+        /// returns the OTP column of the first row of the first table, or empty. Server errors and
+        /// an exception (e.g. a login with no user row) are returned in sError, so the caller
+        /// mails no empty OTP.
         /// </summary>
         private string getOtp(string eMailId, string sUserID, string sRegCode, ref Tools roTools, ref string sError)
         {
@@ -365,6 +366,7 @@ namespace ServerConfig
             }
             catch (Exception lpException)
             {
+                sError = lpException.Message;
                 return sOtp;
             }
         }
@@ -447,7 +449,7 @@ namespace ServerConfig
 
                     label17.Location = new Point(10, 121);
                     txtClientSecretValue.Location = new Point(195, 118);
-                    txtDirectoryTenantId.BringToFront();
+                    txtClientSecretValue.BringToFront();
 
                     label18.Location = new Point(10, 224);
                     txtAuthenticationMailId.Location = new Point(195, 224);
@@ -496,7 +498,7 @@ namespace ServerConfig
 
                     label17.Location = new Point(10, 175);
                     txtClientSecretValue.Location = new Point(195, 172);
-                    txtDirectoryTenantId.BringToFront();
+                    txtClientSecretValue.BringToFront();
 
                     label18.Visible = false;
                     txtAuthenticationMailId.Visible = false;

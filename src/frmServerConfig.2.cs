@@ -69,8 +69,7 @@ namespace ServerConfig
             this.lblEnableUserAuthentication.Text = ServerMsg.MsgManager.GetCaptions("M_051");
             this.lblTestMail.Text = ServerMsg.MsgManager.GetCaptions("M_052");
             this.lblIncomingMailServer.Text = ServerMsg.MsgManager.GetCaptions("M_053");
-            // lblPortNo was already set from M_046 above; this assignment replaces it with M_054.
-            this.lblPortNo.Text = ServerMsg.MsgManager.GetCaptions("M_054");
+            this.lblPortNumber.Text = ServerMsg.MsgManager.GetCaptions("M_054");
             this.lblMailServerType.Text = ServerMsg.MsgManager.GetCaptions("M_055");
 
             this.lblSaveMailSettings.Text = ServerMsg.MsgManager.GetCaptions("M_056");
@@ -203,8 +202,8 @@ namespace ServerConfig
         private void frmServerConfig_Activated(object sender, System.EventArgs e)
         {
             this.Msg("Please wait while we load your start up data");
-            // Any load failure is swallowed here, and the wait message is always cleared in
-            // finally.
+            // HandleLoad shows its own failures; anything else is swallowed here, and the wait
+            // message is always cleared in finally.
             try
             {
                 if (this.IsPostBack == false)
@@ -365,7 +364,10 @@ namespace ServerConfig
                 this.ManageHeading();
             
             }
-            catch { }
+            catch (Exception Ex)
+            {
+                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
         #endregion
 
@@ -697,9 +699,9 @@ namespace ServerConfig
                 FillLicenseAllocationDtls();
                 #endregion
             }
-            catch
+            catch (Exception Ex)
             {
-
+                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             { this.Msg(); }

@@ -115,10 +115,9 @@ namespace ServerConfig
             if (!File.Exists(ConfigurationFilePath))
                 throw (new System.Exception(MsgManager.GetMessage("M_007")));
 
-            // The connection string and the other settings are read from
-            // oTools.ConfigurationFileName, not from ConfigurationFilePath, so the existence check
-            // above and the values read can refer to different files.
-            if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref EncryptedString, oTools.ConfigurationFileName, ref ErrorMsg) < 0)
+            // The connection string and the other settings are read from the file checked above;
+            // only the proxy details come from oTools.ConfigurationFileName.
+            if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref EncryptedString, ConfigurationFilePath, ref ErrorMsg) < 0)
                 throw (new System.Exception(ErrorMsg));
 
             if (Cryptography.Decrypt_String(EncryptedString, ref DecryptedString, ref ErrorMsg) < 0)
@@ -128,7 +127,7 @@ namespace ServerConfig
             TestConnection(DecryptedString.Replace("\0",""));
 
             string FileTransportMode = string.Empty;
-            if (Tools.ReadConfigData(oTools.ConfigAppName, "File Transport Mode", ref FileTransportMode, oTools.ConfigurationFileName, ref ErrorMsg) < 0)
+            if (Tools.ReadConfigData(oTools.ConfigAppName, "File Transport Mode", ref FileTransportMode, ConfigurationFilePath, ref ErrorMsg) < 0)
                 throw (new System.Exception(ErrorMsg));
 
             // Convert.ToInt32 throws on an empty or non-numeric mode value, which surfaces as an
@@ -138,7 +137,7 @@ namespace ServerConfig
                 string sEncryptedAuxiliaryIndexServerURL = string.Empty;
                 string sAuxiliaryIndexServerURL = string.Empty;
 
-                if (Tools.ReadConfigData(oTools.ConfigAppName, "Auxiliary Server URL", ref sEncryptedAuxiliaryIndexServerURL, oTools.ConfigurationFileName, ref ErrorMsg) < 0)
+                if (Tools.ReadConfigData(oTools.ConfigAppName, "Auxiliary Server URL", ref sEncryptedAuxiliaryIndexServerURL, ConfigurationFilePath, ref ErrorMsg) < 0)
                     throw (new System.Exception(ErrorMsg));
 
                 if (Cryptography.Decrypt_String(sEncryptedAuxiliaryIndexServerURL, ref sAuxiliaryIndexServerURL, ref ErrorMsg) < 0)
@@ -377,15 +376,14 @@ namespace ServerConfig
                 // filled by merge.
                 oDS.ReadXml(sPath);
                 oDsWebConfigDetails.ReadXmlSchema(sPath);
-                // Tables[0] is merged here and again in the loop below, so the first table's rows
-                // are merged twice.
+                // Tables[0] is merged here, so the loop below starts at the second table.
                 oDsWebConfigDetails.Tables[0].Merge(oDS.Tables[0]);
                 if (oDsWebConfigDetails != null && oDsWebConfigDetails.Tables.Count > 0 && oDS != null && oDS.Tables.Count > 0)
                 {
                     var sTbName = string.Empty;
                     // Only tables named in both the schema and the data get rows; data tables
                     // missing from the schema are dropped.
-                    for ( int iTbCount =0; iTbCount < oDsWebConfigDetails.Tables.Count; iTbCount++)
+                    for ( int iTbCount =1; iTbCount < oDsWebConfigDetails.Tables.Count; iTbCount++)
                     {
                         sTbName = oDsWebConfigDetails.Tables[iTbCount].TableName;
                         if (sTbName.Length > 0)
@@ -442,9 +440,9 @@ namespace ServerConfig
                         sTbName = oDsENTWebConfig.Tables[iTbCount].TableName;
                         if (sTbName.Length > 0)
                         {
-                            // This check always passes, since the name was just taken from the
-                            // same collection; a table missing in the API set is merged as null.
-                            if (oDsENTWebConfig.Tables.Contains(sTbName))
+                            // Only a table the API set has too is merged; the others stay as
+                            // they are.
+                            if (oDsWrenchWebAPIConfig.Tables.Contains(sTbName))
                             {
                                 oDsENTWebConfig.Tables[sTbName].Merge(oDsWrenchWebAPIConfig.Tables[sTbName]);
                                 oDS.Tables.Add(oDsWrenchWebAPIConfig.Tables[sTbName].Copy());
@@ -489,13 +487,14 @@ namespace ServerConfig
                     // directory; the merged rows are not written.
                     oDsENTWebConfig.WriteXmlSchema("Web.Config");
                 }
+                ireturn = 1;
             }
             catch (Exception exc)
             {
                 sErr = exc.Message;
+                ireturn = -1;
             }
-            // ireturn is never changed, so this returns 0 both on success and on error; callers
-            // must check sErr to tell them apart.
+            // 1 means success and -1 means failure, with sErr holding the message.
             return ireturn;
 
         }
@@ -511,8 +510,8 @@ namespace ServerConfig
 
             try
             {
-                // Every failure is reported with M_012 and then caught below, so the caller sees
-                // no error and sConnectionString keeps its old value.
+                // Every failure is thrown on to the caller with M_012, and sConnectionString keeps
+                // its old value.
                 if(!File.Exists(ConfigurationFileName))
                     throw(new System.Exception(MsgManager.GetMessage("M_012")));					
                     
@@ -531,6 +530,7 @@ namespace ServerConfig
             catch(System.Exception ex)
             {                
                 sErr=ex.Message;                
+                throw;
             }            
         }
         #endregion

@@ -221,5 +221,26 @@ namespace ServerConfig.Tests
             Assert.Equal(new string[0], Ui.Messages);
             Assert.True(File.Exists(Path.Combine(sRoot, sFile)));
         }
+
+        [Fact]
+        public void ServerGridIsFilledWhereServerListTxtCannotBeWritten()
+        {
+            // A folder of that name stands for a folder the user may not write to (the tests run as root).
+            string sList = Path.Combine(Application.StartupPath, "ServerList.txt");
+            File.Delete(sList);
+            Directory.CreateDirectory(sList);
+            try
+            {
+                using (frmServerConfig oForm = OpenMainWindow(oServers.Configure()))
+                {
+                    Assert.NotNull(Ui.Get<DataGrid>(oForm, "dgSatelliteServer").DataSource);
+                    Assert.Empty(Ui.Messages);
+                }
+            }
+            finally
+            {
+                Directory.Delete(sList);
+            }
+        }
     }
 }
