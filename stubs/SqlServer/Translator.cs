@@ -197,6 +197,8 @@ namespace SqlServerStandIn
                     if (a < t.Count && t[a].Name && !st.Types.ContainsKey(t[a].S) && (a + 1 == t.Count || t[a + 1].P(",") || t[a + 1].P(")") || t[a + 1].Is("FROM") || t[a + 1].Is("UNION") || t[a + 1].Is("ORDER")))
                         st.Types[t[a].S] = x.K == 's' ? "nvarchar" : x.S.IndexOfAny(new[] { '.', 'e', 'E' }) >= 0 ? "float" : "int";
                 }
+                else if (x.Is("END") && k > 1 && t[k - 1].K == 's' && k + 2 < t.Count && t[k + 1].Is("AS") && t[k + 2].Name)
+                    st.Types[t[k + 2].S] = "nvarchar";   // CASE .. 'No' END AS IS_DEFAULT: text, whatever the column of that name holds
                 else if (call && x.Is("OBJECT_ID"))
                 {
                     int e = Close(t, k + 1), c = TopLevel(t, k + 2, e, ","), end = c < 0 ? e : c;

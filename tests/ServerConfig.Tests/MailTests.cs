@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -172,6 +173,25 @@ namespace ServerConfig.Tests
             finally
             {
                 oDb.Exec("UPDATE CONFIG_MAIL SET CLIENT_SECRET = ''");
+            }
+        }
+
+        [Fact]
+        public void SmsProvidersLoadWithTheirStoredFlags()
+        {
+            oDb.Exec("INSERT INTO SMS_PROVIDERS (SMS_PROVIDER_ID, SMS_PROVIDER_NAME, IS_DEFAULT, IS_ENABLED) VALUES (1, 'Texts', 1, 1), (2, 'Other', 0, 0)");
+            try
+            {
+                using (frmServerConfig oForm = OpenMailPage())
+                {
+                    DataTable oProviders = Ui.Get<DataSet>(oForm, "oDsServiceProvider").Tables[0];
+                    Assert.Equal(new[] { "1 Yes Enabled", "2 No Disabled" }, oProviders.Rows.Cast<DataRow>().Select(r => r["SMS_PROVIDER_ID"] + " " + r["IS_DEFAULT"] + " " + r["IS_ENABLED"]));
+                    Assert.Equal("Disable", Ui.Get<Button>(oForm, "btnSMSEnableDisable").Text);
+                }
+            }
+            finally
+            {
+                oDb.Exec("DELETE FROM SMS_PROVIDERS");
             }
         }
     }
