@@ -454,14 +454,19 @@ namespace ServerConfig
                         System.IO.Directory.Delete(sSrvDirectories[iCount].ToString(),true);
                     }
                 }
-                // CopyFoldersAndFiles reports its own exceptions and returns normally. A failed
-                // copy shows a message, but the upgrade carries on to the restore and the
-                // application folder.
-                CopyFoldersAndFiles( txtUpgradeFolder.Text + "\\WrenchService",sOldServicePath);
-                // The Web.config is restored after the package copy. The check at the top
-                // guarantees the package did not already place one, so this non-overwriting copy
-                // has a free target.
-                System.IO.File.Copy(sDestPath + "\\ServiceWeb.config", sOldServicePath + "\\Web.config");
+                // A failed copy throws: the Web.config is still restored, and the upgrade stops
+                // with the error before the application folder is touched.
+                try
+                {
+                    CopyFoldersAndFiles( txtUpgradeFolder.Text + "\\WrenchService",sOldServicePath);
+                }
+                finally
+                {
+                    // The Web.config is restored after the package copy. The check at the top
+                    // guarantees the package did not already place one, so this non-overwriting copy
+                    // has a free target.
+                    System.IO.File.Copy(sDestPath + "\\ServiceWeb.config", sOldServicePath + "\\Web.config");
+                }
                 lblUpgWebStatus.Text = "Upgrade Service folder completed...";
                 // The application folder is emptied only after the service folder has been fully
                 // rebuilt. An exception in the service step leaves the application folder
@@ -483,8 +488,14 @@ namespace ServerConfig
                     }
                 }
                 lblUpgWebStatus.Text = "Upgrade Application folder started...";
-                CopyFoldersAndFiles(txtUpgradeFolder.Text + "\\WrenchApplication", sOldApplicationPath);
-                System.IO.File.Copy(sDestPath + "\\ApplicationWeb.config", sOldApplicationPath + "\\Web.config");
+                try
+                {
+                    CopyFoldersAndFiles(txtUpgradeFolder.Text + "\\WrenchApplication", sOldApplicationPath);
+                }
+                finally
+                {
+                    System.IO.File.Copy(sDestPath + "\\ApplicationWeb.config", sOldApplicationPath + "\\Web.config");
+                }
                 lblUpgWebStatus.Text = "Upgrade Application folder completed...";
 
                 // Staging is removed only when both folders finish. If an exception stops the run
@@ -542,9 +553,10 @@ namespace ServerConfig
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                // The caller shows the error and stops the upgrade.
+                throw;
             }
         }
 
