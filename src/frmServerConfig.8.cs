@@ -425,7 +425,9 @@ namespace ServerConfig
                         string[] arrRecentDbVersion = dbVersion.Split(new char[] { '.' });
                         string[] arrRecentUpgradVersion = sUpgradeToVersion.Split(new char[] { '.' });
                         string[] arrRecentUpgradeCurrentVersion = sVersion.Split(new char[] { '.' });
-                        if (arrRecentDbVersion.Length < 4)
+                        // An empty dbVersion (no type 0 or 1 log rows) was checked against
+                        // SERVER_MST.DB_VERSION above.
+                        if (dbVersion != string.Empty && arrRecentDbVersion.Length < 4)
                         {
                             throw new Exception(MsgManager.GetMessage("M_022"));
                         }
