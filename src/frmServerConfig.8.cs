@@ -1151,9 +1151,10 @@ namespace ServerConfig
                                         }
 
                                         // A version mismatch here does not abort, since the
-                                        // database is already upgraded. Instead it writes
-                                        // FileUploadError.txt with the copy to run by hand; on the
-                                        // main server this includes the COPY command.
+                                        // database is already upgraded. Instead it is added to
+                                        // bDisplayMsg and FileUploadError.txt with the copy to run
+                                        // by hand; on the main server this includes the COPY
+                                        // command. The end of the run shows them.
                                         if (isDLLorEXE && !sFileVersion.Equals(sFileVersionX86))
                                         {
                                             int iServerType = 0;
@@ -1162,12 +1163,13 @@ namespace ServerConfig
                                             int.TryParse(InitRow["SERVER_TYPE"].ToString(), out iServerType);
                                             if (iServerType == 1)
                                             {
-                                                System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.\t Please execute the DOS-COMMAND : COPY " + sSourceFilename + " " + vaultpath + @"\CLIENT_FILES\");
+                                                bDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.\t Please execute the DOS-COMMAND : COPY " + sSourceFilename + " " + vaultpath + @"\CLIENT_FILES\" + Environment.NewLine;
                                             }
                                             else
                                             {
-                                                System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.");
+                                                bDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '." + Environment.NewLine;
                                             }
+                                            System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", bDisplayMsg);
                                         }
                                     }
                                 }

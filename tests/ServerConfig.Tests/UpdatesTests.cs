@@ -25,7 +25,8 @@ namespace ServerConfig.Tests
 
         public void Dispose()
         {
-            foreach (string sFile in new[] { "WrenchLicense.LIC", "UpgradeTest.xml", "UploadTest.txt", "ReportLog.txt", "ReportTest.dll", "ReportTest.rpt", @"CLIENT_FILES\WrenchClient.xml", "ReportErrorLog.txt" })
+            foreach (string sFile in new[] { "WrenchLicense.LIC", "UpgradeTest.xml", "UploadTest.txt", "ReportLog.txt", "ReportTest.dll", "ReportTest.rpt", @"CLIENT_FILES\WrenchClient.xml", "ReportErrorLog.txt",
+                @"CLIENT_FILES\WrenchBlank.txt", @"CLIENT_FILES\WrenchTest.dll", "FileUploadError.txt" })
                 File.Delete(Path.Combine(sStartup, sFile));
             try { Directory.Delete(sDir, true); } catch { }
         }
@@ -82,16 +83,16 @@ namespace ServerConfig.Tests
 
         // ---- Server update ----
 
-        private string WritePackage(string sVersion, string sLastBuild)
+        private string WritePackage(string sVersion, string sLastBuild, string sType = "1", params object[][] aClientFiles)
         {
             string sPackage = Path.Combine(sDir, "package");
             Write(Path.Combine(sPackage, "WrenchClient.xml"), "<client version='" + sVersion + "'/>");
             Write(Path.Combine(sPackage, "Config Files", "UpgradeTest.xml"), "<server/>");
             Write(Path.Combine(sPackage, "Web API Files", "bin", "WebApiTest.xml"), "<webapi/>");
             WriteXml(Path.Combine(sPackage, "Wrench Upgrade.xml"),
-                Table("GENERAL", new[] { "PRODUCT_VERSION", "LAST_BUILD_VERSION", "UPGRADE_TYPE" }, new object[] { sVersion, sLastBuild, "1" }),
+                Table("GENERAL", new[] { "PRODUCT_VERSION", "LAST_BUILD_VERSION", "UPGRADE_TYPE" }, new object[] { sVersion, sLastBuild, sType }),
                 Table("SCRIPT_TABLE", new[] { "VERSION", "SQL_SCRIPT" }, new object[] { sVersion, "CREATE TABLE UPG_TEST (ID int)" }, new object[] { sVersion, "INSERT INTO UPG_TEST (ID) VALUES (7)" }),
-                Table("CLIENT_FILES", new[] { "FILE_NAME", "VERSION_NO", "COMPONENT_NAME", "FILE_TYPE" }, new object[] { "WrenchClient.xml", "", "", "1" }),
+                Table("CLIENT_FILES", new[] { "FILE_NAME", "VERSION_NO", "COMPONENT_NAME", "FILE_TYPE" }, new[] { new object[] { "WrenchClient.xml", "", "", "1" } }.Concat(aClientFiles).ToArray()),
                 Table("SERVER_FILES", new[] { "FILE_NAME" }, new object[] { @"Config Files\UpgradeTest.xml" }),
                 Table("WEB_API_FILES", new[] { "FILE_NAME" }, new object[] { @"Web API Files\bin\WebApiTest.xml" }));
             return sPackage;
@@ -305,6 +306,28 @@ namespace ServerConfig.Tests
                 Assert.Equal(new[] { "Expiry date should not be less than current date time", ServerMsg.MsgManager.GetMessage("M_167") }, Ui.Messages);
             }
             Assert.Equal(DBNull.Value, oDb.Query("SELECT DIAGNOSIS_EXPIRY_DATE FROM SYS_CONFIG").Rows[0][0]);
+        }
+
+        // ---- Server update, report and workflow configuration ----
+
+        [Fact]
+        public void ResumedUpdateReportsAStagedBinaryOfAnotherVersion()
+        {
+            SetUpServers(null);
+            oDb.Exec("UPDATE SERVER_MST SET UPGRADED = 0; INSERT INTO SERVER_UPGRADES (SERVER_ID, FILE_NAME, UPGRADED) VALUES (1, 'WrenchTest.dll', 1)");
+            string sBuild = typeof(frmServerConfig).Assembly.Location, sStaged = Path.Combine(sDir, "vault", "CLIENT_FILES", "TEMP_UPGRADE");
+            string sPackage = WritePackage("6.0.0.1", "6.0.0.0", "1", new object[] { "WrenchTest.dll", System.Diagnostics.FileVersionInfo.GetVersionInfo(sBuild).FileVersion, "", "1" });
+            File.Copy(sBuild, Path.Combine(sPackage, "WrenchTest.dll"));
+            Directory.CreateDirectory(sStaged);
+            File.Copy(typeof(Assert).Assembly.Location, Path.Combine(sStaged, "WrenchTest.dll"));
+            using (frmServerConfig oForm = Open("navBarItemUpdates"))
+            {
+                Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sPackage;
+                Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
+                Assert.StartsWith("Irrecoverable operation.Failed to copy ' WrenchTest.dll '", Ui.Messages[0]);
+            }
+            Assert.StartsWith("Failed to copy ' WrenchTest.dll '", File.ReadAllText(Path.Combine(sStartup, "FileUploadError.txt")));
+            oDb.Exec("DROP TABLE UPG_TEST");
         }
     }
 }
