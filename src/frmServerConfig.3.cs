@@ -586,6 +586,8 @@ namespace ServerConfig
             }
             catch (Exception)
             {
+                // The callers show the reason and keep the folder out of use.
+                throw;
             }
         }
         #endregion

@@ -147,12 +147,18 @@ namespace ServerConfig.Tests
             {
                 Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sDir;
                 Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
-                Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_016") }, Ui.Messages);
+                Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_160") + "Wrench Upgrade.xml'" }, Ui.Messages);
 
                 Ui.Messages.Clear();
-                Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = WritePackage("6.0.2.4", "6.0.2.3");
+                string sPackage = WritePackage("6.0.2.4", "6.0.2.3");
+                Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sPackage;
                 Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
                 Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_025") + "6.0.2.5" + ServerMsg.MsgManager.GetMessage("M_026") }, Ui.Messages);
+
+                Ui.Messages.Clear();
+                Directory.Delete(Path.Combine(sPackage, "Web API Files"), true);
+                Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
+                Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_162") + Path.Combine(sPackage, "Web API Files") + ServerMsg.MsgManager.GetMessage("M_163") }, Ui.Messages);
             }
             Assert.Equal(1, oDb.Query("SELECT COUNT(*) FROM UPGRADE_LOG").Rows[0][0]);
             Assert.Equal("6.0.0.0", oDb.Query("SELECT DB_VERSION FROM SERVER_MST WHERE SERVER_ID = 1").Rows[0][0]);
