@@ -800,9 +800,10 @@ namespace ServerConfig
                                                         while (recLen > 0 && !bRetryUpload)
                                                         {
                                                             // Splits the file into chunks of size bytes, and the
-                                                            // chunk shorter than size is flagged as the last.
-                                                            // Example: a 700000-byte file with size 300000 sends
-                                                            // 300000, 300000 and then 100000 flagged last.
+                                                            // chunk that reaches the end of the file is flagged as
+                                                            // the last. Example: a 700000-byte file with size
+                                                            // 300000 sends 300000, 300000 and then 100000 flagged
+                                                            // last; an empty file is sent as one empty last chunk.
                                                             // Convert.ToInt32 on fs.Length throws for files over
                                                             // 2 GB.
                                                             recTotalLen = (lngFileSize - readoffset) > size ? size : (lngFileSize - readoffset);
@@ -813,13 +814,13 @@ namespace ServerConfig
 
                                                             bytes = new byte[recTotalLen];
 
-                                                            if (recTotalLen < size)
+                                                            if (readoffset + recTotalLen >= lngFileSize)
                                                                 bLastSegment = true;
                                                             else
                                                                 bLastSegment = false;
 
                                                             recLen = fs.Read(bytes, 0, recTotalLen);
-                                                            if (recLen != 0)
+                                                            if (recLen != 0 || lngFileSize == 0)
                                                             {
                                                                 try
                                                                 {
