@@ -104,8 +104,13 @@ namespace ServerConfig.Tests
                 + "UPDATE SERVER_MST SET SERVER_VAULT_PATH = @P0, WEB_API_SERVER_PATH = @P1, DB_VERSION = '6.0.0.0', UPGRADED = 1 WHERE SERVER_ID = 1",
                 Path.Combine(sDir, "vault"), Path.Combine(sDir, "webapi"));
             if (sSatelliteUrl != null)
+            {
                 oDb.Exec("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, SERVER_URL, SERVER_VAULT_PATH, DISABLED, UPGRADED, SERVER_TYPE, DB_VERSION) VALUES (2, 'Satellite', @P0, @P1, 0, 1, 2, '6.0.0.0')",
                     sSatelliteUrl, Path.Combine(sDir, "satvault"));
+                // The satellite is reached with a token from the licence file.
+                string sLicenseFolder = sStartup, sErr = "";
+                LicenseGenerator.GenerateLicense(new Enumerators.LicenseData(5, 1, 0, "AA:BB:CC:DD:EE:FF", Enumerators.LicenseMode.Trial, "", Enumerators.ServerType.MainServer, DateTime.Now, "", 6), ref sLicenseFolder, ref sErr);
+            }
             Directory.CreateDirectory(Path.Combine(sDir, "vault"));
             Directory.CreateDirectory(Path.Combine(sDir, "satvault"));
             Directory.CreateDirectory(Path.Combine(sDir, "webapi"));
@@ -117,8 +122,6 @@ namespace ServerConfig.Tests
             using (AppServerStandIn oApp = new AppServerStandIn(oDb.ConnectionString(ScriptedDatabase.Catalog)))
             {
                 SetUpServers(oApp.Url("WrenchENTService.asmx"));
-                string sLicenseFolder = sStartup, sErr = "";
-                LicenseGenerator.GenerateLicense(new Enumerators.LicenseData(5, 1, 0, "AA:BB:CC:DD:EE:FF", Enumerators.LicenseMode.Trial, "", Enumerators.ServerType.MainServer, DateTime.Now, "", 6), ref sLicenseFolder, ref sErr);
                 using (frmServerConfig oForm = Open("navBarItemUpdates"))
                 {
                     Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = WritePackage("6.0.0.1", "6.0.0.0");
@@ -315,6 +318,26 @@ namespace ServerConfig.Tests
         }
 
         // ---- Server update, report and workflow configuration ----
+
+        [Fact]
+        public void FullUpdateOnALogWithoutUpgradesReachesEveryServerWithAnEmptyClientFile()
+        {
+            using (AppServerStandIn oApp = new AppServerStandIn(oDb.ConnectionString(ScriptedDatabase.Catalog)))
+            {
+                SetUpServers(oApp.Url("WrenchENTService.asmx"));
+                string sPackage = WritePackage("6.0.0.1", "6.0.0.0", "0", new object[] { "WrenchBlank.txt", "", "", "1" });
+                Write(Path.Combine(sPackage, "WrenchBlank.txt"), "");
+                using (frmServerConfig oForm = Open("navBarItemUpdates"))
+                {
+                    Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sPackage;
+                    Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
+                    Assert.Equal(new[] { "Update completed successfully." }, Ui.Messages);
+                }
+                Assert.Equal(new object[] { "1", 1 }, oDb.Query("SELECT FILE_VERSION, FILE_TYPE FROM VERSION_INDEX WHERE VI_COMPONENT = 'WrenchBlank.txt'").Rows[0].ItemArray);
+                Assert.Equal("", File.ReadAllText(Path.Combine(sDir, "satvault", "CLIENT_FILES", "WrenchBlank.txt")));
+                oDb.Exec("DROP TABLE UPG_TEST; DELETE FROM SERVER_MST WHERE SERVER_ID = 2");
+            }
+        }
 
         [Fact]
         public void ResumedUpdateReportsAStagedBinaryOfAnotherVersion()
