@@ -113,12 +113,12 @@ namespace ServerConfig
 
                     if (sLine.Trim().Contains("CREATE DATABASE"))
                     {
-                        // A CREATE DATABASE line is cut after its first ']' and added as a command
-                        // of its own. For example, "CREATE DATABASE [Db] ON PRIMARY" becomes
-                        // "CREATE DATABASE [Db]".
-                        oAList.Add(sLine.Substring(0, sActStr.IndexOf("]") + 1));
+                        // A CREATE DATABASE line is cut after its first ']', or after the name
+                        // when it has no brackets, and added as a command of its own. For example,
+                        // "CREATE DATABASE [Db] ON PRIMARY" becomes "CREATE DATABASE [Db]".
+                        oAList.Add(sActStr.Contains("]") ? sLine.Substring(0, sActStr.IndexOf("]") + 1) : System.Text.RegularExpressions.Regex.Match(sLine, @"^.*CREATE DATABASE\s+\S+").Value);
                     }
-                    else if (sLine.Trim().Contains("|"))
+                    else if (sLine.Equals("|"))
                     {
                         // A GO with nothing collected before it, such as two GOs in a row, adds no
                         // command.
@@ -132,6 +132,11 @@ namespace ServerConfig
                     {
                         sPrevLine = sPrevLine + " " + sLine.Replace("\t", " ");
                     }
+                }
+                // The last command needs no GO after it.
+                if (!sPrevLine.Trim().Equals(""))
+                {
+                    oAList.Add(sPrevLine);
                 }
                 rsSqlCommands = new string[oAList.Count];
                 oAList.CopyTo(rsSqlCommands);

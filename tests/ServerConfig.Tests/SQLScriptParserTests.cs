@@ -35,5 +35,20 @@ namespace ServerConfig.Tests
 
             Assert.Contains("SQL_SCRIPT", sErr);
         }
+
+        [Fact]
+        public void ScriptFileBecomesOneCommandPerGoBatch()
+        {
+            string sFile = Path.GetTempFileName();
+            File.WriteAllLines(sFile, new[] { "CREATE DATABASE WrenchDB", "GO", "SELECT 1 | 2", "GO", "CREATE TABLE T (ID int)" });
+            string[] sCommands = null;
+            string sErr = "";
+
+            int iResult = SQLScriptParser.Generate_CommandsFromSQLScript(sFile, ref sCommands, ref sErr);
+            File.Delete(sFile);
+
+            Assert.Equal(1, iResult);
+            Assert.Equal(new[] { "CREATE DATABASE WrenchDB", " SELECT 1 | 2", " CREATE TABLE T (ID int)" }, sCommands);
+        }
     }
 }
