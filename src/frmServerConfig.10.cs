@@ -373,6 +373,8 @@ namespace ServerConfig
                     }
 
                 }
+                else
+                    throw new Exception(MsgManager.GetMessage("M_044"));
                 #endregion
                 
                 MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -438,6 +440,8 @@ namespace ServerConfig
                     }
                     #endregion EXECUTES THE SCRIPT FROM XML FILE
                 }
+                else
+                    throw new Exception(MsgManager.GetMessage("M_044"));
                 #endregion                            
                 MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

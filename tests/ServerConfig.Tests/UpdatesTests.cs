@@ -358,5 +358,18 @@ namespace ServerConfig.Tests
             Assert.StartsWith("Failed to copy ' WrenchTest.dll '", File.ReadAllText(Path.Combine(sStartup, "FileUploadError.txt")));
             oDb.Exec("DROP TABLE UPG_TEST");
         }
+
+        [Fact]
+        public void ScriptFileThatDoesNotExistIsRefused()
+        {
+            foreach (string[] aPage in new[] { new[] { "navBarReportConfiguration", "txtReportFilePathScript", "btnExecuteReportSP", "Reports.xml" },
+                new[] { "navBarWorkflowConfigurable", "txtWfConfig", "btnExecConfigWF", "WorkflowConfig.XML" } })
+                using (frmServerConfig oForm = Open(aPage[0]))
+                {
+                    Ui.Get<TextBox>(oForm, aPage[1]).Text = Path.Combine(sDir, aPage[3]);
+                    Ui.Get<Button>(oForm, aPage[2]).PerformClick();
+                    Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_044") }, Ui.Messages);
+                }
+        }
     }
 }
