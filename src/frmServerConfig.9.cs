@@ -511,11 +511,11 @@ namespace ServerConfig
                             cmd = new SqlCommand();
                             cmd.CommandTimeout = 3600;
                             cmd.Connection = conn;
-                            // The next UPGRADE_ID is MAX+1, read inside this transaction. The date
-                            // is formatted with en-US so month names do not depend on the
-                            // machine's culture.
+                            // The next UPGRADE_ID is MAX+1, or 1 for an empty log, read inside this
+                            // transaction. The date is formatted with en-US so month names do not
+                            // depend on the machine's culture.
                             cmd.CommandText = "INSERT INTO UPGRADE_LOG(UPGRADE_ID,UPGRADE_VERSION,UPGRADED_ON,UPGRADE_TYPE,COMPONENT_ID,UPGRADE_STATUS,UPD_MAIN_VERSION) " +
-                                        "SELECT MAX(ISNULL(UPGRADE_ID,0))+1,@VersionNo,'" + System.DateTime.Now.ToString("dd/MMM/yyyy HH:mm tt", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + "',3,NULL,1,@PrdVersion FROM UPGRADE_LOG ";
+                                        "SELECT ISNULL(MAX(UPGRADE_ID),0)+1,@VersionNo,'" + System.DateTime.Now.ToString("dd/MMM/yyyy HH:mm tt", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + "',3,NULL,1,@PrdVersion FROM UPGRADE_LOG ";
                             cmd.Parameters.AddWithValue("@VersionNo", sVersionNo);
                             cmd.Parameters.AddWithValue("@PrdVersion", sPrdVersion ?? string.Empty);
                             cmd.Transaction = tr;
