@@ -633,9 +633,9 @@ namespace ServerConfig
                 SQL = "SELECT VI_ID,VI_COMPONENT,FILE_VERSION FROM VERSION_INDEX";
                 dsComponentVersions = GetData(ConfigConnectString, SQL);
 
-                // The next VI_ID is computed once and incremented locally for each file imported.
-                // An empty VERSION_INDEX gives NULL, and the conversion to a number then throws.
-                SQL = "SELECT MAX(VI_ID) + 1 VI_ID FROM VERSION_INDEX"; 
+                // The next VI_ID is computed once and incremented locally for each file imported;
+                // an empty VERSION_INDEX starts at 1.
+                SQL = "SELECT ISNULL(MAX(VI_ID),0) + 1 VI_ID FROM VERSION_INDEX"; 
                 dsMaxVIID = GetData(ConfigConnectString, SQL);
 
                 iVIID = Convert.ToInt32(dsMaxVIID.Tables[0].Rows[0]["VI_ID"].ToString());
