@@ -456,7 +456,7 @@ namespace ServerConfig
 
                     sQuery = "SELECT * FROM CONFIG_INTEGRATION_DTL";
                     DsScripts = GetData(sDbConnection, sQuery);
-                    if (DsUpgradeLogValidate == null || DsUpgradeLogValidate.Tables.Count == 0)
+                    if (DsScripts == null || DsScripts.Tables.Count == 0)
                         throw new Exception("Failed to read component details.");
 
                     // There is no join condition, so every SERVER_MST row is paired with the
