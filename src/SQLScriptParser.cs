@@ -46,8 +46,8 @@ namespace ServerConfig
                 foreach (string s in sAllLines)
                 {
                     sLine = s;
-                    // check for "GO" word in SQL script file
-                    if (sLine.Trim().ToUpper().Contains("GO") && bFlag == false)
+                    // check for the first "GO" line in SQL script file
+                    if (sLine.Trim().ToUpper().Equals("GO") && bFlag == false)
                     {
                         bFlag = true;
                     }
