@@ -298,6 +298,7 @@ namespace ServerConfig
             string sFileName = "";
             string sScriptFileName = string.Empty;
             string sExtension = string.Empty;
+            sRetrunMessage = string.Empty;
             try
             {
                 string sRunPlath = Application.StartupPath;
@@ -401,6 +402,7 @@ namespace ServerConfig
             DataSet oDsQueryScript = new DataSet();
             string sFileName = "";
             string sScriptFileName = string.Empty;          
+            sRetrunMessage = string.Empty;
             try
             {
                 string sRunPlath = Application.StartupPath;
