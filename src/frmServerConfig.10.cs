@@ -331,11 +331,9 @@ namespace ServerConfig
                     {
                         if (oDsQueryScript != null && oDsQueryScript.Tables.Count > 0 && oDsQueryScript.Tables[0].Rows.Count > 0)
                         {
-                            // Tables[0] is assumed to be FILE_LIST. If it is not, FILETYPE lookups
-                            // fail.
                             if (oDsQueryScript.Tables.Contains("FILE_LIST"))
                             {
-                                DataTable dtFileList = oDsQueryScript.Tables[0].DefaultView.ToTable();
+                                DataTable dtFileList = oDsQueryScript.Tables["FILE_LIST"].DefaultView.ToTable();
                                 foreach (DataRow drFiles in dtFileList.Rows)
                                 {
                                     if (drFiles["FILETYPE"].ToString().ToUpper() == "DLL")
