@@ -562,6 +562,11 @@ namespace ServerConfig
                 }
                 return -1;
             }
+            finally
+            {
+                if (oConnection != null)
+                    oConnection.Close();
+            }
         }
 
         /// <summary>
