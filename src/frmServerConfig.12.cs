@@ -245,7 +245,10 @@ namespace ServerConfig
                 
                 ExecuteQuery(sNativeConnectionString, sSQL);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
         /// <summary>
         /// Upgrades both web deployments from the update folder while keeping each deployment's
