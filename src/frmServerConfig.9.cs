@@ -780,8 +780,8 @@ namespace ServerConfig
                                                 {
                                                     SQL = " IF EXISTS ( SELECT * FROM VERSION_INDEX WHERE VI_COMPONENT='" + CompileSQL(FileName) + "')  " +
                                                           "UPDATE VERSION_INDEX SET VI_VERSION =VI_VERSION + 1,FILE_VERSION=VI_VERSION + 1 , VI_VAULT_PATH = '" + CompileSQL(Destpath) + "' ,FILE_TYPE=2  WHERE VI_COMPONENT='" + CompileSQL(FileName) + "' " +
-                                                          "ELSE INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,IS_COMPONENT) " +
-                                                          "VALUES(" + iVIID.ToString() + " , '" + CompileSQL(FileName) + "',1,'" + CompileSQL(Destpath) + "'," + (sPathExtn.Trim() == string.Empty ? "NULL" : "'" + CompileSQL(sPathExtn) + "'") + " ,0,0,1,1)";
+                                                          "ELSE INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,FILE_TYPE,IS_COMPONENT) " +
+                                                          "VALUES(" + iVIID.ToString() + " , '" + CompileSQL(FileName) + "',1,'" + CompileSQL(Destpath) + "'," + (sPathExtn.Trim() == string.Empty ? "NULL" : "'" + CompileSQL(sPathExtn) + "'") + " ,0,0,1,2,1)";
                                                 }
                                                 ExecuteQuery(ConfigConnectString, SQL);
 
