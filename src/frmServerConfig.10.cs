@@ -298,6 +298,7 @@ namespace ServerConfig
             string sFileName = "";
             string sScriptFileName = string.Empty;
             string sExtension = string.Empty;
+            sRetrunMessage = string.Empty;
             try
             {
                 string sRunPlath = Application.StartupPath;
@@ -330,11 +331,9 @@ namespace ServerConfig
                     {
                         if (oDsQueryScript != null && oDsQueryScript.Tables.Count > 0 && oDsQueryScript.Tables[0].Rows.Count > 0)
                         {
-                            // Tables[0] is assumed to be FILE_LIST. If it is not, FILETYPE lookups
-                            // fail.
                             if (oDsQueryScript.Tables.Contains("FILE_LIST"))
                             {
-                                DataTable dtFileList = oDsQueryScript.Tables[0].DefaultView.ToTable();
+                                DataTable dtFileList = oDsQueryScript.Tables["FILE_LIST"].DefaultView.ToTable();
                                 foreach (DataRow drFiles in dtFileList.Rows)
                                 {
                                     if (drFiles["FILETYPE"].ToString().ToUpper() == "DLL")
@@ -373,6 +372,8 @@ namespace ServerConfig
                     }
 
                 }
+                else
+                    throw new Exception(MsgManager.GetMessage("M_044"));
                 #endregion
                 
                 MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -399,6 +400,7 @@ namespace ServerConfig
             DataSet oDsQueryScript = new DataSet();
             string sFileName = "";
             string sScriptFileName = string.Empty;          
+            sRetrunMessage = string.Empty;
             try
             {
                 string sRunPlath = Application.StartupPath;
@@ -438,6 +440,8 @@ namespace ServerConfig
                     }
                     #endregion EXECUTES THE SCRIPT FROM XML FILE
                 }
+                else
+                    throw new Exception(MsgManager.GetMessage("M_044"));
                 #endregion                            
                 MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -557,6 +561,11 @@ namespace ServerConfig
                     vsErr = sRetrunMessage;
                 }
                 return -1;
+            }
+            finally
+            {
+                if (oConnection != null)
+                    oConnection.Close();
             }
         }
 

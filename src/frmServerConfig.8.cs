@@ -425,7 +425,9 @@ namespace ServerConfig
                         string[] arrRecentDbVersion = dbVersion.Split(new char[] { '.' });
                         string[] arrRecentUpgradVersion = sUpgradeToVersion.Split(new char[] { '.' });
                         string[] arrRecentUpgradeCurrentVersion = sVersion.Split(new char[] { '.' });
-                        if (arrRecentDbVersion.Length < 4)
+                        // An empty dbVersion (no type 0 or 1 log rows) was checked against
+                        // SERVER_MST.DB_VERSION above.
+                        if (dbVersion != string.Empty && arrRecentDbVersion.Length < 4)
                         {
                             throw new Exception(MsgManager.GetMessage("M_022"));
                         }
@@ -454,7 +456,7 @@ namespace ServerConfig
 
                     sQuery = "SELECT * FROM CONFIG_INTEGRATION_DTL";
                     DsScripts = GetData(sDbConnection, sQuery);
-                    if (DsUpgradeLogValidate == null || DsUpgradeLogValidate.Tables.Count == 0)
+                    if (DsScripts == null || DsScripts.Tables.Count == 0)
                         throw new Exception("Failed to read component details.");
 
                     // There is no join condition, so every SERVER_MST row is paired with the
@@ -798,9 +800,10 @@ namespace ServerConfig
                                                         while (recLen > 0 && !bRetryUpload)
                                                         {
                                                             // Splits the file into chunks of size bytes, and the
-                                                            // chunk shorter than size is flagged as the last.
-                                                            // Example: a 700000-byte file with size 300000 sends
-                                                            // 300000, 300000 and then 100000 flagged last.
+                                                            // chunk that reaches the end of the file is flagged as
+                                                            // the last. Example: a 700000-byte file with size
+                                                            // 300000 sends 300000, 300000 and then 100000 flagged
+                                                            // last; an empty file is sent as one empty last chunk.
                                                             // Convert.ToInt32 on fs.Length throws for files over
                                                             // 2 GB.
                                                             recTotalLen = (lngFileSize - readoffset) > size ? size : (lngFileSize - readoffset);
@@ -811,13 +814,13 @@ namespace ServerConfig
 
                                                             bytes = new byte[recTotalLen];
 
-                                                            if (recTotalLen < size)
+                                                            if (readoffset + recTotalLen >= lngFileSize)
                                                                 bLastSegment = true;
                                                             else
                                                                 bLastSegment = false;
 
                                                             recLen = fs.Read(bytes, 0, recTotalLen);
-                                                            if (recLen != 0)
+                                                            if (recLen != 0 || lngFileSize == 0)
                                                             {
                                                                 try
                                                                 {
@@ -1086,13 +1089,13 @@ namespace ServerConfig
                                                 // UpgradeAngel and 1 otherwise. The INSERT ...
                                                 // SELECT FROM SERVER_MST inserts nothing when no
                                                 // server has SERVER_ID = iServerId.
-                                                sQuery = "IF EXISTS (SELECT * FROM VERSION_INDEX WHERE VI_COMPONENT = '" + sQuotedFilePath + "') UPDATE VERSION_INDEX SET VI_VERSION = VI_VERSION + 1,FILE_VERSION='" + sQuotedVersionNo + "', VI_VAULT_PATH='" + sQuotedVaultPath + @"' ,FILE_TYPE = " + iFileType.ToString() + " WHERE VI_COMPONENT = '" + sQuotedFilePath + "' ELSE  INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,FILE_TYPE)  SELECT (select max(VI_ID)+1 from  VERSION_INDEX ),'" + sQuotedFilePath + @"' , 1, '" + sQuotedVaultPath + "'," + (sTargetFile_Dir.Trim() == string.Empty ? " NULL" : "'" + sQuotedTargetDir + "'") + ",0," + (sFilePath == oTools.UpgradeAngel ? 2 : 1).ToString() + ",'" + sQuotedVersionNo + "'," + iFileType.ToString() + @" FROM SERVER_MST WHERE SERVER_ID = " + iServerId.ToString();
+                                                sQuery = "IF EXISTS (SELECT * FROM VERSION_INDEX WHERE VI_COMPONENT = '" + sQuotedFilePath + "') UPDATE VERSION_INDEX SET VI_VERSION = VI_VERSION + 1,FILE_VERSION='" + sQuotedVersionNo + "', VI_VAULT_PATH='" + sQuotedVaultPath + @"' ,FILE_TYPE = " + iFileType.ToString() + " WHERE VI_COMPONENT = '" + sQuotedFilePath + "' ELSE  INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,FILE_TYPE)  SELECT (select ISNULL(max(VI_ID),0)+1 from  VERSION_INDEX ),'" + sQuotedFilePath + @"' , 1, '" + sQuotedVaultPath + "'," + (sTargetFile_Dir.Trim() == string.Empty ? " NULL" : "'" + sQuotedTargetDir + "'") + ",0," + (sFilePath == oTools.UpgradeAngel ? 2 : 1).ToString() + ",'" + sQuotedVersionNo + "'," + iFileType.ToString() + @" FROM SERVER_MST WHERE SERVER_ID = " + iServerId.ToString();
                                             }
                                             else
                                             {
                                                 // Non-binary files have no file version, so
                                                 // FILE_VERSION follows the incremented VI_VERSION.
-                                                sQuery = "IF EXISTS (SELECT * FROM VERSION_INDEX WHERE VI_COMPONENT = '" + sQuotedFilePath + "') UPDATE VERSION_INDEX SET VI_VERSION = VI_VERSION + 1,FILE_VERSION=VI_VERSION + 1, VI_VAULT_PATH='" + sQuotedVaultPath + @"'  ,FILE_TYPE = " + iFileType.ToString() + " WHERE VI_COMPONENT = '" + sQuotedFilePath + "' ELSE  INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION)  SELECT (select max(VI_ID)+1 from  VERSION_INDEX ),'" + sQuotedFilePath + @"' , 1, '" + sQuotedVaultPath + "'," + (sTargetFile_Dir.Trim() == string.Empty ? " NULL" : "'" + sQuotedTargetDir + "'") + ",0," + (sFilePath == oTools.UpgradeAngel ? 2 : 1).ToString() + "," + iFileType.ToString() + @" FROM SERVER_MST WHERE SERVER_ID = " + iServerId.ToString();
+                                                sQuery = "IF EXISTS (SELECT * FROM VERSION_INDEX WHERE VI_COMPONENT = '" + sQuotedFilePath + "') UPDATE VERSION_INDEX SET VI_VERSION = VI_VERSION + 1,FILE_VERSION=VI_VERSION + 1, VI_VAULT_PATH='" + sQuotedVaultPath + @"'  ,FILE_TYPE = " + iFileType.ToString() + " WHERE VI_COMPONENT = '" + sQuotedFilePath + "' ELSE  INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,FILE_TYPE)  SELECT (select ISNULL(max(VI_ID),0)+1 from  VERSION_INDEX ),'" + sQuotedFilePath + @"' , 1, '" + sQuotedVaultPath + "'," + (sTargetFile_Dir.Trim() == string.Empty ? " NULL" : "'" + sQuotedTargetDir + "'") + ",0," + (sFilePath == oTools.UpgradeAngel ? 2 : 1).ToString() + ",1," + iFileType.ToString() + @" FROM SERVER_MST WHERE SERVER_ID = " + iServerId.ToString();
                                             }
                                             ExecuteQuery(sDbConnection, sQuery);
                                         }
@@ -1149,9 +1152,10 @@ namespace ServerConfig
                                         }
 
                                         // A version mismatch here does not abort, since the
-                                        // database is already upgraded. Instead it writes
-                                        // FileUploadError.txt with the copy to run by hand; on the
-                                        // main server this includes the COPY command.
+                                        // database is already upgraded. Instead it is added to
+                                        // bDisplayMsg and FileUploadError.txt with the copy to run
+                                        // by hand; on the main server this includes the COPY
+                                        // command. The end of the run shows them.
                                         if (isDLLorEXE && !sFileVersion.Equals(sFileVersionX86))
                                         {
                                             int iServerType = 0;
@@ -1160,12 +1164,13 @@ namespace ServerConfig
                                             int.TryParse(InitRow["SERVER_TYPE"].ToString(), out iServerType);
                                             if (iServerType == 1)
                                             {
-                                                System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.\t Please execute the DOS-COMMAND : COPY " + sSourceFilename + " " + vaultpath + @"\CLIENT_FILES\");
+                                                bDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.\t Please execute the DOS-COMMAND : COPY " + sSourceFilename + " " + vaultpath + @"\CLIENT_FILES\" + Environment.NewLine;
                                             }
                                             else
                                             {
-                                                System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.");
+                                                bDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '." + Environment.NewLine;
                                             }
+                                            System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", bDisplayMsg);
                                         }
                                     }
                                 }

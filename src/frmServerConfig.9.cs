@@ -511,11 +511,11 @@ namespace ServerConfig
                             cmd = new SqlCommand();
                             cmd.CommandTimeout = 3600;
                             cmd.Connection = conn;
-                            // The next UPGRADE_ID is MAX+1, read inside this transaction. The date
-                            // is formatted with en-US so month names do not depend on the
-                            // machine's culture.
+                            // The next UPGRADE_ID is MAX+1, or 1 for an empty log, read inside this
+                            // transaction. The date is formatted with en-US so month names do not
+                            // depend on the machine's culture.
                             cmd.CommandText = "INSERT INTO UPGRADE_LOG(UPGRADE_ID,UPGRADE_VERSION,UPGRADED_ON,UPGRADE_TYPE,COMPONENT_ID,UPGRADE_STATUS,UPD_MAIN_VERSION) " +
-                                        "SELECT MAX(ISNULL(UPGRADE_ID,0))+1,@VersionNo,'" + System.DateTime.Now.ToString("dd/MMM/yyyy HH:mm tt", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + "',3,NULL,1,@PrdVersion FROM UPGRADE_LOG ";
+                                        "SELECT ISNULL(MAX(UPGRADE_ID),0)+1,@VersionNo,'" + System.DateTime.Now.ToString("dd/MMM/yyyy HH:mm tt", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + "',3,NULL,1,@PrdVersion FROM UPGRADE_LOG ";
                             cmd.Parameters.AddWithValue("@VersionNo", sVersionNo);
                             cmd.Parameters.AddWithValue("@PrdVersion", sPrdVersion ?? string.Empty);
                             cmd.Transaction = tr;
@@ -633,9 +633,9 @@ namespace ServerConfig
                 SQL = "SELECT VI_ID,VI_COMPONENT,FILE_VERSION FROM VERSION_INDEX";
                 dsComponentVersions = GetData(ConfigConnectString, SQL);
 
-                // The next VI_ID is computed once and incremented locally for each file imported.
-                // An empty VERSION_INDEX gives NULL, and the conversion to a number then throws.
-                SQL = "SELECT MAX(VI_ID) + 1 VI_ID FROM VERSION_INDEX"; 
+                // The next VI_ID is computed once and incremented locally for each file imported;
+                // an empty VERSION_INDEX starts at 1.
+                SQL = "SELECT ISNULL(MAX(VI_ID),0) + 1 VI_ID FROM VERSION_INDEX"; 
                 dsMaxVIID = GetData(ConfigConnectString, SQL);
 
                 iVIID = Convert.ToInt32(dsMaxVIID.Tables[0].Rows[0]["VI_ID"].ToString());
@@ -780,8 +780,8 @@ namespace ServerConfig
                                                 {
                                                     SQL = " IF EXISTS ( SELECT * FROM VERSION_INDEX WHERE VI_COMPONENT='" + CompileSQL(FileName) + "')  " +
                                                           "UPDATE VERSION_INDEX SET VI_VERSION =VI_VERSION + 1,FILE_VERSION=VI_VERSION + 1 , VI_VAULT_PATH = '" + CompileSQL(Destpath) + "' ,FILE_TYPE=2  WHERE VI_COMPONENT='" + CompileSQL(FileName) + "' " +
-                                                          "ELSE INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,IS_COMPONENT) " +
-                                                          "VALUES(" + iVIID.ToString() + " , '" + CompileSQL(FileName) + "',1,'" + CompileSQL(Destpath) + "'," + (sPathExtn.Trim() == string.Empty ? "NULL" : "'" + CompileSQL(sPathExtn) + "'") + " ,0,0,1,1)";
+                                                          "ELSE INSERT INTO VERSION_INDEX (VI_ID, VI_COMPONENT, VI_VERSION, VI_VAULT_PATH,  VI_TARGET_PATH, VI_REGISTER, VI_IS_ESSENTIAL,FILE_VERSION,FILE_TYPE,IS_COMPONENT) " +
+                                                          "VALUES(" + iVIID.ToString() + " , '" + CompileSQL(FileName) + "',1,'" + CompileSQL(Destpath) + "'," + (sPathExtn.Trim() == string.Empty ? "NULL" : "'" + CompileSQL(sPathExtn) + "'") + " ,0,0,1,2,1)";
                                                 }
                                                 ExecuteQuery(ConfigConnectString, SQL);
 

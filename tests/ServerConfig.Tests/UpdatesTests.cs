@@ -25,7 +25,8 @@ namespace ServerConfig.Tests
 
         public void Dispose()
         {
-            foreach (string sFile in new[] { "WrenchLicense.LIC", "UpgradeTest.xml", "UploadTest.txt", "ReportLog.txt", "ReportTest.dll", "ReportTest.rpt", @"CLIENT_FILES\WrenchClient.xml", "ReportErrorLog.txt" })
+            foreach (string sFile in new[] { "WrenchLicense.LIC", "UpgradeTest.xml", "UploadTest.txt", "ReportLog.txt", "ReportTest.dll", "ReportTest.rpt", @"CLIENT_FILES\WrenchClient.xml", "ReportErrorLog.txt",
+                @"CLIENT_FILES\WrenchBlank.txt", @"CLIENT_FILES\WrenchTest.dll", "FileUploadError.txt" })
                 File.Delete(Path.Combine(sStartup, sFile));
             try { Directory.Delete(sDir, true); } catch { }
         }
@@ -82,16 +83,16 @@ namespace ServerConfig.Tests
 
         // ---- Server update ----
 
-        private string WritePackage(string sVersion, string sLastBuild)
+        private string WritePackage(string sVersion, string sLastBuild, string sType = "1", params object[][] aClientFiles)
         {
             string sPackage = Path.Combine(sDir, "package");
             Write(Path.Combine(sPackage, "WrenchClient.xml"), "<client version='" + sVersion + "'/>");
             Write(Path.Combine(sPackage, "Config Files", "UpgradeTest.xml"), "<server/>");
             Write(Path.Combine(sPackage, "Web API Files", "bin", "WebApiTest.xml"), "<webapi/>");
             WriteXml(Path.Combine(sPackage, "Wrench Upgrade.xml"),
-                Table("GENERAL", new[] { "PRODUCT_VERSION", "LAST_BUILD_VERSION", "UPGRADE_TYPE" }, new object[] { sVersion, sLastBuild, "1" }),
+                Table("GENERAL", new[] { "PRODUCT_VERSION", "LAST_BUILD_VERSION", "UPGRADE_TYPE" }, new object[] { sVersion, sLastBuild, sType }),
                 Table("SCRIPT_TABLE", new[] { "VERSION", "SQL_SCRIPT" }, new object[] { sVersion, "CREATE TABLE UPG_TEST (ID int)" }, new object[] { sVersion, "INSERT INTO UPG_TEST (ID) VALUES (7)" }),
-                Table("CLIENT_FILES", new[] { "FILE_NAME", "VERSION_NO", "COMPONENT_NAME", "FILE_TYPE" }, new object[] { "WrenchClient.xml", "", "", "1" }),
+                Table("CLIENT_FILES", new[] { "FILE_NAME", "VERSION_NO", "COMPONENT_NAME", "FILE_TYPE" }, new[] { new object[] { "WrenchClient.xml", "", "", "1" } }.Concat(aClientFiles).ToArray()),
                 Table("SERVER_FILES", new[] { "FILE_NAME" }, new object[] { @"Config Files\UpgradeTest.xml" }),
                 Table("WEB_API_FILES", new[] { "FILE_NAME" }, new object[] { @"Web API Files\bin\WebApiTest.xml" }));
             return sPackage;
@@ -103,8 +104,13 @@ namespace ServerConfig.Tests
                 + "UPDATE SERVER_MST SET SERVER_VAULT_PATH = @P0, WEB_API_SERVER_PATH = @P1, DB_VERSION = '6.0.0.0', UPGRADED = 1 WHERE SERVER_ID = 1",
                 Path.Combine(sDir, "vault"), Path.Combine(sDir, "webapi"));
             if (sSatelliteUrl != null)
+            {
                 oDb.Exec("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, SERVER_URL, SERVER_VAULT_PATH, DISABLED, UPGRADED, SERVER_TYPE, DB_VERSION) VALUES (2, 'Satellite', @P0, @P1, 0, 1, 2, '6.0.0.0')",
                     sSatelliteUrl, Path.Combine(sDir, "satvault"));
+                // The satellite is reached with a token from the licence file.
+                string sLicenseFolder = sStartup, sErr = "";
+                LicenseGenerator.GenerateLicense(new Enumerators.LicenseData(5, 1, 0, "AA:BB:CC:DD:EE:FF", Enumerators.LicenseMode.Trial, "", Enumerators.ServerType.MainServer, DateTime.Now, "", 6), ref sLicenseFolder, ref sErr);
+            }
             Directory.CreateDirectory(Path.Combine(sDir, "vault"));
             Directory.CreateDirectory(Path.Combine(sDir, "satvault"));
             Directory.CreateDirectory(Path.Combine(sDir, "webapi"));
@@ -116,8 +122,6 @@ namespace ServerConfig.Tests
             using (AppServerStandIn oApp = new AppServerStandIn(oDb.ConnectionString(ScriptedDatabase.Catalog)))
             {
                 SetUpServers(oApp.Url("WrenchENTService.asmx"));
-                string sLicenseFolder = sStartup, sErr = "";
-                LicenseGenerator.GenerateLicense(new Enumerators.LicenseData(5, 1, 0, "AA:BB:CC:DD:EE:FF", Enumerators.LicenseMode.Trial, "", Enumerators.ServerType.MainServer, DateTime.Now, "", 6), ref sLicenseFolder, ref sErr);
                 using (frmServerConfig oForm = Open("navBarItemUpdates"))
                 {
                     Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = WritePackage("6.0.0.1", "6.0.0.0");
@@ -146,12 +150,18 @@ namespace ServerConfig.Tests
             {
                 Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sDir;
                 Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
-                Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_016") }, Ui.Messages);
+                Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_160") + "Wrench Upgrade.xml'" }, Ui.Messages);
 
                 Ui.Messages.Clear();
-                Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = WritePackage("6.0.2.4", "6.0.2.3");
+                string sPackage = WritePackage("6.0.2.4", "6.0.2.3");
+                Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sPackage;
                 Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
                 Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_025") + "6.0.2.5" + ServerMsg.MsgManager.GetMessage("M_026") }, Ui.Messages);
+
+                Ui.Messages.Clear();
+                Directory.Delete(Path.Combine(sPackage, "Web API Files"), true);
+                Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
+                Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_162") + Path.Combine(sPackage, "Web API Files") + ServerMsg.MsgManager.GetMessage("M_163") }, Ui.Messages);
             }
             Assert.Equal(1, oDb.Query("SELECT COUNT(*) FROM UPGRADE_LOG").Rows[0][0]);
             Assert.Equal("6.0.0.0", oDb.Query("SELECT DB_VERSION FROM SERVER_MST WHERE SERVER_ID = 1").Rows[0][0]);
@@ -327,6 +337,61 @@ namespace ServerConfig.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = oCulture;
             }
             Assert.Equal(dtExpiry, oDb.Query("SELECT DIAGNOSIS_EXPIRY_DATE FROM SYS_CONFIG").Rows[0][0]);
+        }
+
+        // ---- Server update, report and workflow configuration ----
+
+        [Fact]
+        public void FullUpdateOnALogWithoutUpgradesReachesEveryServerWithAnEmptyClientFile()
+        {
+            using (AppServerStandIn oApp = new AppServerStandIn(oDb.ConnectionString(ScriptedDatabase.Catalog)))
+            {
+                SetUpServers(oApp.Url("WrenchENTService.asmx"));
+                string sPackage = WritePackage("6.0.0.1", "6.0.0.0", "0", new object[] { "WrenchBlank.txt", "", "", "1" });
+                Write(Path.Combine(sPackage, "WrenchBlank.txt"), "");
+                using (frmServerConfig oForm = Open("navBarItemUpdates"))
+                {
+                    Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sPackage;
+                    Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
+                    Assert.Equal(new[] { "Update completed successfully." }, Ui.Messages);
+                }
+                Assert.Equal(new object[] { "1", 1 }, oDb.Query("SELECT FILE_VERSION, FILE_TYPE FROM VERSION_INDEX WHERE VI_COMPONENT = 'WrenchBlank.txt'").Rows[0].ItemArray);
+                Assert.Equal("", File.ReadAllText(Path.Combine(sDir, "satvault", "CLIENT_FILES", "WrenchBlank.txt")));
+                oDb.Exec("DROP TABLE UPG_TEST; DELETE FROM SERVER_MST WHERE SERVER_ID = 2");
+            }
+        }
+
+        [Fact]
+        public void ResumedUpdateReportsAStagedBinaryOfAnotherVersion()
+        {
+            SetUpServers(null);
+            oDb.Exec("UPDATE SERVER_MST SET UPGRADED = 0; INSERT INTO SERVER_UPGRADES (SERVER_ID, FILE_NAME, UPGRADED) VALUES (1, 'WrenchTest.dll', 1)");
+            string sBuild = typeof(frmServerConfig).Assembly.Location, sStaged = Path.Combine(sDir, "vault", "CLIENT_FILES", "TEMP_UPGRADE");
+            string sPackage = WritePackage("6.0.0.1", "6.0.0.0", "1", new object[] { "WrenchTest.dll", System.Diagnostics.FileVersionInfo.GetVersionInfo(sBuild).FileVersion, "", "1" });
+            File.Copy(sBuild, Path.Combine(sPackage, "WrenchTest.dll"));
+            Directory.CreateDirectory(sStaged);
+            File.Copy(typeof(Assert).Assembly.Location, Path.Combine(sStaged, "WrenchTest.dll"));
+            using (frmServerConfig oForm = Open("navBarItemUpdates"))
+            {
+                Ui.Get<TextBox>(oForm, "txtUpdates_UpdateLocation").Text = sPackage;
+                Ui.Get<Button>(oForm, "btnUpdates_Update").PerformClick();
+                Assert.StartsWith("Irrecoverable operation.Failed to copy ' WrenchTest.dll '", Ui.Messages[0]);
+            }
+            Assert.StartsWith("Failed to copy ' WrenchTest.dll '", File.ReadAllText(Path.Combine(sStartup, "FileUploadError.txt")));
+            oDb.Exec("DROP TABLE UPG_TEST");
+        }
+
+        [Fact]
+        public void ScriptFileThatDoesNotExistIsRefused()
+        {
+            foreach (string[] aPage in new[] { new[] { "navBarReportConfiguration", "txtReportFilePathScript", "btnExecuteReportSP", "Reports.xml" },
+                new[] { "navBarWorkflowConfigurable", "txtWfConfig", "btnExecConfigWF", "WorkflowConfig.XML" } })
+                using (frmServerConfig oForm = Open(aPage[0]))
+                {
+                    Ui.Get<TextBox>(oForm, aPage[1]).Text = Path.Combine(sDir, aPage[3]);
+                    Ui.Get<Button>(oForm, aPage[2]).PerformClick();
+                    Assert.Equal(new[] { ServerMsg.MsgManager.GetMessage("M_044") }, Ui.Messages);
+                }
         }
     }
 }
