@@ -373,15 +373,15 @@ namespace ServerConfig
                                     buffer = null;
                                     buffer = new byte[iChunkSize];
 
-                                    // A chunk is flagged as last only when it is shorter than the
-                                    // chunk size, meaning it is the remainder of the file.
-                                    if (iChunkSize < iChunkFileSize)
+                                    // A chunk is flagged as last when it reaches the end of the
+                                    // file; an empty file is sent as one empty last chunk.
+                                    if (iTotalReadBytes + iChunkSize >= iTotalBytes)
                                         lastChunk = true;
                                     else
                                         lastChunk = false;
 
                                     iReadBytes = oFs.Read(buffer, 0, iChunkSize);
-                                    if (iReadBytes != 0)
+                                    if (iReadBytes != 0 || iTotalBytes == 0)
                                     {
                                         try
                                         {
