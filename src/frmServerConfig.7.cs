@@ -246,7 +246,9 @@ namespace ServerConfig
             try
             {
                 // Get the Connection String
-                if ((this.txtCreateConfig_LoginName.Text.ToString().Trim().Length >= 1) && (this.txtCreateConfig_Password.Text.ToString().Trim().Length >= 1) && (this.txtCreateConfig_DataSource.Text.ToString().Trim().Length >= 1))
+                // Windows authentication needs no login name, and CreateConnectionString sends an
+                // empty password as ''.
+                if (((this.cmbAuthentication.SelectedIndex == 1) || (this.txtCreateConfig_LoginName.Text.ToString().Trim().Length >= 1)) && (this.txtCreateConfig_DataSource.Text.ToString().Trim().Length >= 1))
                 {
                     try
                     {
