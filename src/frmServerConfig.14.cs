@@ -60,7 +60,7 @@ namespace ServerConfig
 
                 iRetVal = loTools.GetData(loTools.Native, sSQL, ref loDS, ref sError);
 
-                if (loDS != null && loDS.Tables.Count <= 0 && loDS.Tables[0].Rows.Count <= 0)
+                if (loDS != null && (loDS.Tables.Count <= 0 || loDS.Tables[0].Rows.Count <= 0))
                 {
                     MessageBox.Show(MsgManager.GetMessage("M_167"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
