@@ -166,8 +166,9 @@ namespace ServerConfig
                 if (rlstMacIDs == null)
                     rlstMacIDs = new List<string>();
 
-                ManagementClass oMgmt = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                foreach (ManagementObject oObj in oMgmt.GetInstances())
+                using (ManagementClass oMgmt = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection oMoc = oMgmt.GetInstances())
+                foreach (ManagementObject oObj in oMoc)
                 {
                     if (oObj["MACAddress"] != null && !rlstMacIDs.Contains(oObj["MACAddress"].ToString()))
                         rlstMacIDs.Add(oObj["MACAddress"].ToString());

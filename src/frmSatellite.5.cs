@@ -98,6 +98,11 @@ namespace ServerConfig
                     }
                 }
                 catch { throw; }
+                finally
+                {
+                    oMCollection.Dispose();
+                    oMClass.Dispose();
+                }
 
             }
             catch (System.Exception ex)

@@ -113,8 +113,8 @@ namespace ServerConfig
         {
             System.Collections.ArrayList macIds = new System.Collections.ArrayList();
 
-            ManagementClass mgmt = new ManagementClass("Win32_NetworkAdapter");
-            ManagementObjectCollection moc = mgmt.GetInstances();
+            using (ManagementClass mgmt = new ManagementClass("Win32_NetworkAdapter"))
+            using (ManagementObjectCollection moc = mgmt.GetInstances())
             foreach (ManagementObject mo in moc)
             {
                 try
@@ -130,6 +130,10 @@ namespace ServerConfig
                 catch (Exception exp)
                 {
                     throw new Exception(exp.Message);
+                }
+                finally
+                {
+                    mo.Dispose();
                 }
             }
             if (macIds.Count == 0)

@@ -3,13 +3,14 @@
 // ManagementClass("Win32_NetworkAdapter") or ("Win32_NetworkAdapterConfiguration"), enumerate
 // GetInstances() as ManagementObject and read obj["MACAddress"] (WMI property names are case-insensitive).
 // Instances are built from this machine's adapters (System.Net.NetworkInformation), in their order.
+// The callers dispose the class, the collection and the objects; nothing here holds a resource.
 using System.Collections;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private string sClassName;
 
@@ -48,9 +49,11 @@ namespace System.Management
                 return null;
             return BitConverter.ToString(aBytes).Replace('-', ':');
         }
+
+        public void Dispose() { }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         internal Dictionary<string, object> oProps = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -64,9 +67,11 @@ namespace System.Management
                 return oVal;
             }
         }
+
+        public void Dispose() { }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> lstObjs;
 
@@ -79,5 +84,7 @@ namespace System.Management
         {
             return lstObjs.GetEnumerator();
         }
+
+        public void Dispose() { }
     }
 }
