@@ -183,7 +183,7 @@ namespace ServerConfig
         /// <summary>
         /// Checks that sUrl is well formed and that a web server answers it (through the proxy of
         /// the settings file), and says so (M_108). A Web API (bIsWebAPI) has no page at its root,
-        /// so any HTTP answer counts; other addresses must answer with success. rsErr holds the
+        /// so any HTTP answer counts; other addresses must answer with success. sErr holds the
         /// reason when the URL is not valid.
         /// </summary>
         public void UrlIsValid(string sUrl, ref string sErr, bool bIsWebAPI)
@@ -210,7 +210,7 @@ namespace ServerConfig
 
         /// <summary>
         /// Checks that the server at sUrl answers its file service (GetDrives, with the licence's
-        /// token) and says so (M_108); rsErr holds the reason when it does not.
+        /// token) and says so (M_108); sErr holds the reason when it does not.
         /// </summary>
         public void ValidateSatelliteServer(string sUrl, ref string sErr)
         {

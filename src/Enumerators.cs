@@ -33,7 +33,7 @@ namespace ServerConfig
 
         #endregion
 
-        #region Indexer
+        #region Integration items
 
         /// <summary>
         /// Each row pairs a numeric code, stored as a string in column 0, with a display name in

@@ -16,7 +16,7 @@ namespace ServerConfig
         /// </summary>
         public static int Generate_CommandsFromSQLScript(string vsScriptFileName, ref string[] rsSqlCommands, ref string rsErr)
         {
-            bool bFlag = false;
+            bool bPastFirstGo = false;
             int iReturn = -1;
             int iLineCount = 0;
             string sLine = "";
@@ -47,12 +47,12 @@ namespace ServerConfig
                 {
                     sLine = s;
                     // check for the first "GO" line in SQL script file
-                    if (sLine.Trim().ToUpper().Equals("GO") && bFlag == false)
+                    if (sLine.Trim().ToUpper().Equals("GO") && bPastFirstGo == false)
                     {
-                        bFlag = true;
+                        bPastFirstGo = true;
                     }
 
-                    if (bFlag == false)
+                    if (bPastFirstGo == false)
                     {
                         sLine = sLine.Replace("COLLATE SQL_Latin1_General_CP1_CI_AS", "");
                     }
@@ -70,13 +70,13 @@ namespace ServerConfig
                     }
                     if (sLine.Trim().Length >= 2)
                     {
-                        if (sLine.Trim().Substring(0, 2).ToString().Equals("--"))
+                        if (sLine.Trim().Substring(0, 2).Equals("--"))
                         {
                             continue;
                         }
                         // Only the line that opens a block comment is skipped; later lines of that
                         // comment are kept unless they start with '*'.
-                        if (sLine.Trim().Substring(0, 2).ToString().Equals("/*"))
+                        if (sLine.Trim().Substring(0, 2).Equals("/*"))
                         {
                             continue;
                         }
@@ -97,11 +97,9 @@ namespace ServerConfig
                     oAList.Capacity++;
                     oAList.Add(sLine);
                 }
-                sAllLines = null;
                 sAllLines = new string[oAList.Count];
                 oAList.CopyTo(sAllLines);
 
-                oAList = null;
                 oAList = new System.Collections.ArrayList();
                 oAList.Capacity = iLineCount;
                 // The second pass joins lines into commands, putting a space before each line and
@@ -147,7 +145,6 @@ namespace ServerConfig
                 rsErr = Ex.Message;
                 return iReturn;
             }
-            iReturn = 1;
             return iReturn;
         }
 

@@ -205,7 +205,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         //----------------------------------------------------------------
@@ -219,7 +219,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         //----------------------------------------------------------------
@@ -238,7 +238,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         //---------------------------------------------------------------
@@ -257,7 +257,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         //-----------------------------------------------------------------
@@ -423,7 +423,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
@@ -446,7 +446,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         //---------------------------------------------------------------
@@ -487,7 +487,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion

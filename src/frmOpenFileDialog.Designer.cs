@@ -58,7 +58,7 @@ namespace ServerConfig
         /// <summary>
         /// Application Name.
         /// </summary>
-        private string sApplicationName = "Wrench EPC .NET";
+        private string ApplicationName = "Wrench EPC .NET";
         private ImageList imlOFD;
         private IconListManager IconList;
         private string sRootNodeName = string.Empty;
@@ -331,7 +331,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -407,7 +407,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.Tag = sError;
             }
             finally
@@ -511,7 +511,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -610,7 +610,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {

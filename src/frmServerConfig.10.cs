@@ -247,14 +247,14 @@ namespace ServerConfig
                     // it incomplete.
                     if (cboWrenchViewer.SelectedIndex == 1 || cboWrenchViewer.SelectedIndex == 2 | cboWrenchViewer.SelectedIndex == 3) IsViewerSetting_Completed = true; else IsViewerSetting_Completed = false;
                     ShowStatus();
-                    MessageBox.Show("Viewer Settings are saved.", oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
+                    MessageBox.Show("Viewer Settings are saved.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
                 }
                 else
-                    MessageBox.Show("Failed to save Viewer Settings.", oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
+                    MessageBox.Show("Failed to save Viewer Settings.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -376,7 +376,7 @@ namespace ServerConfig
                     throw new Exception(MsgManager.GetMessage("M_044"));
                 #endregion
                 
-                MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
@@ -443,7 +443,7 @@ namespace ServerConfig
                 else
                     throw new Exception(MsgManager.GetMessage("M_044"));
                 #endregion                            
-                MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(MsgManager.GetMessage("M_046"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {

@@ -533,7 +533,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -545,7 +545,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -597,7 +597,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -633,7 +633,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -656,7 +656,7 @@ namespace ServerConfig
             {
                 if (txtLicense_NumberOfLicenses.Text.Trim().Length == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_053"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_053"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 // The save stops unless the total allocated across origins is strictly below the
@@ -664,7 +664,7 @@ namespace ServerConfig
                 iValidate = ValidateLicense();
                 if (iValidate == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_054"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_054"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
@@ -715,12 +715,12 @@ namespace ServerConfig
                     }
 
 
-                    MessageBox.Show(MsgManager.GetMessage("M_055"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(MsgManager.GetMessage("M_055"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -757,7 +757,7 @@ namespace ServerConfig
             catch (Exception ex)
             {
                 // After an exception has been shown, the method still returns 1.
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
             return 1;
@@ -850,7 +850,7 @@ namespace ServerConfig
                         {
                             ExecuteQuery(sCnnString2, sSQL);
 
-                            MessageBox.Show(MsgManager.GetMessage("M_169"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(MsgManager.GetMessage("M_169"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                             // The form is reloaded from the configuration file so the screen shows
                             // the diagnostics values just written.
@@ -867,12 +867,12 @@ namespace ServerConfig
 
                 // iResult is never changed from -1 in this method, so this message does not
                 // appear.
-                if (iResult == 1) MessageBox.Show(MsgManager.GetMessage("M_057"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                if (iResult == 1) MessageBox.Show(MsgManager.GetMessage("M_057"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             {

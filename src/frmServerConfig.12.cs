@@ -94,11 +94,11 @@ namespace ServerConfig
                 }
 
                 if (iRetVal == 1)
-                    MessageBox.Show(MsgManager.GetMessage("M_057"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(MsgManager.GetMessage("M_057"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             {
@@ -163,7 +163,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             return iRetVal;
         }
@@ -191,7 +191,7 @@ namespace ServerConfig
             {
                 if (txtWebAccessServicePath.Text.Trim().Length == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_058"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_058"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     btnWebAccessPath.Focus();
                     return;
                 }
@@ -199,14 +199,14 @@ namespace ServerConfig
                 {
                     if (!Directory.Exists(txtWebAccessServicePath.Text.Trim()))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_059"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_059"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         btnWebAccessPath.Focus();
                         return;
                     }
                 }
                 if (txtWebAccAppPath.Text.Trim().Length == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_060"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_060"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     txtWebAccAppPath.Focus();
                     return;
                 }
@@ -214,7 +214,7 @@ namespace ServerConfig
                 {
                     if (!Directory.Exists(txtWebAccAppPath.Text.Trim()))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_061"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_061"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         txtWebAccAppPath.Focus();
                         return;
                     }
@@ -247,7 +247,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         /// <summary>
@@ -262,7 +262,7 @@ namespace ServerConfig
             {
                 if (txtUpgradeFolder.Text.Trim().Length == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_063"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_063"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     btnWebAccessUpdatesPath.Focus();
                     return;
                 }
@@ -273,20 +273,20 @@ namespace ServerConfig
                     // deployments.
                     if (!System.IO.Directory.Exists(txtUpgradeFolder.Text + "\\WrenchService"))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_064"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_064"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         btnWebAccessUpdatesPath.Focus();
                         return;
                     }
                     if (!System.IO.Directory.Exists(txtUpgradeFolder.Text + "\\WrenchApplication"))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_065"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_065"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         btnWebAccessUpdatesPath.Focus();
                         return;
                     }
                 }
                 if (txtWebAccessServicePath.Text.Trim().Length == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_066"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_066"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     btnWebAccessPath.Focus();
                     return;
                 }
@@ -294,14 +294,14 @@ namespace ServerConfig
                 {
                     if (!Directory.Exists(txtWebAccessServicePath.Text.Trim()))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_067"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_067"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         btnWebAccessPath.Focus();
                         return;
                     }
                 }
                 if (txtWebAccAppPath.Text.Trim().Length == 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_068"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_068"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     txtWebAccAppPath.Focus();
                     return;
                 }
@@ -309,7 +309,7 @@ namespace ServerConfig
                 {
                     if (!Directory.Exists(txtWebAccAppPath.Text.Trim()))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_069"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_069"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         txtWebAccAppPath.Focus();
                         return;
                     }
@@ -347,7 +347,7 @@ namespace ServerConfig
                         // paths that differ only in case or surrounding spaces count as equal.
                         if (!oDs.Tables[0].Rows[0]["WEB_ACCESS_SERVICE_PATH"].ToString().ToUpper().Trim().Equals(txtWebAccessServicePath.Text.Trim().ToUpper()))
                         {
-                            MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             btnSaveWebaccessPath.Focus();
                             return;
                         }
@@ -355,7 +355,7 @@ namespace ServerConfig
                     }
                     else
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         btnSaveWebaccessPath.Focus();
                         return;
                     }
@@ -363,7 +363,7 @@ namespace ServerConfig
                     {
                         if (!oDs.Tables[0].Rows[0]["WEB_ACCESS_APPLICATION_PATH"].ToString().ToUpper().Trim().Equals(txtWebAccAppPath.Text.Trim().ToUpper()))
                         {
-                            MessageBox.Show(MsgManager.GetMessage("M_071"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(MsgManager.GetMessage("M_071"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             btnSaveWebaccessPath.Focus();
                             return;
                         }
@@ -371,7 +371,7 @@ namespace ServerConfig
                     }
                     else
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         btnSaveWebaccessPath.Focus();
                         return;
                     }
@@ -381,13 +381,13 @@ namespace ServerConfig
                 // returns false for them, and the upgrade stops here.
                 if (!System.IO.Directory.Exists(sOldServicePath))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     btnWebAccessPath.Focus();
                     return;
                 }
                 if (!System.IO.Directory.Exists(sOldApplicationPath))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_070"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     btnWebAccAppPath.Focus();
                     return;
                 }
@@ -397,14 +397,14 @@ namespace ServerConfig
                 // has already been emptied.
                 if (System.IO.File.Exists(txtUpgradeFolder.Text + "\\WrenchService\\Web.config"))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_072"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_072"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 // This is the same rule for the application package. Its Web.config would collide
                 // with the restore of ApplicationWeb.config.
                 if (System.IO.File.Exists(txtUpgradeFolder.Text + "\\WrenchApplication\\Web.config"))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_073"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_073"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 // The staging folder under the startup path holds the two live Web.config files
@@ -423,13 +423,13 @@ namespace ServerConfig
                 // recreates the folder.
                 if (!System.IO.File.Exists(sOldServicePath + "\\Web.config"))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_074"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_074"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 System.IO.File.Copy(sOldServicePath + "\\Web.config", sDestPath + "\\ServiceWeb.config");
                 if (!System.IO.File.Exists(sOldApplicationPath + "\\Web.config"))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_074"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(MsgManager.GetMessage("M_074"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 System.IO.File.Copy(sOldApplicationPath + "\\Web.config", sDestPath + "\\ApplicationWeb.config");
@@ -509,13 +509,13 @@ namespace ServerConfig
                     System.IO.Directory.Delete(sDestPath, true);
                 }
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
-                MessageBox.Show(MsgManager.GetMessage("M_075"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(MsgManager.GetMessage("M_075"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 lblUpgWebStatus.Text = "";
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         /// <summary>

@@ -522,7 +522,7 @@ namespace ServerConfig
                 // of 0 is allowed.
                 if (chkQryDiagnostics.Checked && numExecTime.Value <= 0)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_166"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(MsgManager.GetMessage("M_166"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 else
@@ -541,7 +541,7 @@ namespace ServerConfig
                     // the seconds are dropped when formatting.
                     if (Convert.ToDateTime(expdatetime) < DateTime.Now)
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_167"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(MsgManager.GetMessage("M_167"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
@@ -568,7 +568,7 @@ namespace ServerConfig
                     try
                     {
                         ExecuteQuery(sConnectionString, strQry);
-                        MessageBox.Show(MsgManager.GetMessage("M_169"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(MsgManager.GetMessage("M_169"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     catch
                     {
@@ -710,7 +710,7 @@ namespace ServerConfig
                 try
                 {
                     ExecuteQuery(sConnectionString, strQry);
-                    MessageBox.Show("Diagnosis Stopped Sucessfully", oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Diagnosis Stopped Sucessfully", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     LoadConfigurationFile();
                 }
                 catch

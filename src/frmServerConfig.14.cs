@@ -62,7 +62,7 @@ namespace ServerConfig
 
                 if (loDS != null && (loDS.Tables.Count <= 0 || loDS.Tables[0].Rows.Count <= 0))
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_167"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(MsgManager.GetMessage("M_167"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 // Both the organisation name and the mail id must be present, and the id must pass
@@ -73,18 +73,18 @@ namespace ServerConfig
                     sOrgName = loDS.Tables[0].Rows[0]["ORGANISATION_NAME"].ToString();
                     if (sEMailId == string.Empty || sOrgName == string.Empty)
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_172"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(MsgManager.GetMessage("M_172"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     if (!IsValidEmailId(sEMailId))
                     {
-                        MessageBox.Show(MsgManager.GetMessage("M_173"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(MsgManager.GetMessage("M_173"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                 }
                 else
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_172"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(MsgManager.GetMessage("M_172"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 // With no matching user, sUserID stays empty, and getOtp converts it with
@@ -236,7 +236,7 @@ namespace ServerConfig
                         {
                             if (sXmlDocOut[0].ToString().Contains("File does not exist"))
                             {
-                                System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_174"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_174"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             else
                                 System.Windows.Forms.MessageBox.Show("Mail Error Nucleus:" + sXmlDocOut[0].ToString());
@@ -252,7 +252,7 @@ namespace ServerConfig
                     {
                         if (sXmlDocOut[0].ToString().Contains("File does not exist"))
                         {
-                            System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_174"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_174"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                         else
                             System.Windows.Forms.MessageBox.Show("Mail Error Nucleus:" + sXmlDocOut[0].ToString());
@@ -386,7 +386,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message,oTools.sApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
             }
         }
         private void cmbAuthenticationProtocol_SelectedIndexChanged(object sender, EventArgs e)
@@ -424,7 +424,7 @@ namespace ServerConfig
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -477,7 +477,7 @@ namespace ServerConfig
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -522,7 +522,7 @@ namespace ServerConfig
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

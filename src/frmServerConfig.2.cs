@@ -366,7 +366,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         #endregion
@@ -446,7 +446,7 @@ namespace ServerConfig
             }
             catch (System.Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -701,7 +701,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             { this.Msg(); }
@@ -778,7 +778,7 @@ namespace ServerConfig
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
             }
         }

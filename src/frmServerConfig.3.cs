@@ -204,7 +204,7 @@ namespace ServerConfig
             {
                 // Every failure in a step ends here, so the user stays on the current tab with the
                 // message shown.
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -231,11 +231,11 @@ namespace ServerConfig
                 ShowStatus();
                 navBarItemSMTP.Enabled = true;
                 navBarItemVault.Enabled = true;
-                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_152"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_152"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -255,11 +255,11 @@ namespace ServerConfig
                 SaveConfiguration(ConfigurationWriteMode.SMTPSettings);
                 this.IsSMTP_Completed = true;
                 ShowStatus();
-                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_153"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_153"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -302,11 +302,11 @@ namespace ServerConfig
                 SaveConfiguration(ConfigurationWriteMode.VaultSettings);
                 this.IsVaultSetting_Completed = true;
                 ShowStatus();
-                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_154"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_154"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -463,13 +463,13 @@ namespace ServerConfig
                     }
                     else
                     {
-                        MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_157"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_157"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -503,7 +503,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
@@ -675,12 +675,12 @@ namespace ServerConfig
                 // after a good connection.
                 this.TestConnection(sConnStr);
                 Msg();
-                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_001"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_001"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {

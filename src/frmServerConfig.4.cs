@@ -593,7 +593,7 @@ namespace ServerConfig
 			{
 				// With no settings file yet (the first run) there is nothing to load or report.
 				if (System.IO.File.Exists(this.oTools.ConfigurationFileName))
-					MessageBox.Show(Ex.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 	}

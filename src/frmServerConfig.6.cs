@@ -112,13 +112,13 @@ namespace ServerConfig
 			// These mismatches only show a notice; saving still continues.
 			if(cmbAuthenticationProtocol.SelectedIndex == 1 && rdbAppOnlyAuth.Checked == true && txtSMTP_EmailAddress.Text != txtAuthenticationMailId.Text)
             {
-                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_178"), oTools.sApplicationName, MessageBoxButtons.OK,
+                MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_178"), oTools.ApplicationName, MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
             }
 
 			if(cmbAuthenticationProtocol.SelectedIndex == 0 && txtSMTP_EmailAddress.Text != txtAuthenticationMailId.Text)
 			{
-				MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_177"), oTools.sApplicationName, MessageBoxButtons.OK,
+				MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_177"), oTools.ApplicationName, MessageBoxButtons.OK,
 					MessageBoxIcon.Asterisk);
 			}
 			//PASSWORD
@@ -695,7 +695,7 @@ namespace ServerConfig
 					if (odlgAdd.FileName.Equals(oTools.LicenseFileName) == false)
 						File.Copy(odlgAdd.FileName, oTools.LicenseFileName, true);
 					ShowLicenseDetails();
-					MessageBox.Show("New license file is uploaded", oTools.sApplicationName, MessageBoxButtons.OK,
+					MessageBox.Show("New license file is uploaded", oTools.ApplicationName, MessageBoxButtons.OK,
 										MessageBoxIcon.Asterisk);
 				}
 				// The licensing step is saved as completed even when the dialog is cancelled.
@@ -706,7 +706,7 @@ namespace ServerConfig
 			}
 			catch (Exception excp)
 			{
-				MessageBox.Show(excp.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(excp.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 
@@ -785,11 +785,11 @@ namespace ServerConfig
 				IsLicensing_Completed = true;
 				ShowStatus();
 				MessageBox.Show("License for Demonstration is created with " + NoOfLicenses + " user licenses",
-								oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+								oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			catch (Exception excp)
 			{
-				MessageBox.Show(excp.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(excp.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 		private void ShowDemoLicenseFileStatus()

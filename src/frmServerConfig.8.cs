@@ -443,7 +443,7 @@ namespace ServerConfig
                         {
 
                             DialogResult result1 = DialogResult.None;
-                            result1 = MessageBox.Show(MsgManager.GetMessage("M_029"), oTools.sApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                            result1 = MessageBox.Show(MsgManager.GetMessage("M_029"), oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                             if (result1 == DialogResult.No)
                                 return;
                         }
@@ -1496,7 +1496,7 @@ namespace ServerConfig
 
                     if (bDisplayMsg.Length > 0)
                     {
-                        MessageBox.Show("Irrecoverable operation." + bDisplayMsg, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("Irrecoverable operation." + bDisplayMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         System.Diagnostics.Process.Start(Application.StartupPath + @"\FileUploadError.txt");
                     }
                     else
@@ -1505,10 +1505,10 @@ namespace ServerConfig
                         // failure appears only in UploadWebAPISrvFilesErrLog.txt.
                         if (sUploadServerFilesError == string.Empty)
                         {
-                            MessageBox.Show("Update completed successfully.", oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show("Update completed successfully.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
-                            MessageBox.Show("Failed to upload server files." + sUploadServerFilesError, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("Failed to upload server files." + sUploadServerFilesError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     // Runs only on the success path, after the result message is shown.
                     CorrectExistingLicenseFile();
@@ -1516,7 +1516,7 @@ namespace ServerConfig
                 }
                 catch (Exception expUpload)
                 {
-                    MessageBox.Show(expUpload.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(expUpload.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     try
                     {
                         // Removes only the in-progress log row, so the version can be applied

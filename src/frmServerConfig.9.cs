@@ -79,7 +79,7 @@ namespace ServerConfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message,oTools.sApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+                MessageBox.Show(ex.Message,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
             }
         }
 
@@ -814,7 +814,7 @@ namespace ServerConfig
                                             if (strChecked[k].ToString() == Enumerators.sIntegration_Items[2, 1])
                                             {
                                                 string msg = "Component 'Content Search' requires Windows Desktop Search Engine to be installed on the server.\r\n Please make sure the same and go forward.";
-                                                MessageBox.Show(msg, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                                MessageBox.Show(msg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET CONTENT_SEARCH = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
@@ -962,13 +962,13 @@ namespace ServerConfig
                 // message, and the list is refreshed in either case.
                 if (FailedComponents_DS == null || FailedComponents_DS.Tables.Count == 0 || FailedComponents_DS.Tables[0].Rows.Count == 0)
                 {
-                    MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_041"),  oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(ServerMsg.MsgManager.GetMessage("M_041"),  oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 FillComponentDetails();
             }
             catch (Exception exp)
             {
-                MessageBox.Show(exp.Message, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(exp.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 

@@ -87,7 +87,7 @@ namespace ServerConfig
                 // characters get past this check.
                 if (txtOTP.Text == string.Empty || txtOTP.Text == "Enter the code" || txtOTP.Text.Length < 4)
                 {
-                    MessageBox.Show(MsgManager.GetMessage("M_171"), oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);return;
+                    MessageBox.Show(MsgManager.GetMessage("M_171"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);return;
                 }
                 if(objRequest!= null && objRequest.Token ==null)
                 {
@@ -122,7 +122,7 @@ namespace ServerConfig
                 // still closes it, with iAccept left at -1.
                 if (sResult != string.Empty)
                 {
-                    MessageBox.Show(sResult, oTools.sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);return;
+                    MessageBox.Show(sResult, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);return;
                 }
                 this.Close();
             }

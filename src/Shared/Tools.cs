@@ -47,9 +47,7 @@ namespace Shared
         /// </summary>
         public string UpgradeAngel { get { return "UpgradeAngel.exe"; } }
 
-        public string sApplicationName { get { return "Server Configuration"; } }
-
-        public string ApplicationName { get { return sApplicationName; } }
+        public string ApplicationName { get { return "Server Configuration"; } }
 
         #endregion
 
@@ -206,7 +204,7 @@ namespace Shared
         }
 
         /// <summary>
-        /// Managed stand-in for the Win32 INI writer: sets key=value under [section], adding the
+        /// Managed counterpart of the Win32 INI writer: sets key=value under [section], adding the
         /// section or key when missing. Section and key names compare case-insensitively.
         /// </summary>
         /// <returns>Non-zero on success, 0 on failure.</returns>
