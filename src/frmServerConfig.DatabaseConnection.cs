@@ -46,22 +46,22 @@ namespace ServerConfig
                         this.lblNotes.Text = MsgManager.GetCaptions("M_198");
                         break;
                     case "tpExternalNotifications":
-                        this.lblNotes.Text = MsgManager.GetCaptions("M_199"); ;
+                        this.lblNotes.Text = MsgManager.GetCaptions("M_199");
                         break;
                     case "tpVaultSettings":
-                        this.lblNotes.Text = MsgManager.GetCaptions("M_200"); ;
+                        this.lblNotes.Text = MsgManager.GetCaptions("M_200");
                         break;
                     case "tpDemoLicense":
-                        this.lblNotes.Text = MsgManager.GetCaptions("M_201"); ;
+                        this.lblNotes.Text = MsgManager.GetCaptions("M_201");
                         break;
                     case "tpUpdates":
-                        this.lblNotes.Text = MsgManager.GetCaptions("M_202"); ;
+                        this.lblNotes.Text = MsgManager.GetCaptions("M_202");
                         break;
                     case "tpReportConfig":
-                        this.lblNotes.Text = MsgManager.GetCaptions("M_203"); ;
+                        this.lblNotes.Text = MsgManager.GetCaptions("M_203");
                         break;
                     case "tpWorkflowConfig":
-                        this.lblNotes.Text = MsgManager.GetCaptions("M_204"); ;
+                        this.lblNotes.Text = MsgManager.GetCaptions("M_204");
                         break;
                     case "tpFinalPage":
                         this.lblNotes.Text = string.Empty;
@@ -248,13 +248,13 @@ namespace ServerConfig
                 // Get the Connection String
                 // Windows authentication needs no login name, and CreateConnectionString sends an
                 // empty password as ''.
-                if (((this.cmbAuthentication.SelectedIndex == 1) || (this.txtCreateConfig_LoginName.Text.ToString().Trim().Length >= 1)) && (this.txtCreateConfig_DataSource.Text.ToString().Trim().Length >= 1))
+                if (((this.cmbAuthentication.SelectedIndex == 1) || (this.txtCreateConfig_LoginName.Text.Trim().Length >= 1)) && (this.txtCreateConfig_DataSource.Text.Trim().Length >= 1))
                 {
                     try
                     {
-                        connectionString = CreateConnectionString(this.txtCreateConfig_LoginName.Text.ToString().Trim(),
-                            this.txtCreateConfig_Password.Text.ToString().Trim(),
-                            this.txtCreateConfig_DataSource.Text.ToString().Trim(),
+                        connectionString = CreateConnectionString(this.txtCreateConfig_LoginName.Text.Trim(),
+                            this.txtCreateConfig_Password.Text.Trim(),
+                            this.txtCreateConfig_DataSource.Text.Trim(),
                             string.Empty);
                         // Test the connection
                         TestConnection(connectionString);
@@ -267,7 +267,7 @@ namespace ServerConfig
                     }
 
                     // Load the xml file.
-                    sScriptFilePath = this.txtCreateDB_ScriptFilePath.Text.ToString().Trim();
+                    sScriptFilePath = this.txtCreateDB_ScriptFilePath.Text.Trim();
                     if (sScriptFilePath.Equals(string.Empty))
                     {
                         txtCreateDB_ScriptFilePath.Focus();

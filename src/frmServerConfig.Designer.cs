@@ -13,7 +13,7 @@ namespace ServerConfig
             this.components = new System.ComponentModel.Container();
             this.imlStatus = new System.Windows.Forms.ImageList(this.components);
             this.navBarControlCM = new DevExpress.XtraNavBar.NavBarControl();
-            this.ccc = new DevExpress.XtraNavBar.NavBarGroup();
+            this.navBarGroupConfiguration = new DevExpress.XtraNavBar.NavBarGroup();
             this.navBarGroupNotes = new DevExpress.XtraNavBar.NavBarGroup();
             this.navBarItemConfigFile = new DevExpress.XtraNavBar.NavBarItem();
             this.navBarItemSMTP = new DevExpress.XtraNavBar.NavBarItem();
@@ -410,7 +410,7 @@ namespace ServerConfig
             // 
             this.navBarControlCM.Controls.Add(this.navBarGroupControlContainerNotes);
             this.navBarControlCM.Groups.AddRange(new DevExpress.XtraNavBar.NavBarGroup[] {
-            this.ccc,
+            this.navBarGroupConfiguration,
             this.navBarGroupNotes});
             this.navBarControlCM.Items.AddRange(new DevExpress.XtraNavBar.NavBarItem[] {
             this.navBarItemConfigFile,
@@ -426,7 +426,7 @@ namespace ServerConfig
             this.nbiCustomMsg,
             this.navBarItemDiagnostics,
             this.navBarItemExit});
-            this.navBarControlCM.ActiveGroup = this.ccc;
+            this.navBarControlCM.ActiveGroup = this.navBarGroupConfiguration;
             this.navBarControlCM.Dock = System.Windows.Forms.DockStyle.Left;
             this.navBarControlCM.Location = new System.Drawing.Point(0, 0);
             this.navBarControlCM.Name = "navBarControlCM";
@@ -435,9 +435,9 @@ namespace ServerConfig
             this.navBarControlCM.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.navBarControlCM_LinkClicked);
             this.navBarControlCM.GroupCollapsed += new DevExpress.XtraNavBar.NavBarGroupEventHandler(this.navBarControlCM_GroupCollapsed);
             // 
-            // ccc
+            // navBarGroupConfiguration
             // 
-            this.ccc.ItemLinks.AddRange(new DevExpress.XtraNavBar.NavBarItemLink[] {
+            this.navBarGroupConfiguration.ItemLinks.AddRange(new DevExpress.XtraNavBar.NavBarItemLink[] {
             new DevExpress.XtraNavBar.NavBarItemLink(this.navBarItemConfigFile),
             new DevExpress.XtraNavBar.NavBarItemLink(this.navBarItemSMTP),
             new DevExpress.XtraNavBar.NavBarItemLink(this.navBarItemVault),
@@ -451,9 +451,9 @@ namespace ServerConfig
             new DevExpress.XtraNavBar.NavBarItemLink(this.nbiCustomMsg),
             new DevExpress.XtraNavBar.NavBarItemLink(this.navBarItemDiagnostics),
             new DevExpress.XtraNavBar.NavBarItemLink(this.navBarItemExit)});
-            this.ccc.Caption = "Configuration";
-            this.ccc.Expanded = true;
-            this.ccc.Name = "ccc";
+            this.navBarGroupConfiguration.Caption = "Configuration";
+            this.navBarGroupConfiguration.Expanded = true;
+            this.navBarGroupConfiguration.Name = "navBarGroupConfiguration";
             // 
             // navBarGroupNotes
             // 
@@ -2061,7 +2061,7 @@ namespace ServerConfig
             this.lnklblLicenseAgreement.TabIndex = 1;
             this.lnklblLicenseAgreement.Text = "Licence agreement";
             this.lnklblLicenseAgreement.Visible = false;
-            this.lnklblLicenseAgreement.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.lnklblLicenseAgreement.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnklblLicenseAgreement_LinkClicked);
             // 
             // btnSendLicAgreementForAcceptance
             // 
@@ -2488,7 +2488,7 @@ namespace ServerConfig
             this.btnSaveViewer.TabIndex = 1;
             this.btnSaveViewer.Text = "&Save";
             this.btnSaveViewer.UseVisualStyleBackColor = true;
-            this.btnSaveViewer.Click += new System.EventHandler(this.btnSaveViewer_Click_1);
+            this.btnSaveViewer.Click += new System.EventHandler(this.btnSaveViewer_Click);
             // 
             // tpReportConfig
             // 
@@ -2755,7 +2755,7 @@ namespace ServerConfig
             this.btnWebAccessPath.TabIndex = 1;
             this.btnWebAccessPath.Text = "Browse...";
             this.btnWebAccessPath.UseVisualStyleBackColor = true;
-            this.btnWebAccessPath.Click += new System.EventHandler(this.btnWebAPIPath_Click);
+            this.btnWebAccessPath.Click += new System.EventHandler(this.btnWebAccessPath_Click);
             // 
             // lblWebAccessApplicationPath
             // 

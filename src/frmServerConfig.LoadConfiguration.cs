@@ -36,7 +36,7 @@ namespace ServerConfig
 		{						
 			try
 			{
-				string sAppPath = string.Empty;
+				string sErrMsg = string.Empty;
 				string sConnectionString = string.Empty;
 				string sDecryptedServer = string.Empty;
 
@@ -53,7 +53,7 @@ namespace ServerConfig
 				// this way below, so reordering the enum would shift both lists.
 				foreach (Enumerators.MailServerType Mailtype in Enum.GetValues(typeof(Enumerators.MailServerType)))
 				{
-					Object objmailType = (object)Mailtype;
+					Object objmailType = Mailtype;
 					if (objmailType.ToString() == "POP3")
 						objmailType = ServerMsg.MsgManager.GetCaptions("M_057");
 					if (objmailType.ToString() == "IMAP")
@@ -68,7 +68,7 @@ namespace ServerConfig
 				// SSL_MODE number.
 				foreach (Enumerators.SSLMode ssltype in Enum.GetValues(typeof(Enumerators.SSLMode)))
 				{
-					Object objSSLType = (object)ssltype; ;
+					Object objSSLType = ssltype;
 					if (objSSLType.ToString() == "None")
 						objSSLType = ServerMsg.MsgManager.GetCaptions("M_061");
 					if (objSSLType.ToString() == "Manual")
@@ -85,30 +85,28 @@ namespace ServerConfig
 				// fields, because the connection string comes from this file.
 				if (!System.IO.File.Exists(this.oTools.ConfigurationFileName))
 					throw new Exception("Configuration file is missing");
-				GetViewerType(ref sAppPath);
-				sEncryptedString = string.Empty;
-				sDecryptedString = string.Empty;
+				GetViewerType(ref sErrMsg);
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
 				// Each setting follows the same pattern. ReadConfigData returns 1 when the key is
 				// found, and Decrypt_String returns 1 on success. Trailing NUL characters from
 				// decryption are stripped. If either call fails, the control keeps its current
 				// text.
-				if (Tools.ReadConfigData( oTools.ConfigAppName, "Server Password" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if (Tools.ReadConfigData( oTools.ConfigAppName, "Server Password" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 						this.txtServer_Password.Text = sDecryptedString.Replace("\0","");
 				 
 
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_DatabaseLoginName" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_DatabaseLoginName" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 					this.txtCreateConfig_LoginName.Text = sDecryptedString.Replace("\0","");
 
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_DatabasePassword" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_DatabasePassword" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 				this.txtCreateConfig_Password.Text = sDecryptedString.Replace("\0","");
 
 				sEncryptedString = string.Empty;
@@ -116,9 +114,9 @@ namespace ServerConfig
 				// If the decrypted text is not a number, TryParse leaves 0, so the first
 				// authentication entry is selected.
 				int authenticationIndex = 0;
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_Authentication" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_Authentication" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
 				{
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 					{
 						int.TryParse(sDecryptedString.Replace("\0",""), out authenticationIndex);
 						this.cmbAuthentication.SelectedIndex = authenticationIndex;
@@ -130,11 +128,11 @@ namespace ServerConfig
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
 				value = 0;
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_MaxPoolSize" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_MaxPoolSize" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
 				{
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 					{
-						int.TryParse(sDecryptedString.Replace("\0","").ToString(), out value);
+						int.TryParse(sDecryptedString.Replace("\0",""), out value);
 						// Zero, a negative number or unparsable text means the maximum pool size
 						// is switched off: the box is cleared to 0 and disabled.
 						if(value > 0)
@@ -180,11 +178,11 @@ namespace ServerConfig
 				// positive stored value reaches the control; otherwise it keeps its designer
 				// value.
 				value = 10;
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_MinPoolSize" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_MinPoolSize" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
 				{
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 					{
-						int.TryParse(sDecryptedString.Replace("\0","").ToString(), out value);
+						int.TryParse(sDecryptedString.Replace("\0",""), out value);
 						if(value>0)
 						{							
 							this.numericupdownMinimumPoolSize.Enter-=new System.EventHandler(this.numericupdownMinimumPoolSize_Enter);
@@ -200,26 +198,24 @@ namespace ServerConfig
 
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_DataSource" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_DataSource" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 				this.txtCreateConfig_DataSource.Text = sDecryptedString.Replace("\0","");
 				
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;						
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_InitialCatalog" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "User_InitialCatalog" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 				
 				this.txtCreateConfig_InitialCatelog.Text = sDecryptedString.Replace("\0","");
 
 				
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				sEncryptedString = string.Empty;
-				sDecryptedString = string.Empty;
 				// The scheduler frequency is stored unencrypted and is read as it is. A value
 				// above the control's Maximum is cut to Maximum. Non-numeric text makes
 				// Convert.ToDecimal throw, which ends the whole load.
-				if (Tools.ReadConfigData( oTools.ConfigAppName, "Frequency of Scheduler" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
+				if (Tools.ReadConfigData( oTools.ConfigAppName, "Frequency of Scheduler" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
 					if (!sEncryptedString.Equals(string.Empty))
 						if(System.Convert.ToDecimal(sEncryptedString) > nudFrequencyOfScheduler.Maximum   )
 							this.nudFrequencyOfScheduler.Value = this.nudFrequencyOfScheduler.Maximum ;
@@ -235,26 +231,26 @@ namespace ServerConfig
 				sConnectionString = string.Empty;
 				// Every database query below uses this string. If the key is missing or cannot be
 				// decrypted, the string stays empty.
-				if( Tools.ReadConfigData( oTools.ConfigAppName, "Native DB Connect String" , ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if( Tools.ReadConfigData( oTools.ConfigAppName, "Native DB Connect String" , ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if(Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 					sConnectionString = sDecryptedString.Replace("\0","");
 
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				if (Tools.ReadConfigData(oTools.ConfigAppName, "Proxy URL", ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if (Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if (Tools.ReadConfigData(oTools.ConfigAppName, "Proxy URL", ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if (Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 						this.txtProxyURL.Text =sDecryptedString.Replace("\0","");
 
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				if (Tools.ReadConfigData(oTools.ConfigAppName, "Proxy User Name", ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if (Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if (Tools.ReadConfigData(oTools.ConfigAppName, "Proxy User Name", ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if (Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 						this.txtProxyUserName.Text =sDecryptedString.Replace("\0","");
 
 				sEncryptedString = string.Empty;
 				sDecryptedString = string.Empty;
-				if (Tools.ReadConfigData(oTools.ConfigAppName, "Proxy Password", ref sEncryptedString, oTools.ConfigurationFileName, ref sAppPath) == 1)
-					if (Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sAppPath) == 1)
+				if (Tools.ReadConfigData(oTools.ConfigAppName, "Proxy Password", ref sEncryptedString, oTools.ConfigurationFileName, ref sErrMsg) == 1)
+					if (Cryptography.Decrypt_String(sEncryptedString, ref sDecryptedString, ref sErrMsg) == 1)
 						this.txtProxyPassword.Text =sDecryptedString.Replace("\0","");
 
 				//To Load SMTP Details
@@ -303,11 +299,11 @@ namespace ServerConfig
 					if(_dsGetDetails.Tables[0].Rows[0]["TIMEOUT_VIP_USER"].ToString().Trim()!= string.Empty)
 						this.nudTimeOutVIPUser.Value = System.Convert.ToInt32(_dsGetDetails.Tables[0].Rows[0]["TIMEOUT_VIP_USER"].ToString().Trim());
  
-					int value3 = 0;
+					int iViewerType = 0;
 
-					int.TryParse(_dsGetDetails.Tables[0].Rows[0]["VIEWER_TYPE"].ToString(), out value3);
+					int.TryParse(_dsGetDetails.Tables[0].Rows[0]["VIEWER_TYPE"].ToString(), out iViewerType);
 					// VIEWER_TYPE is a list position; text that does not parse selects index 0.
-					this.cboWrenchViewer.SelectedIndex = value3;
+					this.cboWrenchViewer.SelectedIndex = iViewerType;
 
 					// The -1 start value does not survive: TryParse writes 0 when parsing fails,
 					// so an unreadable type selects the first entry.
@@ -369,7 +365,7 @@ namespace ServerConfig
 					string sClientSecret= string.Empty;
 					// Only a negative result from Decrypt_String stops the load; any other result
 					// lets the secret through as decrypted.
-					if (Cryptography.Decrypt_String(sEncClientSecret, ref sClientSecret, ref sAppPath) < 0)
+					if (Cryptography.Decrypt_String(sEncClientSecret, ref sClientSecret, ref sErrMsg) < 0)
 					{
 						throw new Exception("Configuration is not complete, you can't save SMTP Details");
 					}
@@ -457,26 +453,26 @@ namespace ServerConfig
 				}
 
 
-				int intzip = 0;
-				int intft = 0;
+				int intDataZip = 0;
+				int intFileTransport = 0;
 				strSql = "SELECT DATA_ZIP, FILE_TRANSPORT FROM CONFIG_TRANSPORT";
 				DataSet _dsGetZip = GetData(sConnectionString, strSql);
 				if (_dsGetZip != null && _dsGetZip.Tables.Count > 0 && _dsGetZip.Tables[0].Rows.Count > 0)
 				{
-					int.TryParse(_dsGetZip.Tables[0].Rows[0]["DATA_ZIP"].ToString(), out intzip);
-					int.TryParse(_dsGetZip.Tables[0].Rows[0]["FILE_TRANSPORT"].ToString(), out intft);
+					int.TryParse(_dsGetZip.Tables[0].Rows[0]["DATA_ZIP"].ToString(), out intDataZip);
+					int.TryParse(_dsGetZip.Tables[0].Rows[0]["FILE_TRANSPORT"].ToString(), out intFileTransport);
 				}
 
 				// DATA_ZIP and FILE_TRANSPORT are stored one-based. For example, a stored 2
 				// selects index 1. A missing row or 0 also selects index 1.
-				if( intzip > 0 )
-					this.cboDataTransportMode.SelectedIndex = intzip-1;
+				if( intDataZip > 0 )
+					this.cboDataTransportMode.SelectedIndex = intDataZip-1;
 				else
 					this.cboDataTransportMode.SelectedIndex = 1;
 
 
-				if (intft > 0)
-					this.cboFileUploadMode.SelectedIndex = intft-1;
+				if (intFileTransport > 0)
+					this.cboFileUploadMode.SelectedIndex = intFileTransport-1;
 				else
 					this.cboFileUploadMode.SelectedIndex = 1;
 
@@ -486,26 +482,26 @@ namespace ServerConfig
 				DataSet _dsIP = new DataSet();
 
 				
-				System.Collections.Generic.List<string> _StringCollectioninrray = new System.Collections.Generic.List<string>();
+				System.Collections.Generic.List<string> lstMacIds = new System.Collections.Generic.List<string>();
 				string MACIDorQueryString = string.Empty;
 
 				CommonFunctions objcommonfunc= new CommonFunctions();
 				// Fills the list with the MAC ids of this machine; these decide which servers
 				// count as local.
-				objcommonfunc.GetMACIDsForServerCreation(ref _StringCollectioninrray, ref sAppPath);
+				objcommonfunc.GetMACIDsForServerCreation(ref lstMacIds, ref sErrMsg);
 				objcommonfunc = null;
 
 				// Builds an OR chain of substring matches. For example, two ids A and B give
 				// "MAC_ID LIKE '%A%' OR MAC_ID LIKE '%B%'".
-				for (int j = 0; j < _StringCollectioninrray.Count; j++)
+				for (int j = 0; j < lstMacIds.Count; j++)
 				{
 					if (MACIDorQueryString.Length == 0)
 					{
-						MACIDorQueryString = "MAC_ID LIKE '%" + _StringCollectioninrray[j] + "%'";
+						MACIDorQueryString = "MAC_ID LIKE '%" + lstMacIds[j] + "%'";
 					}
 					else
 					{
-						MACIDorQueryString += " OR " + "MAC_ID LIKE '%" + _StringCollectioninrray[j] + "%'";
+						MACIDorQueryString += " OR " + "MAC_ID LIKE '%" + lstMacIds[j] + "%'";
 					}
 				}
 				// The first SELECT returns the servers tied to this machine or to no machine, with

@@ -78,27 +78,27 @@ namespace ServerConfig
 			{
 				throw (new Exception(ServerMsg.MsgManager.GetMessage("M_175")));
 			}
-			if (txtSMTP_Server.Text.ToString().Trim().Equals(string.Empty) == false && txtSMTP_Port.Text.ToString().Trim().Equals(string.Empty) == true)
+			if (txtSMTP_Server.Text.Trim().Equals(string.Empty) == false && txtSMTP_Port.Text.Trim().Equals(string.Empty) == true)
 			{
 				txtSMTP_Port.Focus();
 				throw (new Exception("Please give Port Number."));
 			}
-			if (txtSMTP_Port.Text.ToString().Trim().Equals(string.Empty) == false && txtSMTP_Server.Text.ToString().Trim().Equals(string.Empty) == true)
+			if (txtSMTP_Port.Text.Trim().Equals(string.Empty) == false && txtSMTP_Server.Text.Trim().Equals(string.Empty) == true)
 			{
 				txtSMTP_Server.Focus();
 				throw (new Exception("Please give Outgoing Mail Server."));
 			}
-			if (txtSMTP_Server.Text.ToString().Trim().Equals(string.Empty) == false && txtSMTP_EmailAddress.Text.ToString().Trim().Equals(string.Empty) == true)
+			if (txtSMTP_Server.Text.Trim().Equals(string.Empty) == false && txtSMTP_EmailAddress.Text.Trim().Equals(string.Empty) == true)
 			{
 				txtSMTP_EmailAddress.Focus();
 				throw (new Exception("Please give a System Email Address."));
 			}
-			if (txtPOP3_Server.Text.ToString().Trim().Equals(string.Empty) == false && txtPOP3_Port.Text.ToString().Trim().Equals(string.Empty) == true)
+			if (txtPOP3_Server.Text.Trim().Equals(string.Empty) == false && txtPOP3_Port.Text.Trim().Equals(string.Empty) == true)
 			{
 				txtPOP3_Port.Focus();
 				throw (new Exception("Please give Port Number."));
 			}
-			if (txtPOP3_Port.Text.ToString().Trim().Equals(string.Empty) == false && txtPOP3_Server.Text.ToString().Trim().Equals(string.Empty) == true)
+			if (txtPOP3_Port.Text.Trim().Equals(string.Empty) == false && txtPOP3_Server.Text.Trim().Equals(string.Empty) == true)
 			{
 				txtPOP3_Server.Focus();
 				throw (new Exception("Please give Incoming Mail Server."));
@@ -193,11 +193,11 @@ namespace ServerConfig
                 iDoesntNeedAuth = rdb_OAth_SendEmailFromCurrentUsersEmail.Checked ? 1 : 0;
             }
 			string sSqlevCmd = "UPDATE SYS_CONFIG SET "
-				+ "SMTP_SERVER_NAME = '" + CompileSQL(txtSMTP_Server.Text.ToString()) + "', "
-				+ "SMTP_PORT = '" + CompileSQL(txtSMTP_Port.Text.ToString()) + "', "
+				+ "SMTP_SERVER_NAME = '" + CompileSQL(txtSMTP_Server.Text) + "', "
+				+ "SMTP_PORT = '" + CompileSQL(txtSMTP_Port.Text) + "', "
 				+ "SMTP_SENDER_ID = '" + CompileSQL(sSenderId) + "', "
-				+ "MAIL_FETCH_SERVER_NAME = '" + CompileSQL(txtPOP3_Server.Text.ToString()) + "', "
-				+ "MAIL_FETCH_PORT = '" + CompileSQL(txtPOP3_Port.Text.ToString()) + "', "
+				+ "MAIL_FETCH_SERVER_NAME = '" + CompileSQL(txtPOP3_Server.Text) + "', "
+				+ "MAIL_FETCH_PORT = '" + CompileSQL(txtPOP3_Port.Text) + "', "
 				+ "EMAIL_PASSWORD = '" + sEnPwd + "', "
 				+ "IS_SMTP_AUTH_ENABLED = " + iEnableAuth.ToString() + ","
                 + "MAIL_SERVER_TYPE=" + ((int)(Enumerators.MailServerType)Enum.Parse(typeof(Enumerators.MailServerType), cmbMailServerType.Text.Trim())).ToString() + ","
@@ -240,7 +240,7 @@ namespace ServerConfig
 			// The System user's external mail id and password are kept equal to the system SMTP
 			// address and the encrypted server password.
 			sSqlevCmd = "UPDATE USER_MSTR SET " +
-			"EXT_MAIL_ID = '" + CompileSQL(txtSMTP_EmailAddress.Text.ToString()) + "'," +
+			"EXT_MAIL_ID = '" + CompileSQL(txtSMTP_EmailAddress.Text) + "'," +
 			"EXT_MAIL_PWD='" + sEnPwd + "'" +
 			" WHERE LOGIN_NAME = 'System'";
 			try
@@ -304,7 +304,7 @@ namespace ServerConfig
 
             ///////////////VALIDATION////////////////
 
-            if (txtVaultPath.Text.ToString().Trim().Equals(string.Empty) == true)
+            if (txtVaultPath.Text.Trim().Equals(string.Empty) == true)
 			{
 				txtVaultPath.Focus();
 				throw (new Exception("Please enter a vault path"));
@@ -314,7 +314,7 @@ namespace ServerConfig
 				throw (new Exception("Configuration is not complete, you can't save vault details"));
 			}
 			//Create associated and files directory
-			string sVaultDir = txtVaultPath.Text.ToString().Trim();
+			string sVaultDir = txtVaultPath.Text.Trim();
 			// A trailing backslash is added so the sub-folder names join correctly, e.g.
 			// "D:\Vault" becomes "D:\Vault\" and then "D:\Vault\FILES". An empty path cannot reach
 			// here because it is rejected above.
@@ -376,9 +376,9 @@ namespace ServerConfig
                 //set the proxy
                 SatelliteServer.WrenchServer proxy = new SatelliteServer.WrenchServer();
 				proxy.Url = sAuxilaryServerURL;
-				string strProxyServer = string.Empty, strProxyPort = string.Empty, strProxyDomain = string.Empty;
-				oTools.GetProxyDetailsFromConfigFile(ref strProxyServer, ref strProxyPort, ref strProxyDomain);
-				SetProxyForAuxiliaryServer(ref proxy, strProxyServer, strProxyPort, strProxyDomain);
+				string strProxyURL = string.Empty, strProxyUserName = string.Empty, strProxyPassword = string.Empty;
+				oTools.GetProxyDetailsFromConfigFile(ref strProxyURL, ref strProxyUserName, ref strProxyPassword);
+				SetProxyForAuxiliaryServer(ref proxy, strProxyURL, strProxyUserName, strProxyPassword);
 
 				CommonFunctions ccommonToken = new CommonFunctions();
 

@@ -302,7 +302,7 @@ namespace ServerConfig
 
         private void btnSaveMsg_Click(object sender, EventArgs e)
         {
-            string sSQL = string.Empty;
+            string sMsgFile = string.Empty;
             int iOption = -1;
             System.Data.DataTable oDataTable = new System.Data.DataTable();
 
@@ -321,13 +321,12 @@ namespace ServerConfig
                 }
                 if (iOption != -1)
                 {
-                    // sSQL holds a file path here, not a query.
-                    sSQL = Application.StartupPath + @"\CUSTOM_MSG\MODULE_" + iOption.ToString() + ".XML";
+                    sMsgFile = Application.StartupPath + @"\CUSTOM_MSG\MODULE_" + iOption.ToString() + ".XML";
                     // The old file is deleted first, so if no rows carry custom text the module
                     // ends up with no file at all. That is the same state a reset leaves behind.
-                    if (File.Exists(sSQL) == true)
+                    if (File.Exists(sMsgFile) == true)
                     {
-                        File.Delete(sSQL);
+                        File.Delete(sMsgFile);
                     }
                     if (oDsMessages != null && oDsMessages.Tables.Count > 0 && oDsMessages.Tables[0].Rows.Count > 0)
                     {
@@ -338,7 +337,7 @@ namespace ServerConfig
                         oDataTable = oDsMessages.Tables[0].DefaultView.ToTable();
                         if (oDataTable != null && oDataTable.Rows.Count > 0)
                         {
-                            oDataTable.WriteXml(sSQL, XmlWriteMode.WriteSchema);
+                            oDataTable.WriteXml(sMsgFile, XmlWriteMode.WriteSchema);
                         }
                         // The filter is cleared so the grid goes back to showing every row.
                         oDsMessages.Tables[0].DefaultView.RowFilter = null;
@@ -358,10 +357,10 @@ namespace ServerConfig
                         if (iOption == -1) continue;
                         // iOrder is read but is not used in this loop.
                         int iOrder = ConvertToInt(oDsModules.Tables[0].Rows[iCnt]["DIS_ORDER"].ToString());
-                        sSQL = Application.StartupPath + @"\CUSTOM_MSG\MODULE_" + iOption.ToString() + ".XML";
-                        if (File.Exists(sSQL) == true)
+                        sMsgFile = Application.StartupPath + @"\CUSTOM_MSG\MODULE_" + iOption.ToString() + ".XML";
+                        if (File.Exists(sMsgFile) == true)
                         {
-                            File.Delete(sSQL);
+                            File.Delete(sMsgFile);
                         }
                         oDsMessages.Tables[0].DefaultView.RowFilter = null;
                         // The all-modules grid holds rows from every module. Filtering by
@@ -372,7 +371,7 @@ namespace ServerConfig
                         oDataTable = oDsMessages.Tables[0].DefaultView.ToTable();
                         if (oDataTable != null && oDataTable.Rows.Count > 0)
                         {
-                            oDataTable.WriteXml(sSQL, XmlWriteMode.WriteSchema);
+                            oDataTable.WriteXml(sMsgFile, XmlWriteMode.WriteSchema);
                         }
                         oDsMessages.Tables[0].DefaultView.RowFilter = null;
                     }
@@ -397,21 +396,21 @@ namespace ServerConfig
                 {
                     // When the default protocol box is checked, server, port, address and password
                     // are all required. An empty password alone is enough to raise M_179.
-                    if (!(!txtSMTP_Server.Text.ToString().Trim().Equals(String.Empty) && 
-                        !txtSMTP_Port.Text.ToString().Trim().Equals(String.Empty) &&
-                        !txtSMTP_EmailAddress.Text.ToString().Trim().Equals(String.Empty)) ||
-                        txtServer_Password.Text.ToString().Trim().Equals(String.Empty))
+                    if (!(!txtSMTP_Server.Text.Trim().Equals(String.Empty) && 
+                        !txtSMTP_Port.Text.Trim().Equals(String.Empty) &&
+                        !txtSMTP_EmailAddress.Text.Trim().Equals(String.Empty)) ||
+                        txtServer_Password.Text.Trim().Equals(String.Empty))
                     {
                         throw new Exception(MsgManager.GetMessage("M_179"));
                     }
                     // These checks can only fail if M_179 has not already been raised. They set
                     // focus on the empty field before raising.
-                    if (txtSMTP_Server.Text.ToString().Trim().Equals(String.Empty))
+                    if (txtSMTP_Server.Text.Trim().Equals(String.Empty))
                     {
                         txtSMTP_Server.Focus();
                         throw new Exception(MsgManager.GetMessage("M_051"));
                     }
-                    if (txtSMTP_EmailAddress.Text.ToString().Trim().Equals(String.Empty))
+                    if (txtSMTP_EmailAddress.Text.Trim().Equals(String.Empty))
                     {
                         txtSMTP_EmailAddress.Focus();
                         throw new Exception(MsgManager.GetMessage("M_052"));
@@ -483,11 +482,11 @@ namespace ServerConfig
                     }
                 }
 
-                if (!txtSMTP_Port.Text.ToString().Trim().Equals(String.Empty))
+                if (!txtSMTP_Port.Text.Trim().Equals(String.Empty))
                 { 
                     // A port that is not numeric throws here, and the error is reported by the
                     // catch.
-                    form.PortNumber = Convert.ToInt32(txtSMTP_Port.Text.ToString());
+                    form.PortNumber = Convert.ToInt32(txtSMTP_Port.Text);
                 }
 
                 if (chkEnableAuthentication.Checked)

@@ -439,7 +439,7 @@ namespace ServerConfig
             // The full connection string is encrypted and saved under "Native DB Connect String",
             // the same key FillComponentDetails reads and decrypts. Its parts are also saved
             // separately below.
-            sValue = CreateConnectionString(txtCreateConfig_LoginName.Text.ToString().Trim(), txtCreateConfig_Password.Text.ToString().Trim(), txtCreateConfig_DataSource.Text.ToString().Trim(), txtCreateConfig_InitialCatelog.Text.ToString().Trim());
+            sValue = CreateConnectionString(txtCreateConfig_LoginName.Text.Trim(), txtCreateConfig_Password.Text.Trim(), txtCreateConfig_DataSource.Text.Trim(), txtCreateConfig_InitialCatelog.Text.Trim());
             if (Cryptography.Encrypt_String(sValue, ref sEncryptedValue, ref sErrMsg) < 0)
                 throw new Exception(sErrMsg);
             if (Tools.WriteConfigData(this.oTools.ConfigAppName, "Native DB Connect String", sEncryptedValue, this.oTools.ConfigurationFileName, ref sErrMsg) < 0)

@@ -38,17 +38,17 @@ namespace ServerConfig
                     string sSrchFile = string.Empty;
                     string sServer_Desc = string.Empty;
                     string vaultpath = string.Empty;
-                    string sDummy = string.Empty;
-                    string sEncrypted = string.Empty;
-                    string sProxyServer = string.Empty;
-                    string sProxyPort = string.Empty;
-                    string sProxyDomain = string.Empty;
+                    string sConfigValue = string.Empty;
+                    string sDecrypted = string.Empty;
+                    string sProxyURL = string.Empty;
+                    string sProxyUserName = string.Empty;
+                    string sProxyPassword = string.Empty;
                     string sSrcFileName = string.Empty;
                     string sFilePath = string.Empty;
                     int iServerUpgradePending = 1;
                     DataSet dsChunkSize = null;
                     var ds = new DataSet();
-                    string transferPath = txtUpdates_UpdateLocation.Text.ToString().Trim();
+                    string transferPath = txtUpdates_UpdateLocation.Text.Trim();
                     DataSet dsServerUpgrades = null;
                     DataSet Servers = null;
                     string iLicFile = App.StartupPath + @"\WrenchLicense.LIC";
@@ -71,30 +71,30 @@ namespace ServerConfig
                     string sFileVersion = string.Empty;
                     bool isDLLorEXE = false;
                     string sFileExtension = string.Empty;
-                    string bDisplayMsg = string.Empty;
+                    string sDisplayMsg = string.Empty;
                     string sCurrSubDirectory = string.Empty;
                     string sSourceFilename_X86 = string.Empty;
                     string sSourceFilename_X64 = string.Empty;
                     string sTargetFilename_X86 = string.Empty;
                     string sTargetFilename_X64 = string.Empty;
-                    string licNoX64 = string.Empty;
-                    string licNoX86 = string.Empty;
+                    string sVersionX64 = string.Empty;
+                    string sVersionX86 = string.Empty;
                     int iServerId = 0;
                     #endregion
 
-                    if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sDummy, oTools.ConfigurationFileName, ref sError) < 0)
+                    if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sConfigValue, oTools.ConfigurationFileName, ref sError) < 0)
                         throw new Exception(MsgManager.GetMessage("M_013"));
 
-                    if (Cryptography.Decrypt_String(sDummy, ref sEncrypted, ref sError) < 0)
+                    if (Cryptography.Decrypt_String(sConfigValue, ref sDecrypted, ref sError) < 0)
                         throw new Exception(MsgManager.GetMessage("M_013"));
                     // The decrypted value carries NUL padding, which is stripped before use as a
                     // connection string. The same applies to the catalog name below.
-                    sDbConnection = sEncrypted.Replace("\0", "");
+                    sDbConnection = sDecrypted.Replace("\0", "");
                     CheckUploadDirectoryIsValid(transferPath);
 
-                    if (Tools.ReadConfigData(oTools.ConfigAppName, "File Transport Mode", ref sDummy, oTools.ConfigurationFileName, ref sError) < 0)
+                    if (Tools.ReadConfigData(oTools.ConfigAppName, "File Transport Mode", ref sConfigValue, oTools.ConfigurationFileName, ref sError) < 0)
                         throw new Exception(MsgManager.GetMessage("M_014"));
-                    iFileTransfer = Convert.ToInt32(sDummy.Trim());
+                    iFileTransfer = Convert.ToInt32(sConfigValue.Trim());
 
                     string DBName = string.Empty;
                     if (Tools.ReadConfigData(oTools.ConfigAppName, "User_InitialCatalog", ref DBName, oTools.ConfigurationFileName, ref sError) < 0)
@@ -494,8 +494,8 @@ namespace ServerConfig
 
                                     sServer_Desc = dr1["SERVER_DESC"].ToString();
                                     Msg("Validating connection to the Satellite " + sServer_Desc);
-                                    oTools.GetProxyDetailsFromConfigFile(ref sProxyServer, ref sProxyPort, ref sProxyDomain);
-                                    SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyServer, sProxyPort, sProxyDomain);
+                                    oTools.GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
+                                    SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyURL, sProxyUserName, sProxyPassword);
                                     if (oWrenchSatelliteServer.GetDrives(oCmnFn.CreateTokenFromLicenseFile(iLicFile), ref oServers, ref sError) < 0)
                                         throw new Exception(sError);
                                 }
@@ -577,7 +577,7 @@ namespace ServerConfig
                         int recLen = 1;
                         int readoffset = 0;
                         int recTotalLen = 0;
-                        int lngFileSize = 0;
+                        int iFileSize = 0;
                         bool bLastSegment = false;
                         DataRow[] foundRows2 = null;
 
@@ -630,8 +630,8 @@ namespace ServerConfig
                                 {
                                     oWrenchSatelliteServer = new WrenchServer();
                                     oWrenchSatelliteServer.Url = InitRow["SERVER_URL"].ToString().Trim();
-                                    oTools.GetProxyDetailsFromConfigFile(ref sProxyServer, ref sProxyPort, ref sProxyDomain);
-                                    SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyServer, sProxyPort, sProxyDomain);
+                                    oTools.GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
+                                    SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyURL, sProxyUserName, sProxyPassword);
                                     oCmnFn = new CommonFunctions();
 
                                     using (var fs1 = new System.IO.FileStream(Application.StartupPath + "\\" + sTestFileName, System.IO.FileMode.Open))
@@ -747,11 +747,11 @@ namespace ServerConfig
                                                 {
                                                     isDLLorEXE = true;
                                                     sFileVersionX86 = System.Diagnostics.FileVersionInfo.GetVersionInfo(sTargetFilename).FileVersion.ToString();
-                                                    licNoX86 = System.Diagnostics.FileVersionInfo.GetVersionInfo(sTargetFilename).FileVersion.ToString();
-                                                    licNoX64 = System.Diagnostics.FileVersionInfo.GetVersionInfo(sTargetFilename).FileVersion.ToString();
-                                                    if (licNoX64.Equals(licNoX86))
+                                                    sVersionX86 = System.Diagnostics.FileVersionInfo.GetVersionInfo(sTargetFilename).FileVersion.ToString();
+                                                    sVersionX64 = System.Diagnostics.FileVersionInfo.GetVersionInfo(sTargetFilename).FileVersion.ToString();
+                                                    if (sVersionX64.Equals(sVersionX86))
                                                     {
-                                                        sFileVersionX86 = licNoX86;
+                                                        sFileVersionX86 = sVersionX86;
                                                     }
                                                     else
                                                     {
@@ -795,7 +795,7 @@ namespace ServerConfig
 
                                                     using (var fs = new System.IO.FileStream(sSourceFilename, System.IO.FileMode.Open))
                                                     {
-                                                        lngFileSize = Convert.ToInt32(fs.Length);
+                                                        iFileSize = Convert.ToInt32(fs.Length);
                                                         //do till record length is not 0
                                                         while (recLen > 0 && !bRetryUpload)
                                                         {
@@ -806,28 +806,28 @@ namespace ServerConfig
                                                             // last; an empty file is sent as one empty last chunk.
                                                             // Convert.ToInt32 on fs.Length throws for files over
                                                             // 2 GB.
-                                                            recTotalLen = (lngFileSize - readoffset) > size ? size : (lngFileSize - readoffset);
-                                                            if (!(readoffset + size > lngFileSize))
+                                                            recTotalLen = (iFileSize - readoffset) > size ? size : (iFileSize - readoffset);
+                                                            if (!(readoffset + size > iFileSize))
                                                                 recTotalLen = size;
                                                             else
-                                                                recTotalLen = lngFileSize - readoffset;
+                                                                recTotalLen = iFileSize - readoffset;
 
                                                             bytes = new byte[recTotalLen];
 
-                                                            if (readoffset + recTotalLen >= lngFileSize)
+                                                            if (readoffset + recTotalLen >= iFileSize)
                                                                 bLastSegment = true;
                                                             else
                                                                 bLastSegment = false;
 
                                                             recLen = fs.Read(bytes, 0, recTotalLen);
-                                                            if (recLen != 0 || lngFileSize == 0)
+                                                            if (recLen != 0 || iFileSize == 0)
                                                             {
                                                                 try
                                                                 {
-                                                                    System.IO.File.AppendAllText(Path.Combine(Application.StartupPath, "ReportLog.txt"), DateTime.Now.ToString("dd-MMM-yyyy HH:mm") + "\tCalled from HandleUploadUpdates Path:" + sTargetFilename + " Size:" + lngFileSize.ToString() + Environment.NewLine);
+                                                                    System.IO.File.AppendAllText(Path.Combine(Application.StartupPath, "ReportLog.txt"), DateTime.Now.ToString("dd-MMM-yyyy HH:mm") + "\tCalled from HandleUploadUpdates Path:" + sTargetFilename + " Size:" + iFileSize.ToString() + Environment.NewLine);
                                                                     // PutFileNew below 0 means failure. The file's full
                                                                     // size goes with every chunk.
-                                                                    if (oWrenchSatelliteServer.PutFileNew(oCmnFn.CreateToken(), sTargetFilename, bytes, bLastSegment, lngFileSize, ref sError) < 0)
+                                                                    if (oWrenchSatelliteServer.PutFileNew(oCmnFn.CreateToken(), sTargetFilename, bytes, bLastSegment, iFileSize, ref sError) < 0)
                                                                     {
                                                                         System.IO.File.AppendAllText(Path.Combine(Application.StartupPath, "ReportLog.txt"), DateTime.Now.ToString("dd-MMM-yyyy HH:mm") + "\tExit from HandleUploadUpdates Line No:5390" + Environment.NewLine);
                                                                         if (sRetryFileName == sSrcFileName)
@@ -877,8 +877,8 @@ namespace ServerConfig
                                             // TEMP_UPGRADE.
                                             if (isDLLorEXE && !sFileVersion.Equals(sFileVersionX86))
                                             {
-                                                bDisplayMsg = "Failed to copy file from media to temporary location.\n(Target file version is different.)\nPlease delete all files from " + Path.GetDirectoryName(sTargetFilename).ToString() + " and try again.";
-                                                throw new Exception(bDisplayMsg);
+                                                sDisplayMsg = "Failed to copy file from media to temporary location.\n(Target file version is different.)\nPlease delete all files from " + Path.GetDirectoryName(sTargetFilename).ToString() + " and try again.";
+                                                throw new Exception(sDisplayMsg);
                                             }
                                             string sQuotedSrcFileName = sSrcFileName.Replace("'", "''");
                                             // Marks the file uploaded for this server, inserting
@@ -950,8 +950,8 @@ namespace ServerConfig
                                 {
                                     oWrenchSatelliteServer = new WrenchServer();
                                     oWrenchSatelliteServer.Url = InitRow["SERVER_URL"].ToString().Trim();
-                                    oTools.GetProxyDetailsFromConfigFile(ref sProxyServer, ref sProxyPort, ref sProxyDomain);
-                                    SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyServer, sProxyPort, sProxyDomain);
+                                    oTools.GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
+                                    SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyURL, sProxyUserName, sProxyPassword);
                                     oCmnFn = new CommonFunctions();
                                 }
                                 else
@@ -1153,7 +1153,7 @@ namespace ServerConfig
 
                                         // A version mismatch here does not abort, since the
                                         // database is already upgraded. Instead it is added to
-                                        // bDisplayMsg and FileUploadError.txt with the copy to run
+                                        // sDisplayMsg and FileUploadError.txt with the copy to run
                                         // by hand; on the main server this includes the COPY
                                         // command. The end of the run shows them.
                                         if (isDLLorEXE && !sFileVersion.Equals(sFileVersionX86))
@@ -1164,13 +1164,13 @@ namespace ServerConfig
                                             int.TryParse(InitRow["SERVER_TYPE"].ToString(), out iServerType);
                                             if (iServerType == 1)
                                             {
-                                                bDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.\t Please execute the DOS-COMMAND : COPY " + sSourceFilename + " " + vaultpath + @"\CLIENT_FILES\" + Environment.NewLine;
+                                                sDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '.\t Please execute the DOS-COMMAND : COPY " + sSourceFilename + " " + vaultpath + @"\CLIENT_FILES\" + Environment.NewLine;
                                             }
                                             else
                                             {
-                                                bDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '." + Environment.NewLine;
+                                                sDisplayMsg += "Failed to copy ' " + sFilePath + " ' from ' " + vaultpath + @"\CLIENT_FILES\TEMP_UPGRADE ' to ' " + vaultpath + @"\CLIENT_FILES ' of ' " + InitRow["SERVER_DESC"].ToString() + " '." + Environment.NewLine;
                                             }
-                                            System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", bDisplayMsg);
+                                            System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\FileUploadError.txt", sDisplayMsg);
                                         }
                                     }
                                 }
@@ -1236,7 +1236,7 @@ namespace ServerConfig
 
                     //*****************************************************Upload server files section.
                     string sUploadServerFilesError = string.Empty;
-                    int bUploadserverFilesStatus = 0;
+                    int iUploadServerFilesStatus = 0;
                     StreamWriter writer = null;
                     try
                     {
@@ -1293,7 +1293,7 @@ namespace ServerConfig
                                                 // created. A write here then throws into the outer
                                                 // catch, which uses the same writer.
                                                 writer.WriteLine("Failed to upload the file " + sSourceFilename + ".Service is not stopped");
-                                                bUploadserverFilesStatus = 1;
+                                                iUploadServerFilesStatus = 1;
                                                 sUploadServerFilesError = "Service is not stopped";
                                             }
                                         }
@@ -1306,7 +1306,7 @@ namespace ServerConfig
                                 catch (Exception expUpload)
                                 {
                                     writer.WriteLine("Failed to upload the file " + sSourceFilename + "." + expUpload.ToString());
-                                    bUploadserverFilesStatus = 1;
+                                    iUploadServerFilesStatus = 1;
                                     sUploadServerFilesError = expUpload.Message;
                                 }
                             }
@@ -1315,7 +1315,7 @@ namespace ServerConfig
                     catch (Exception expUploadFiles)
                     {
                         writer.WriteLine("Failed to upload server files." + expUploadFiles.ToString());
-                        bUploadserverFilesStatus = 1;
+                        iUploadServerFilesStatus = 1;
                         sUploadServerFilesError = expUploadFiles.Message;
                     }
 
@@ -1323,7 +1323,7 @@ namespace ServerConfig
                         writer.Close();
 
 
-                    if (bUploadserverFilesStatus == 0)
+                    if (iUploadServerFilesStatus == 0)
                     {
                         if (System.IO.File.Exists(Application.StartupPath + "\\UploadSrvFilesErrLog.txt"))
                             System.IO.File.Delete(Application.StartupPath + "\\UploadSrvFilesErrLog.txt");
@@ -1331,7 +1331,7 @@ namespace ServerConfig
 
                     //*****************************************************Upload Web API files section.
                     string sUploadWebAPIServerFilesError = string.Empty;
-                    int bUploadserverFilesERRStatus = 0;
+                    int iUploadWebAPIFilesStatus = 0;
                     StreamWriter writerWebAPIServer = null;
                     try
                     {
@@ -1373,7 +1373,7 @@ namespace ServerConfig
                                 catch (Exception expUpload)
                                 {
                                     writerWebAPIServer.WriteLine("Failed to upload Web API Server File " + sSourceFilename + "." + expUpload.ToString());
-                                    bUploadserverFilesERRStatus = 1;
+                                    iUploadWebAPIFilesStatus = 1;
                                     sUploadWebAPIServerFilesError = expUpload.Message;
                                 }
                             }
@@ -1382,7 +1382,7 @@ namespace ServerConfig
                     catch (Exception expUploadFiles)
                     {
                         writerWebAPIServer.WriteLine("Failed to upload Web API Server files." + expUploadFiles.ToString());
-                        bUploadserverFilesERRStatus = 1;
+                        iUploadWebAPIFilesStatus = 1;
                         sUploadWebAPIServerFilesError = expUploadFiles.Message;
                     }
 
@@ -1390,7 +1390,7 @@ namespace ServerConfig
                         writerWebAPIServer.Close();
 
 
-                    if (bUploadserverFilesERRStatus == 0)
+                    if (iUploadWebAPIFilesStatus == 0)
                     {
                         if (System.IO.File.Exists(Application.StartupPath + "\\UploadWebAPISrvFilesErrLog.txt"))
                             System.IO.File.Delete(Application.StartupPath + "\\UploadWebAPISrvFilesErrLog.txt");
@@ -1416,8 +1416,8 @@ namespace ServerConfig
                                     {
                                         oWrenchSatelliteServer = new WrenchServer();
                                         oWrenchSatelliteServer.Url = InitRow["SERVER_URL"].ToString().Trim();
-                                        oTools.GetProxyDetailsFromConfigFile(ref sProxyServer, ref sProxyPort, ref sProxyDomain);
-                                        SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyServer, sProxyPort, sProxyDomain);
+                                        oTools.GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
+                                        SetProxyForAuxiliaryServer(ref oWrenchSatelliteServer, sProxyURL, sProxyUserName, sProxyPassword);
                                         oCmnFn = new CommonFunctions();
                                     }
                                     else
@@ -1494,9 +1494,9 @@ namespace ServerConfig
                         catch { }
                     }
 
-                    if (bDisplayMsg.Length > 0)
+                    if (sDisplayMsg.Length > 0)
                     {
-                        MessageBox.Show("Irrecoverable operation." + bDisplayMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("Irrecoverable operation." + sDisplayMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         System.Diagnostics.Process.Start(Application.StartupPath + @"\FileUploadError.txt");
                     }
                     else

@@ -293,23 +293,23 @@ namespace ServerConfig
                     {
                         int rowHandle = -1;
                         rowHandle = grdvwSMS.FocusedRowHandle;
-                        System.Data.DataRow[] test = null;
+                        System.Data.DataRow[] drSelectedProvider = null;
                         if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0)
-                            test = oDsServiceProvider.Tables[0].Select("SMS_PROVIDER_ID=" + (Convert.ToInt32(CurrRow[0]["SMS_PROVIDER_ID"].ToString())).ToString());
+                            drSelectedProvider = oDsServiceProvider.Tables[0].Select("SMS_PROVIDER_ID=" + (Convert.ToInt32(CurrRow[0]["SMS_PROVIDER_ID"].ToString())).ToString());
 
-                        if (test != null && test.Length != 0 && test[0]["IS_ENABLED"].ToString() == "Enabled")
+                        if (drSelectedProvider != null && drSelectedProvider.Length != 0 && drSelectedProvider[0]["IS_ENABLED"].ToString() == "Enabled")
                         {
                             strUpdateQuery[0] = "UPDATE SMS_PROVIDERS SET IS_ENABLED = 0 WHERE SMS_PROVIDER_ID = " + (Convert.ToInt32(CurrRow[0]["SMS_PROVIDER_ID"].ToString())).ToString();
                             // AcceptChanges commits the in-memory edit, so the row is no longer
                             // marked as modified.
-                            test[0]["IS_ENABLED"] = "Disabled";
+                            drSelectedProvider[0]["IS_ENABLED"] = "Disabled";
                             if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0)
                                 oDsServiceProvider.Tables[0].AcceptChanges();
                         }
-                        else if (test != null && test.Length != 0 && test[0]["IS_ENABLED"].ToString() == "Disabled")
+                        else if (drSelectedProvider != null && drSelectedProvider.Length != 0 && drSelectedProvider[0]["IS_ENABLED"].ToString() == "Disabled")
                         {
                             strUpdateQuery[0] = "UPDATE SMS_PROVIDERS SET IS_ENABLED = 1 WHERE SMS_PROVIDER_ID = " + (Convert.ToInt32(CurrRow[0]["SMS_PROVIDER_ID"].ToString())).ToString();
-                            test[0]["IS_ENABLED"] = "Enabled";
+                            drSelectedProvider[0]["IS_ENABLED"] = "Enabled";
                             if (oDsServiceProvider != null && oDsServiceProvider.Tables.Count > 0)
                                 oDsServiceProvider.Tables[0].AcceptChanges();
                         }
@@ -546,7 +546,7 @@ namespace ServerConfig
                     }
 
                     string sConnectionString = string.Empty;
-                    string sConnKey = string.Empty;
+                    string sErrMsg = string.Empty;
                     string sConnEncrypted = string.Empty;
                     string strErr = string.Empty;
                     string strQry = string.Empty;
@@ -555,9 +555,9 @@ namespace ServerConfig
                     // the provider handlers above just continue with an empty string.
                     if (!System.IO.File.Exists(oTools.ConfigurationFileName))
                         throw new Exception(MsgManager.GetMessage("M_168"));
-                    if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sConnEncrypted, oTools.ConfigurationFileName, ref sConnKey) < 0)
+                    if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sConnEncrypted, oTools.ConfigurationFileName, ref sErrMsg) < 0)
                         throw new Exception(MsgManager.GetMessage("M_168"));
-                    if (Cryptography.Decrypt_String(sConnEncrypted, ref sConnectionString, ref sConnKey) < 0)
+                    if (Cryptography.Decrypt_String(sConnEncrypted, ref sConnectionString, ref sErrMsg) < 0)
                         throw new Exception(MsgManager.GetMessage("M_168"));
                     sConnectionString = sConnectionString.Replace("\0", "");
 
@@ -594,7 +594,7 @@ namespace ServerConfig
             catch { }
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lnklblLicenseAgreement_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Shared.Tools oSharedTools = new Shared.Tools();
             string sErrDescription = string.Empty;
@@ -691,16 +691,16 @@ namespace ServerConfig
             try
             {
                 string sConnectionString = string.Empty;
-                string sConnKey = string.Empty;
+                string sErrMsg = string.Empty;
                 string sConnEncrypted = string.Empty;
                 string strErr = string.Empty;
                 string strQry = string.Empty;
 
                 if (!System.IO.File.Exists(oTools.ConfigurationFileName))
                     throw new Exception(MsgManager.GetMessage("M_168"));
-                if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sConnEncrypted, oTools.ConfigurationFileName, ref sConnKey) < 0)
+                if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sConnEncrypted, oTools.ConfigurationFileName, ref sErrMsg) < 0)
                     throw new Exception(MsgManager.GetMessage("M_168"));
-                if (Cryptography.Decrypt_String(sConnEncrypted, ref sConnectionString, ref sConnKey) < 0)
+                if (Cryptography.Decrypt_String(sConnEncrypted, ref sConnectionString, ref sErrMsg) < 0)
                     throw new Exception(MsgManager.GetMessage("M_168"));
                 sConnectionString = sConnectionString.Replace("\0", "");
 

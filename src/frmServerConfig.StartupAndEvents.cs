@@ -167,7 +167,7 @@ namespace ServerConfig
             this.btnResetMsg.Text = ServerMsg.MsgManager.GetCaptions("M_182");
 
             //Menu
-            this.ccc.Caption = ServerMsg.MsgManager.GetCaptions("M_197");
+            this.navBarGroupConfiguration.Caption = ServerMsg.MsgManager.GetCaptions("M_197");
             this.navBarItemConfigFile.Caption = ServerMsg.MsgManager.GetCaptions("M_183");
             this.navBarItemSMTP.Caption = ServerMsg.MsgManager.GetCaptions("M_184");
             this.navBarItemLicense.Caption = ServerMsg.MsgManager.GetCaptions("M_185");

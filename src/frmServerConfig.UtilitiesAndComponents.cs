@@ -725,15 +725,15 @@ namespace ServerConfig
                                         iInstallComponent = 1;
                                         for (j = 0; j < drCompParentRows.Length; j++)
                                         {
-                                            string compName=string.Empty;
+                                            string sInstalledVersion=string.Empty;
                                             string AvailVer = string.Empty;
                                             
-                                            compName = string.Empty;
+                                            sInstalledVersion = string.Empty;
                                             AvailVer = string.Empty;
                                             drComponents = dsComponentVersions.Tables[0].Select("VI_COMPONENT ='" + drCompParentRows[j]["DLL_NAME"].ToString() + "'");
                                             if (drComponents.Length != 0)
                                             {
-                                                compName = drComponents[0]["FILE_VERSION"].ToString();
+                                                sInstalledVersion = drComponents[0]["FILE_VERSION"].ToString();
                                             }
 
                                             AvailVer = drCompParentRows[j]["VERSION_NO"].ToString();
@@ -741,7 +741,7 @@ namespace ServerConfig
                                             // A file is imported only when CompareVersion returns
                                             // 1. Any other result marks the whole component as
                                             // failed, though files already imported stay imported.
-                                            iCompareVersionValue = CompareVersion(compName, AvailVer);
+                                            iCompareVersionValue = CompareVersion(sInstalledVersion, AvailVer);
 
                                             if (iCompareVersionValue == 1)
                                             {
@@ -793,7 +793,7 @@ namespace ServerConfig
                                                 // name, with the next CONFIG_INTEGRATION_ID being
                                                 // MAX+1 or 1 when the table is empty.
                                                 SQL = " IF NOT EXISTS ( SELECT * FROM CONFIG_INTEGRATION_DTL WHERE DLL_NAME='" + CompileSQL(FileName) + "') INSERT INTO CONFIG_INTEGRATION_DTL (CONFIG_INTEGRATION_ID,COMPONENT_NAME, DLL_NAME) " +
-                                                      "SELECT ISNULL( MAX(CONFIG_INTEGRATION_ID),0) +1 as CONFIG_INTEGRATION_ID, '" + CompileSQL(strChecked[k].ToString()) + "' AS COMPONENT_NAME, '" + CompileSQL(FileName) + "' AS DLL_NAME FROM CONFIG_INTEGRATION_DTL";
+                                                      "SELECT ISNULL( MAX(CONFIG_INTEGRATION_ID),0) +1 as CONFIG_INTEGRATION_ID, '" + CompileSQL(strChecked[k]) + "' AS COMPONENT_NAME, '" + CompileSQL(FileName) + "' AS DLL_NAME FROM CONFIG_INTEGRATION_DTL";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                                 iVIID++;
                                             }
@@ -811,54 +811,54 @@ namespace ServerConfig
                                         if (iInstallComponent == 1)
                                         {
                                             //'Update related tables in DB
-                                            if (strChecked[k].ToString() == Enumerators.sIntegration_Items[2, 1])
+                                            if (strChecked[k] == Enumerators.sIntegration_Items[2, 1])
                                             {
                                                 string msg = "Component 'Content Search' requires Windows Desktop Search Engine to be installed on the server.\r\n Please make sure the same and go forward.";
                                                 MessageBox.Show(msg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET CONTENT_SEARCH = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[0, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[0, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_PART = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[1, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[1, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_BOM = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[3, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[3, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_CBS = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[4, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[4, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_WIND = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[5, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[5, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_BLOG = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[6, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[6, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_DASHBOARD = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[7, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[7, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_FACTORYORDER = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[8, 1])
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[8, 1])
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_PDFVIEWER = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
                                             }
-                                            else if (strChecked[k].ToString() == Enumerators.sIntegration_Items[9, 1]) // WrenchDrive
+                                            else if (strChecked[k] == Enumerators.sIntegration_Items[9, 1]) // WrenchDrive
                                             {
                                                 SQL = "UPDATE CONFIG_INTEGRATION SET INTEGRATE_WRENCH_DRIVE = 1";
                                                 ExecuteQuery(ConfigConnectString, SQL);
@@ -899,17 +899,17 @@ namespace ServerConfig
                             SQL = " DELETE FROM CONFIG_INTEGRATION_DTL WHERE COMPONENT_NAME='" + CompileSQL(strUnChecked[k]) + "'";
                             ExecuteQuery(ConfigConnectString, SQL);
 
-                            if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[0, 1].ToString())
+                            if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[0, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_PART = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[1, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[1, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_BOM = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[2, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[2, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET CONTENT_SEARCH = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
@@ -917,37 +917,37 @@ namespace ServerConfig
                                 //'Remove the configured content search connection
                                 Tools.EraseConfigKey("CONTENT_SEARCH", "Content Search Connection", oTools.ConfigurationFileName, ref sMessage);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[3, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[3, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_CBS = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[4, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[4, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_WIND = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[5, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[5, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_BLOG = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[6, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[6, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_DASHBOARD = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[7, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[7, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_FACTORYORDER = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[8, 1].ToString())
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[8, 1])
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_PDFVIEWER = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);
                             }
-                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[9, 1].ToString()) // WrenchDrive
+                            else if ((strUnChecked[k] ?? "") == Enumerators.sIntegration_Items[9, 1]) // WrenchDrive
                             {
                                 SQL = " UPDATE CONFIG_INTEGRATION SET INTEGRATE_WRENCH_DRIVE = 0 ";
                                 ExecuteQuery(ConfigConnectString, SQL);

@@ -153,9 +153,9 @@ namespace ServerConfig
 
         private int SaveWrenchViewer()
         {
-            int rsErrCode = -1;
+            int iRetCode = -1;
             string rsErr = string.Empty;
-            string sPassKey = string.Empty;
+            string sDecryptedConnectString = string.Empty;
             string sConnectString = string.Empty;
             string sConnectString_Updated = string.Empty;
             string[] Query = new string[1];
@@ -176,7 +176,7 @@ namespace ServerConfig
                 Query[0] = "UPDATE SYS_CONFIG SET VIEWER_TYPE= '" + cboWrenchViewer.SelectedIndex.ToString() + "'";
                 this.ExecuteQuery(sConnectString_Updated, Query);
 
-                rsErrCode = 1;
+                iRetCode = 1;
             }
             catch (Exception ex)
             {
@@ -185,7 +185,7 @@ namespace ServerConfig
             finally
             {
             }
-            return rsErrCode;
+            return iRetCode;
         }
         
          /// <summary>
@@ -194,27 +194,27 @@ namespace ServerConfig
          private void WriteConfigFile_ViewerSettings()
         {
             string rsErr = string.Empty;
-            string sConnectString = "1";
-            if (Tools.WriteConfigData(oTools.ConfigAppName, "Viewer Setting Status", sConnectString, oTools.ConfigurationFileName, ref rsErr) < 0) throw new Exception(rsErr);          
+            string sValue = "1";
+            if (Tools.WriteConfigData(oTools.ConfigAppName, "Viewer Setting Status", sValue, oTools.ConfigurationFileName, ref rsErr) < 0) throw new Exception(rsErr);          
         }
         private int GetViewerType(ref string rsErr)
         {
-            int rsErrCode = -1;
-            string sPassKey = string.Empty;
+            int iRetCode = -1;
+            string sDecryptedConnectString = string.Empty;
             string sConnectString = string.Empty;
             try
             {
                 //Get the Wrench 4 client database connection from configuration file. This is used to select details from configuration table.
                 if (!File.Exists(oTools.ConfigurationFileName)) throw new Exception(MsgManager.GetMessage("M_043"));
                 if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sConnectString, oTools.ConfigurationFileName, ref rsErr) < 0) throw new Exception(MsgManager.GetMessage("M_043"));
-                if (Cryptography.Decrypt_String(sConnectString, ref sPassKey, ref rsErr) < 0) throw new Exception(MsgManager.GetMessage("M_043"));
+                if (Cryptography.Decrypt_String(sConnectString, ref sDecryptedConnectString, ref rsErr) < 0) throw new Exception(MsgManager.GetMessage("M_043"));
 
-                sPassKey = sPassKey.Replace("\0", "");
+                sDecryptedConnectString = sDecryptedConnectString.Replace("\0", "");
 
                 // The ORDER BY keeps combo box positions stable, because SaveWrenchViewer stores
                 // the position.
                 string sSQL = "SELECT VIEWER_ID,VIEWER_TYPE FROM CONFIG_WRENCH_VIEWERS ORDER BY VIEWER_ID";
-                DataSet oDs = this.GetData(sPassKey, sSQL);
+                DataSet oDs = this.GetData(sDecryptedConnectString, sSQL);
                 if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
                 {
                     cboWrenchViewer.DisplayMember = "VIEWER_TYPE";
@@ -223,7 +223,7 @@ namespace ServerConfig
                     cboWrenchViewer.DataSource = dt;
                     cboWrenchViewer.BindingContext = this.BindingContext;                   
                 }
-                rsErrCode = 1;
+                iRetCode = 1;
             }            
             catch (Exception ex)
             {
@@ -233,7 +233,7 @@ namespace ServerConfig
             finally
             {
             }
-            return rsErrCode;
+            return iRetCode;
         }
         
         private void HandleViewerSettingSaveRequest()
@@ -296,7 +296,7 @@ namespace ServerConfig
             string rsFileName = txtReportFilePathScript.Text;
             DataSet oDsQueryScript = new DataSet();
             string sFileName = "";
-            string sScriptFileName = string.Empty;
+            string sScriptError = string.Empty;
             string sExtension = string.Empty;
             sRetrunMessage = string.Empty;
             try
@@ -362,9 +362,9 @@ namespace ServerConfig
                             if (oDsQueryScript.Tables.Contains("SCRIPT_TABLE"))
                             {
                                 DataTable dtScriptTable = oDsQueryScript.Tables["SCRIPT_TABLE"].DefaultView.ToTable();
-                                if (!(RunReportScript(oDsQueryScript, ref sScriptFileName) == 1))
+                                if (!(RunReportScript(oDsQueryScript, ref sScriptError) == 1))
                                 {
-                                    throw new Exception(sScriptFileName);
+                                    throw new Exception(sScriptError);
                                 }
                             }
                             #endregion EXECUTES THE SCRIPT FROM XML FILE
@@ -399,7 +399,7 @@ namespace ServerConfig
             string rsFileName = txtWfConfig.Text;
             DataSet oDsQueryScript = new DataSet();
             string sFileName = "";
-            string sScriptFileName = string.Empty;          
+            string sScriptError = string.Empty;          
             sRetrunMessage = string.Empty;
             try
             {
@@ -431,9 +431,9 @@ namespace ServerConfig
                             if (oDsQueryScript.Tables.Contains("SCRIPT_TABLE"))
                             {
                                 DataTable dtScriptTable = oDsQueryScript.Tables["SCRIPT_TABLE"].DefaultView.ToTable();
-                                if (!(RunReportScript(oDsQueryScript, ref sScriptFileName) == 1))
+                                if (!(RunReportScript(oDsQueryScript, ref sScriptError) == 1))
                                 {
-                                    throw new Exception(sScriptFileName);
+                                    throw new Exception(sScriptError);
                                 }
                             }
                         }
@@ -470,7 +470,7 @@ namespace ServerConfig
         {
             string rsErr = string.Empty;
             string sSQL = string.Empty;
-            string sScriptFilePath = string.Empty;
+            string sCurrentQuery = string.Empty;
             string[] paSQLQuery = new string[1];
             string sConnectionString = string.Empty;
             string sConnecString = string.Empty;
@@ -511,17 +511,17 @@ namespace ServerConfig
                 oCommand.CommandTimeout = 3600;
                 Transaction = oConnection.BeginTransaction();
 
-                int sScriptCount = 1;
+                int iScriptCount = 1;
                 foreach (string query in paSQLQuery)
                 {
                     // The counter increments after it is shown, so progress reads 1/N through N/N.
-                    Msg("Executing Query... (" + sScriptCount++.ToString() + "/" + paSQLQuery.Length.ToString() + ")");
+                    Msg("Executing Query... (" + iScriptCount++.ToString() + "/" + paSQLQuery.Length.ToString() + ")");
                     this.Refresh();
                     oCommand.Transaction = Transaction;
                     oCommand.CommandText = query;
                     // Keeps the text of the current command. When a command fails, this is the one
                     // that failed.
-                    sScriptFilePath = query;
+                    sCurrentQuery = query;
                     oCommand.ExecuteNonQuery();
                 }
                 // A transaction whose connection has already gone has been completed or rolled
@@ -619,7 +619,7 @@ namespace ServerConfig
             byte[] bytes = null;
             FileStream stream = null;
 
-            string strMachineName = System.Environment.MachineName.ToString();
+            string strMachineName = System.Environment.MachineName;
             sErrFileName = System.Windows.Forms.Application.StartupPath + "\\ReportErrorLog.txt";
             if (!System.IO.File.Exists(sErrFileName))
             {
@@ -783,7 +783,7 @@ namespace ServerConfig
         {
 
         }
-        private void btnSaveViewer_Click_1(object sender, EventArgs e)
+        private void btnSaveViewer_Click(object sender, EventArgs e)
         {
             HandleViewerSettingSaveRequest();
         }
@@ -797,25 +797,21 @@ namespace ServerConfig
             int i2 = 0;
             try
             {
-                // The arrays are named the opposite way round to what they hold. sNewVersion holds
-                // the parts of vsOldVersion and ends up in iOld, and sOldVersion holds the parts
-                // of vsNewVersion and ends up in iNew. Both the array names and the comparison
-                // below rely on this crossing.
-                string[] sNewVersion = vsOldVersion.Split('.');
-                string[] sOldVersion = vsNewVersion.Split('.');
+                string[] sOldVersionParts = vsOldVersion.Split('.');
+                string[] sNewVersionParts = vsNewVersion.Split('.');
                 for (int idx = 0; idx < iNew.Length; idx++)
                 {
-                    if (sOldVersion.Length > idx)
+                    if (sNewVersionParts.Length > idx)
                     {
-                        int.TryParse(sOldVersion[idx], out i1);
+                        int.TryParse(sNewVersionParts[idx], out i1);
                         iNew[idx] = i1;
                     }
                     else
                         iNew[idx] = 0;
 
-                    if (sNewVersion.Length > idx)
+                    if (sOldVersionParts.Length > idx)
                     {
-                        int.TryParse(sNewVersion[idx], out i2);
+                        int.TryParse(sOldVersionParts[idx], out i2);
                         iOld[idx] = i2;
                     }
                     else

@@ -170,7 +170,7 @@ namespace ServerConfig
 
         #endregion
 
-        private void btnWebAPIPath_Click(object sender, System.EventArgs e)
+        private void btnWebAccessPath_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -446,7 +446,7 @@ namespace ServerConfig
                 {
                     for (int iCount = 0; iCount < sSrvFiles.Length; iCount++)
                     {
-                        System.IO.File.Delete(sSrvFiles[iCount].ToString());
+                        System.IO.File.Delete(sSrvFiles[iCount]);
                     }
                 }
                 string[] sSrvDirectories=System.IO.Directory.GetDirectories(sOldServicePath);
@@ -454,7 +454,7 @@ namespace ServerConfig
                 {
                     for(int iCount=0;iCount<sSrvDirectories.Length;iCount++)
                     {
-                        System.IO.Directory.Delete(sSrvDirectories[iCount].ToString(),true);
+                        System.IO.Directory.Delete(sSrvDirectories[iCount],true);
                     }
                 }
                 // A failed copy throws: the Web.config is still restored, and the upgrade stops
@@ -479,7 +479,7 @@ namespace ServerConfig
                 {
                     for (int iCount = 0; iCount < sWebFiles.Length; iCount++)
                     {
-                        System.IO.File.Delete(sWebFiles[iCount].ToString());
+                        System.IO.File.Delete(sWebFiles[iCount]);
                     }
                 }
                 string[] sWebDirectories = System.IO.Directory.GetDirectories(sOldApplicationPath);
@@ -487,7 +487,7 @@ namespace ServerConfig
                 {
                     for (int iCount = 0; iCount < sWebDirectories.Length; iCount++)
                     {
-                        System.IO.Directory.Delete(sWebDirectories[iCount].ToString(),true);
+                        System.IO.Directory.Delete(sWebDirectories[iCount],true);
                     }
                 }
                 lblUpgWebStatus.Text = "Upgrade Application folder started...";
@@ -533,7 +533,7 @@ namespace ServerConfig
                 {
                     for (int iCount = 0; iCount < files.Length; iCount++)
                     {
-                        sFileName = System.IO.Path.GetFileName(files[iCount].ToString());
+                        sFileName = System.IO.Path.GetFileName(files[iCount]);
                         System.IO.File.Copy(System.IO.Path.Combine(sSourcePath, sFileName), System.IO.Path.Combine(sDestinationPath, sFileName));
                     }
                 }
@@ -544,7 +544,7 @@ namespace ServerConfig
                 {
                     for (int iCount = 0; iCount < sFolders.Length; iCount++)
                     {
-                        sTempFoldeName = System.IO.Path.GetFileName(sFolders[iCount].ToString());
+                        sTempFoldeName = System.IO.Path.GetFileName(sFolders[iCount]);
                         sDestinationName = System.IO.Path.Combine(sDestinationPath, sTempFoldeName);
                         // Missing subfolders are created before recursing, because File.Copy does
                         // not create directories.

@@ -1,9 +1,3 @@
-#region "Conditional Constants"
-
-#define DANGEROUS_CODE_GENERATION
-
-#endregion
-
 #region Namespace Directives
 
 using System;
@@ -15,7 +9,6 @@ using System.IO;
 using Utilities;
 using Shared;
 using System.Configuration;
-using OS = System.OperatingSystem;
 using ServerConfig.SatelliteServer;
 using DevExpress.XtraNavBar;
 using System.Linq;
@@ -326,7 +319,7 @@ namespace ServerConfig
             Msg("Testing connection, this may take a minitue or two depending on your LAN setting and the server you want to connect");
             // The values are trimmed, so surrounding spaces in the login, password, data source or
             // catalog are not used.
-            string sConnStr = CreateConnectionString(this.txtCreateConfig_LoginName.Text.ToString().Trim(), this.txtCreateConfig_Password.Text.ToString().Trim(), this.txtCreateConfig_DataSource.Text.ToString().Trim(), this.txtCreateConfig_InitialCatelog.Text.ToString().Trim());
+            string sConnStr = CreateConnectionString(this.txtCreateConfig_LoginName.Text.Trim(), this.txtCreateConfig_Password.Text.Trim(), this.txtCreateConfig_DataSource.Text.Trim(), this.txtCreateConfig_InitialCatelog.Text.Trim());
             TestConnection(sConnStr);
             Msg();
         }
@@ -418,7 +411,7 @@ namespace ServerConfig
                 // Convert.ToInt32 throw, and the catch below shows that as a warning. Only mode 1
                 // reads the auxiliary server URL. Any other mode leaves sServerURL empty, so the
                 // local folder browser is used.
-                if (Convert.ToInt32(sTranspType) == 1)
+                if (Convert.ToInt32(sTranspType) == (int)FileTransportModes.Indirect)
                 {
                     if (Tools.ReadConfigData(oTools.ConfigAppName, "Auxiliary Server URL", ref sAuxiliaryServerURL, oTools.ConfigurationFileName, ref sErrMsg) < 0)
                         throw new Exception(MsgManager.GetMessage("M_156"));
@@ -660,13 +653,13 @@ namespace ServerConfig
                 switch (bConfigFileStatus == true)
                 {
                     case true:
-                        sConnStr = this.CreateConnectionString(this.txtCreateConfig_LoginName.Text.ToString().Trim(), this.txtCreateConfig_Password.Text.ToString().Trim(), this.txtCreateConfig_DataSource.Text.ToString().Trim(), this.txtCreateConfig_InitialCatelog.Text.ToString().Trim());
+                        sConnStr = this.CreateConnectionString(this.txtCreateConfig_LoginName.Text.Trim(), this.txtCreateConfig_Password.Text.Trim(), this.txtCreateConfig_DataSource.Text.Trim(), this.txtCreateConfig_InitialCatelog.Text.Trim());
                         break;
 
                     case false:
                         // The catalog is left out, so this test does not need that database to
                         // exist.
-                        sConnStr = this.CreateConnectionString(this.txtCreateConfig_LoginName.Text.ToString().Trim(), this.txtCreateConfig_Password.Text.ToString().Trim(), this.txtCreateConfig_DataSource.Text.ToString().Trim(), string.Empty);
+                        sConnStr = this.CreateConnectionString(this.txtCreateConfig_LoginName.Text.Trim(), this.txtCreateConfig_Password.Text.Trim(), this.txtCreateConfig_DataSource.Text.Trim(), string.Empty);
                         break;
 
                 }

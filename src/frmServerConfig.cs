@@ -58,7 +58,7 @@ namespace ServerConfig
         private bool IsPostBack = false;
         private bool IsViewerSetting_Completed = false;
         private DevExpress.XtraNavBar.NavBarControl navBarControlCM;
-        private DevExpress.XtraNavBar.NavBarGroup ccc;
+        private DevExpress.XtraNavBar.NavBarGroup navBarGroupConfiguration;
         private DevExpress.XtraNavBar.NavBarItem navBarItemSMTP;
         private DevExpress.XtraNavBar.NavBarItem navBarItemVault;
         private DevExpress.XtraNavBar.NavBarItem navBarItemConfigFile;
