@@ -10,15 +10,15 @@ namespace ServerConfig
     public class DiagnosticsData
     {
         public bool CONFIG_PERF_DIAG { get; set; }
-        public bool CONFIG_PERF_QUERY_ANALIYSE { get; set; }
-        public int CONFIG_PERF_QUERY_ANALIYSE_EXEC_TIME { get; set; }
+        public bool CONFIG_PERF_QUERY_ANALYSE { get; set; }
+        public int CONFIG_PERF_QUERY_ANALYSE_EXEC_TIME { get; set; }
         public DateTime CONFIG_DIAG_EXPIRY { get; set; }
 
         public DiagnosticsData(bool vbPerfDiag, bool vbQueryAnalyse, int viQueryAnalyseExecTime, DateTime vdtDiagExpiry)
         {
             CONFIG_PERF_DIAG = vbPerfDiag;
-            CONFIG_PERF_QUERY_ANALIYSE = vbQueryAnalyse;
-            CONFIG_PERF_QUERY_ANALIYSE_EXEC_TIME = viQueryAnalyseExecTime;
+            CONFIG_PERF_QUERY_ANALYSE = vbQueryAnalyse;
+            CONFIG_PERF_QUERY_ANALYSE_EXEC_TIME = viQueryAnalyseExecTime;
             CONFIG_DIAG_EXPIRY = vdtDiagExpiry;
         }
     }
@@ -43,8 +43,8 @@ namespace ServerConfig
                 CultureInfo oUS = CultureInfo.CreateSpecificCulture("en-US");
 
                 roData.CONFIG_PERF_DIAG = GetValue(oDt, Enumerators.DiagnosticsDataKeys.PerformanceDiagnostics) == "1";
-                roData.CONFIG_PERF_QUERY_ANALIYSE = GetValue(oDt, Enumerators.DiagnosticsDataKeys.QueryAnalyse) == "1";
-                roData.CONFIG_PERF_QUERY_ANALIYSE_EXEC_TIME = Convert.ToInt32(GetValue(oDt, Enumerators.DiagnosticsDataKeys.QueryAnalyseExecutionTime));
+                roData.CONFIG_PERF_QUERY_ANALYSE = GetValue(oDt, Enumerators.DiagnosticsDataKeys.QueryAnalyse) == "1";
+                roData.CONFIG_PERF_QUERY_ANALYSE_EXEC_TIME = Convert.ToInt32(GetValue(oDt, Enumerators.DiagnosticsDataKeys.QueryAnalyseExecutionTime));
                 roData.CONFIG_DIAG_EXPIRY = DateTime.Parse(GetValue(oDt, Enumerators.DiagnosticsDataKeys.DiagnosticsExpiry), oUS);
                 return 1;
             }

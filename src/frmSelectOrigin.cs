@@ -37,7 +37,7 @@ namespace ServerConfig
 		public string sOriginName = string.Empty;
 		public string sOriginCode = string.Empty;
 		public int iOriginType = -1;
-		public string iOriginTypeName = string.Empty;
+		public string sOriginTypeName = string.Empty;
 		public bool bIsMultySelect = false;
         /// <summary>
         /// Input and output. The caller sets this before Load to pre-tick rows. It needs ORIGIN and
@@ -82,13 +82,11 @@ namespace ServerConfig
 		private void FillOrigin()
 		{
 			string sSQLOrg = string.Empty;
-            string sFltr = string.Empty;
-            int iResult = 0;
 			try
 			{
                 // Every row starts unticked. rpiChk maps a tick to 1 and no tick to 0, which is
                 // what SelectOrigin filters on.
-                sSQLOrg = string.Format(@"SELECT 0 AS SELECTED,ORIGIN ,ORIGIN_TYPE ,ORIGIN_CODE,ORIGIN_NAME FROM ORIGIN");
+                sSQLOrg = @"SELECT 0 AS SELECTED,ORIGIN ,ORIGIN_TYPE ,ORIGIN_CODE,ORIGIN_NAME FROM ORIGIN";
 
                 oDsOrigin = GetData(sConnectionString, sSQLOrg);
 				if (oDsOrigin != null && oDsOrigin.Tables.Count > 0)

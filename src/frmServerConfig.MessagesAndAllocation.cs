@@ -805,8 +805,8 @@ namespace ServerConfig
 
                         // Write all diagnostics data to configuration file
                         if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Performance Diagnostics", (oDiagData.CONFIG_PERF_DIAG) ? "1" : "0", oTools.ConfigurationFileName, ref sErrMsg) < 0) throw new Exception(sErrMsg);
-                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse", (oDiagData.CONFIG_PERF_QUERY_ANALIYSE) ? "1" : "0", oTools.ConfigurationFileName, ref sErrMsg) < 0) throw new Exception(sErrMsg);
-                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse Execution Time", oDiagData.CONFIG_PERF_QUERY_ANALIYSE_EXEC_TIME.ToString(), oTools.ConfigurationFileName, ref sErrMsg) < 0) throw new Exception(sErrMsg);
+                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse", (oDiagData.CONFIG_PERF_QUERY_ANALYSE) ? "1" : "0", oTools.ConfigurationFileName, ref sErrMsg) < 0) throw new Exception(sErrMsg);
+                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse Execution Time", oDiagData.CONFIG_PERF_QUERY_ANALYSE_EXEC_TIME.ToString(), oTools.ConfigurationFileName, ref sErrMsg) < 0) throw new Exception(sErrMsg);
                         // The expiry is written in a fixed en-US format, for example "05/Mar/2030
                         // 14:00:00", so it reads back the same way whatever the machine culture.
                         if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Diagnostics Expiry", oDiagData.CONFIG_DIAG_EXPIRY.ToString("dd/MMM/yyyy HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")), oTools.ConfigurationFileName, ref sErrMsg) < 0) throw new Exception(sErrMsg);
@@ -841,8 +841,8 @@ namespace ServerConfig
                         // The UPDATE has no WHERE clause, so it sets every row of SYS_CONFIG. The
                         // expiry uses the same en-US text format as the config file.
                         sSQL = "UPDATE SYS_CONFIG SET PERFORMANCE_DIAGNOSIS = '" + ((oDiagData.CONFIG_PERF_DIAG) ? "1" : "0") + "', " +
-                                "QUERY_DIAGNOSIS = '" + ((oDiagData.CONFIG_PERF_QUERY_ANALIYSE) ? "1" : "0") + "', " +
-                                "QUERY_DIAG_TIME_MILLISEC = '" + oDiagData.CONFIG_PERF_QUERY_ANALIYSE_EXEC_TIME.ToString() + "', " +
+                                "QUERY_DIAGNOSIS = '" + ((oDiagData.CONFIG_PERF_QUERY_ANALYSE) ? "1" : "0") + "', " +
+                                "QUERY_DIAG_TIME_MILLISEC = '" + oDiagData.CONFIG_PERF_QUERY_ANALYSE_EXEC_TIME.ToString() + "', " +
                                 "DIAGNOSIS_EXPIRY_DATE = '" + oDiagData.CONFIG_DIAG_EXPIRY.ToString("dd/MMM/yyyy HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")) + "' ";
 
                         try

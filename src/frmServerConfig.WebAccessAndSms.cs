@@ -70,10 +70,10 @@ namespace ServerConfig
                         if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Performance Diagnostics", oDiagnostics.CONFIG_PERF_DIAG ? "1" : "0", oTools.ConfigurationFileName, ref sErrDesc) < 0)
                             throw new Exception(sErrDesc);
 
-                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse", oDiagnostics.CONFIG_PERF_QUERY_ANALIYSE ? "1" : "0", oTools.ConfigurationFileName, ref sErrDesc) < 0)
+                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse", oDiagnostics.CONFIG_PERF_QUERY_ANALYSE ? "1" : "0", oTools.ConfigurationFileName, ref sErrDesc) < 0)
                             throw new Exception(sErrDesc);
 
-                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse Execution Time", oDiagnostics.CONFIG_PERF_QUERY_ANALIYSE_EXEC_TIME.ToString(), oTools.ConfigurationFileName, ref sErrDesc) < 0)
+                        if (Tools.WriteConfigData(oTools.DiagnosticsAppName, "Query Analyse Execution Time", oDiagnostics.CONFIG_PERF_QUERY_ANALYSE_EXEC_TIME.ToString(), oTools.ConfigurationFileName, ref sErrDesc) < 0)
                             throw new Exception(sErrDesc);
 
                         // The expiry is written with the en-US culture so that the month

@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress WinForms controls (namespaces DevExpress.Utils and DevExpress.Data), written
-// from the calls in this program: frmSelectOrigin.cs:291-300 (grid appearances), :315 (sort order) and
-// :361 (DefaultBoolean). Appearances only keep their values; nothing is drawn from them.
+// from the calls in this program: frmSelectOrigin.cs:289-298 (grid appearances), :313 (sort order) and
+// :359 (DefaultBoolean). Appearances only keep their values; nothing is drawn from them.
 using System.Drawing;
 
 namespace DevExpress.Utils

@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress WinForms controls (namespaces DevExpress.XtraEditors.Repository and
-// DevExpress.XtraEditors.Controls), written from the calls in this program: frmSelectOrigin.cs:215-372
+// DevExpress.XtraEditors.Controls), written from the calls in this program: frmSelectOrigin.cs:213-370
 // (check and image-combo editors), frmServerConfig.cs:215-321 and frmServerConfig.StartupAndEvents.cs:733-739 (memo and
 // spin editors). The grid stand-in (XtraGrid.cs) reads these items to show and edit its cells.
 using System.Collections.Generic;
