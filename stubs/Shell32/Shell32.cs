@@ -1,5 +1,5 @@
 // Stand-in for the Shell32 COM object ("Microsoft Shell Controls and Automation", Interop.Shell32), which
-// exists only on Windows. Written from its one caller, frmSatellite.4.cs:67-80: new Shell(), NameSpace(dir)
+// exists only on Windows. Written from its one caller, frmSatellite.ClientFilesAndMemberServer.cs:67-80: new Shell(), NameSpace(dir)
 // and NameSpace(zip), foreach FolderItem in zipFolder.Items(), dirFolder.CopyHere(item, 20).
 // Zip archives are read with System.IO.Compression. CopyHere works synchronously, never prompts and
 // overwrites existing files (what options 20 = 4 "no progress dialog" + 16 "Yes to All" asks for).

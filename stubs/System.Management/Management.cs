@@ -1,5 +1,5 @@
 // Stand-in for WMI (the framework's System.Management), which throws NotImplementedException under Mono.
-// Written from its callers in src/ (frmServerConfig.UtilitiesAndComponents.cs GetMACIDs, frmSatellite.5.cs): they create
+// Written from its callers in src/ (frmServerConfig.UtilitiesAndComponents.cs GetMACIDs, frmSatellite.EventsAndViewerLoad.cs): they create
 // ManagementClass("Win32_NetworkAdapter") or ("Win32_NetworkAdapterConfiguration"), enumerate
 // GetInstances() as ManagementObject and read obj["MACAddress"] (WMI property names are case-insensitive).
 // Instances are built from this machine's adapters (System.Net.NetworkInformation), in their order.

@@ -3,7 +3,7 @@
 namespace ServerConfig.SatelliteServer {
     
     // The rest of the generated proxy: the callback fields and completed events that the async
-    // methods in WrenchServer.cs and WrenchServer.2.cs use, the file and member-server operations
+    // methods in WrenchServer.cs and WrenchServer.ViewingAndFolders.cs use, the file and member-server operations
     // the forms call (class binding namespace http://VelveLix/, like the other file operations),
     // and the completed-event delegates and argument classes. Url is always set by the caller
     // after construction, so there is no constructor with a default address.
