@@ -37,18 +37,18 @@ namespace ServerConfig
             string sKey = string.Empty;
             string sVaultPath = string.Empty;
             string sTransMode = string.Empty;
-            string sStrMailSendLocation = txtServerVaultPath.Text.ToString().Trim();
+            string sBaseVaultPath = txtServerVaultPath.Text.ToString().Trim();
             // Ensures the vault path ends in a backslash so the folder names below can be appended
             // directly. An empty vault path fails here with an index error, because Length - 1 is
             // -1.
-            if (sStrMailSendLocation[sStrMailSendLocation.Length - 1].ToString() != "\\")
+            if (sBaseVaultPath[sBaseVaultPath.Length - 1].ToString() != "\\")
             {
-                sStrMailSendLocation = sStrMailSendLocation + "\\";
+                sBaseVaultPath = sBaseVaultPath + "\\";
             }
             // Client files go to <vault>\CLIENT_FILES and mail logs to <vault>\Mails. For example,
             // "D:\Vault" becomes "D:\Vault\CLIENT_FILES" and "D:\Vault\Mails".
-            string sPath = sStrMailSendLocation + "CLIENT_FILES";
-            string strMailLogPath = sStrMailSendLocation + "Mails";
+            string sPath = sBaseVaultPath + "CLIENT_FILES";
+            string strMailLogPath = sBaseVaultPath + "Mails";
             string sSourcePath = Application.StartupPath + "\\CLIENT_FILES";
             // The transport mode decides between a local copy (0) and an upload through the
             // auxiliary file service (any other number). A value that is not a number makes
@@ -154,13 +154,13 @@ namespace ServerConfig
                     sTemp = sTemp.Replace("\0", "");
                     ServerConfig.SatelliteServer.WrenchServer objServer = new ServerConfig.SatelliteServer.WrenchServer();
                     objServer.Url = sTemp;
-                    string sProxyIP = string.Empty;
-                    string sProxyUserNAme = string.Empty;
+                    string sProxyURL = string.Empty;
+                    string sProxyUserName = string.Empty;
                     string sProxyPassword = string.Empty;
-                    GetProxyDetailsFromConfigFile(ref sProxyIP, ref sProxyUserNAme, ref sProxyPassword);
+                    GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
                     // The proxy settings from the configuration file are applied before any
                     // service call, so every request below goes through the same proxy.
-                    SetProxyForAuxiliaryServer(ref objServer, sProxyIP, sProxyUserNAme, sProxyPassword);
+                    SetProxyForAuxiliaryServer(ref objServer, sProxyURL, sProxyUserName, sProxyPassword);
                     CommonFunctions objCommon = new CommonFunctions();
                     // In remote mode, sPath is a path on the server side of the service, not a
                     // local path. Existence is checked first so that a folder already present is
@@ -281,11 +281,11 @@ namespace ServerConfig
                     objServer.Url = txtServerURL.Text.Trim();
                     CommonFunctions objCommon = new CommonFunctions();
 
-                    string sProxyIP = string.Empty; ;
-                    string sProxyUserNAme = string.Empty;
+                    string sProxyURL = string.Empty; ;
+                    string sProxyUserName = string.Empty;
                     string sProxyPassword = string.Empty;
-                    GetProxyDetailsFromConfigFile(ref sProxyIP, ref sProxyUserNAme, ref sProxyPassword);
-                    SetProxyForAuxiliaryServer(ref objServer, sProxyIP, sProxyUserNAme, sProxyPassword);
+                    GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
+                    SetProxyForAuxiliaryServer(ref objServer, sProxyURL, sProxyUserName, sProxyPassword);
 
                     // Only one chunk of up to 500000 bytes is requested, starting at offset 0. A
                     // larger ini file would come back incomplete, and the incomplete content would

@@ -1017,7 +1017,7 @@ namespace ServerConfig {
             this.lblCloudServerPath.Size = new System.Drawing.Size(133, 16);
             this.lblCloudServerPath.TabIndex = 44;
             this.lblCloudServerPath.Text = "Cloud Server Root Path:";
-            this.lblCloudServerPath.Click += new System.EventHandler(this.label34_Click);
+            this.lblCloudServerPath.Click += new System.EventHandler(this.lblCloudServerPath_Click);
             // 
             // btnLocalServerRootPath
             // 

@@ -346,7 +346,7 @@ namespace ServerConfig
         {
         }
 
-        private void label34_Click(object sender, EventArgs e)
+        private void lblCloudServerPath_Click(object sender, EventArgs e)
         {
 
         }

@@ -71,7 +71,7 @@ namespace ServerConfig
             {
                 DataSet oDsGetServer = new DataSet();
                 string[] arrQry = new string[2];
-                int iConType = 0;
+                int iContentSearchMode = 0;
                 // The search settings are written only if the list of servers is not empty. The
                 // search executable path must be an existing file and the index repository an
                 // existing folder.
@@ -80,34 +80,34 @@ namespace ServerConfig
                     GetListOfServers(ref oDsGetServer);
                     if (oDsGetServer != null && oDsGetServer.Tables.Count > 0 && oDsGetServer.Tables[0].Rows.Count > 0)
                     {
-                        string sValidateIndxRep = txtDTSearchInstallationPath.Text.Trim();
+                        string sSearchPath = txtDTSearchInstallationPath.Text.Trim();
                         if (rbDT.Checked)
                         {
                             // CONTENT_SEARCH_MODE is 1 when rbDT is checked and 0 otherwise.
-                            iConType = 1;
+                            iContentSearchMode = 1;
                         }
-                        if (sValidateIndxRep.Equals(string.Empty))
+                        if (sSearchPath.Equals(string.Empty))
                         {
                             System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_081"), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                             return;
                         }
-                        if (!sValidateIndxRep.Equals(string.Empty))
+                        if (!sSearchPath.Equals(string.Empty))
                         {
-                            if (!System.IO.File.Exists(sValidateIndxRep))
+                            if (!System.IO.File.Exists(sSearchPath))
                             {
                                 System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_082"), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                 return;
                             }
                         }
-                        sValidateIndxRep = txtSearchIndexingRepositry.Text.Trim();
-                        if (sValidateIndxRep.Equals(string.Empty))
+                        sSearchPath = txtSearchIndexingRepositry.Text.Trim();
+                        if (sSearchPath.Equals(string.Empty))
                         {
                             System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_083"), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                             return;
                         }
-                        if (!sValidateIndxRep.Equals(string.Empty))
+                        if (!sSearchPath.Equals(string.Empty))
                         {
-                            if (!System.IO.Directory.Exists(sValidateIndxRep))
+                            if (!System.IO.Directory.Exists(sSearchPath))
                             {
                                 System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_084"), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                 return;
@@ -122,7 +122,7 @@ namespace ServerConfig
                             SET CONTENT_SEARCH_MODE={2} 
                             , DT_SEARCH_APP_PATH='{1}'
                             , DT_SEARCH_INDEX_REPOSITORY='{3}'
-                            WHERE SERVER_ID={0}", new object[] { iNativeServerID, CompileSQL(txtDTSearchInstallationPath.Text.Trim()), iConType, CompileSQL(txtSearchIndexingRepositry.Text.Trim()) }));
+                            WHERE SERVER_ID={0}", new object[] { iNativeServerID, CompileSQL(txtDTSearchInstallationPath.Text.Trim()), iContentSearchMode, CompileSQL(txtSearchIndexingRepositry.Text.Trim()) }));
                             ExecuteQuery(ConnectionString, arrQry);
                         }
                     }
@@ -272,7 +272,7 @@ namespace ServerConfig
             try
             {
                 int iRet = 0;
-                string sPlainText = string.Empty;
+                string sEncryptedExternalURL = string.Empty;
                 string sEncryptedText = string.Empty;
                 string sErrorMsg = string.Empty;
 
@@ -315,8 +315,8 @@ namespace ServerConfig
                     // any value already in the file is left unchanged.
                     if (sMasterExternalURL.Trim().Length > 0)
                     {
-                        iRet = Cryptography.Encrypt_String(sMasterExternalURL, ref sPlainText, ref sErrorMsg);
-                        iRet = Tools.WriteConfigData("SERVER", "PUBLIC_SERVER_URL", sPlainText, strFile, ref sErrorMsg);
+                        iRet = Cryptography.Encrypt_String(sMasterExternalURL, ref sEncryptedExternalURL, ref sErrorMsg);
+                        iRet = Tools.WriteConfigData("SERVER", "PUBLIC_SERVER_URL", sEncryptedExternalURL, strFile, ref sErrorMsg);
                     }
                 }
             }
@@ -474,19 +474,19 @@ namespace ServerConfig
         {
             int iNewServerID = 0;
             int iServerType = 0;
-            string sCipher = string.Empty;
+            string sErr = string.Empty;
 
             List<string> arrQueries = new List<string>();
             string[] arrQry;
             string sDrive = string.Empty;
-            int iTotClientLic = 0;
-            string sTotClientLic = string.Empty;
+            int iPublisherID = 0;
+            string sPublisherID = string.Empty;
 
-            string sPublisherServerId = string.Empty;
+            string sParentServerID = string.Empty;
             int iParentServerID = 0;
-            string sParentServerName = string.Empty;
+            string sParentServerURL = string.Empty;
             string sParentServerMacId = string.Empty;
-            string sParentServerDrive = string.Empty;
+            string sPublisherURL = string.Empty;
 
             // Both counts, and the local MAC list check, come before any write, so a refusal
             // leaves the database untouched.
@@ -496,15 +496,15 @@ namespace ServerConfig
                 throw (new Exception(MsgManager.GetMessage("M_088")));
             // An iParentServerID of 0 after this call is treated as "no main server registered
             // yet".
-            GetMainServerDetails(ref iParentServerID, ref sParentServerName, ref sParentServerMacId, ref iTotClientLic, ref sParentServerDrive);
+            GetMainServerDetails(ref iParentServerID, ref sParentServerURL, ref sParentServerMacId, ref iPublisherID, ref sPublisherURL);
             if (rbSatellite.Checked)
             {
-                // A satellite needs a registered main server with both a name and a MAC address.
+                // A satellite needs a registered main server with both a URL and a MAC address.
                 if (iParentServerID == 0)
                 {
                     throw (new Exception(MsgManager.GetMessage("M_089")));
                 }
-                if (sParentServerName.Length == 0 || sParentServerMacId.Length == 0)
+                if (sParentServerURL.Length == 0 || sParentServerMacId.Length == 0)
                 {
                     throw (new Exception(MsgManager.GetMessage("M_090")));
                 }
@@ -521,7 +521,7 @@ namespace ServerConfig
                 // message depending on whether its name and MAC are filled in.
                 if (iParentServerID > 0)
                 {
-                    if (sParentServerName.Length == 0 || sParentServerMacId.Length == 0)
+                    if (sParentServerURL.Length == 0 || sParentServerMacId.Length == 0)
                     {
                         throw (new Exception(MsgManager.GetMessage("M_093")));
                     }
@@ -546,7 +546,7 @@ namespace ServerConfig
                     // An empty password is stored as an empty string rather than encrypted.
                     if (sImpUsr_Password.Trim().Length > 0)
                     {
-                        Shared.Cryptography.Encrypt_String(sImpUsr_Password, ref sEncryptedPwd, ref sCipher);
+                        Shared.Cryptography.Encrypt_String(sImpUsr_Password, ref sEncryptedPwd, ref sErr);
                     }
                 }
                 else
@@ -559,24 +559,24 @@ namespace ServerConfig
                 sEncryptedPwd = string.Empty;
             }
 
-            // A satellite records its parent as publisher and stores the parent's MAC_ID. A main
-            // server stores NULL as publisher and all local MAC addresses joined with commas.
+            // A satellite records the main server as its parent and stores the parent's MAC_ID. A main
+            // server stores NULL as parent and all local MAC addresses joined with commas.
             if (iServerType == 2)
             {
-                iNewServerID = GenerateNextServerID(iParentServerID, iTotClientLic, sParentServerDrive);
-                sPublisherServerId = iParentServerID.ToString();
+                iNewServerID = GenerateNextServerID(iParentServerID, iPublisherID, sPublisherURL);
+                sParentServerID = iParentServerID.ToString();
             }
             else if (iServerType == 1)
             {
                 iNewServerID = GenerateNextServerID(-1, -1, "");
-                sPublisherServerId = "NULL";
+                sParentServerID = "NULL";
                 sParentServerMacId = string.Join(",", this.lstMacIDs);
             }
-            // A license count of 0 or 1 is stored as SQL NULL rather than as a number.
-            if (iTotClientLic > 1)
-                sTotClientLic = iTotClientLic.ToString();
+            // A publisher ID of 0 or 1 is stored as SQL NULL rather than as a number.
+            if (iPublisherID > 1)
+                sPublisherID = iPublisherID.ToString();
             else
-                sTotClientLic = "NULL";
+                sPublisherID = "NULL";
 
             // The drive letter is copied from the first server that has one. It stays empty when
             // no server has one yet.
@@ -635,10 +635,10 @@ namespace ServerConfig
                 sDrive = oDsDrive.Tables[0].Rows[0]["WRENCH_DRIVE_LETTER"].ToString().Trim();
             
 			// Text values go through CompileSQL before being placed inside quotes. Numeric and
-			// NULL values are concatenated unquoted, so sPublisherServerId and sTotClientLic must
+			// NULL values are concatenated unquoted, so sParentServerID and sPublisherID must
 			// be either a number or the literal NULL.
 			arrQueries.Add("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, DISABLED, CLIENT_LIC_NO, SERVER_URL,EXT_SERVER_URL, INTERNAL_ATOM_URL, EXTERNAL_ATOM_URL ,SERVER_VAULT_PATH, REMARKS,PDF_LICENSE_KEY, ALLOW_REPLICATION,UPGRADED, SERVER_TYPE,PARENT_SERVER_ID,PUBLISHER_SERVER_ID,GUI_ID,MAC_ID,WRENCH_DRIVE_SHARED_PATH,WRENCH_DRIVE_LETTER ,IS_VAULT_IN_DIFF_DOMAIN,VAULT_USER_NAME,VAULT_PASSWORD,WEB_API_SERVER_PATH,WEB_API_SERVER_URL,WEB_API_SERVER_EXTERNAL_URL,CLOUD_SHARED_PATH,LOCAL_SHARED_PATH,ATOM_SERVICE_URL, EXTERNAL_ATOM_SERVICE_URL,WEB_API_LOCAL_URL) " +
-					"VALUES(" + iNewServerID.ToString() + ", " + "'" + CompileSQL(txtServerName.Text.ToString()) + "', " + ((chkIsDisabled.Checked == true)?1:0) + ", " + nudClientLicenses.Value.ToString() +", " + "'" + CompileSQL(txtServerURL.Text.ToString()) + "', " + "'" + CompileSQL(txtExtServerURL.Text.ToString()) + "', " + "'" + CompileSQL(txtInternalAtomURL.Text.ToString()) + "', " + "'" + CompileSQL(txtExternalAtomURL.Text.ToString()) + "', " + "'" + CompileSQL(txtServerVaultPath.Text.ToString()) + "', " + "'" + CompileSQL(txtRemarks.Text.ToString()) + "', " + "'"+ CompileSQL(txtPdfLicenseKey.Text.ToString()) +"', " + ((chkAllowReplication.Checked==true)?1:0) + ",1," + iServerType.ToString() + "," + sPublisherServerId + "," + sTotClientLic + ",NEWID(),'" + sParentServerMacId + "','"+ CompileSQL(txtWrenchDrive.Text.ToString().Trim())+"','" + sDrive + "'," + ((chkDiffDomain.Checked == true) ? 1 : 0) + ", '" + CompileSQL(sImpUsr_UserName) + "', '" + CompileSQL(sEncryptedPwd) + "','" + CompileSQL(txtWebAPIPath.Text) + "','" + CompileSQL(txtWebAPIUrl.Text) + "','" + CompileSQL(txtWebAPIUrlExt.Text) + "','" + CompileSQL(txtCloudServerRootPath.Text) + "','" + CompileSQL(txtLocalServerRootPath.Text) + "','" + CompileSQL(txtWebAccessServiceInternal.Text) + "','" + CompileSQL(txtWebAccessServiceExternal.Text) + "','"+ CompileSQL(txtWebAPILocal.Text)+ "')");
+					"VALUES(" + iNewServerID.ToString() + ", " + "'" + CompileSQL(txtServerName.Text.ToString()) + "', " + ((chkIsDisabled.Checked == true)?1:0) + ", " + nudClientLicenses.Value.ToString() +", " + "'" + CompileSQL(txtServerURL.Text.ToString()) + "', " + "'" + CompileSQL(txtExtServerURL.Text.ToString()) + "', " + "'" + CompileSQL(txtInternalAtomURL.Text.ToString()) + "', " + "'" + CompileSQL(txtExternalAtomURL.Text.ToString()) + "', " + "'" + CompileSQL(txtServerVaultPath.Text.ToString()) + "', " + "'" + CompileSQL(txtRemarks.Text.ToString()) + "', " + "'"+ CompileSQL(txtPdfLicenseKey.Text.ToString()) +"', " + ((chkAllowReplication.Checked==true)?1:0) + ",1," + iServerType.ToString() + "," + sParentServerID + "," + sPublisherID + ",NEWID(),'" + sParentServerMacId + "','"+ CompileSQL(txtWrenchDrive.Text.ToString().Trim())+"','" + sDrive + "'," + ((chkDiffDomain.Checked == true) ? 1 : 0) + ", '" + CompileSQL(sImpUsr_UserName) + "', '" + CompileSQL(sEncryptedPwd) + "','" + CompileSQL(txtWebAPIPath.Text) + "','" + CompileSQL(txtWebAPIUrl.Text) + "','" + CompileSQL(txtWebAPIUrlExt.Text) + "','" + CompileSQL(txtCloudServerRootPath.Text) + "','" + CompileSQL(txtLocalServerRootPath.Text) + "','" + CompileSQL(txtWebAccessServiceInternal.Text) + "','" + CompileSQL(txtWebAccessServiceExternal.Text) + "','"+ CompileSQL(txtWebAPILocal.Text)+ "')");
 
             // Local time is written as text in yyyy/MM/dd HH:mm form, for example 2024/03/05
             // 14:07.
@@ -669,37 +669,37 @@ namespace ServerConfig
 
             if (txtCloudServerRootPath.Text.Trim() != "" || txtLocalServerRootPath.Text.Trim() != "")
             {
-                string qqqWrFldrKey = string.Empty;
-                string qqqShrdPath = string.Empty;
+                string sFolderKeyPath = string.Empty;
+                string sRootPath = string.Empty;
                 // The cloud path takes priority. The local path is used only when the cloud path
                 // is empty.
                 if (txtCloudServerRootPath.Text.Trim() != "")
-                    qqqShrdPath = txtCloudServerRootPath.Text.Trim();
+                    sRootPath = txtCloudServerRootPath.Text.Trim();
                 else if (txtLocalServerRootPath.Text.Trim() != "")
-                    qqqShrdPath = txtLocalServerRootPath.Text.Trim();
-                qqqWrFldrKey = qqqShrdPath + "\\W_FolderKey.XML";
+                    sRootPath = txtLocalServerRootPath.Text.Trim();
+                sFolderKeyPath = sRootPath + "\\W_FolderKey.XML";
 
                 string sEncryptedText = string.Empty;
                 int retSrvRoot = -1;
-                retSrvRoot = Cryptography.Encrypt_String(qqqShrdPath, ref sEncryptedText, ref sCipher);
+                retSrvRoot = Cryptography.Encrypt_String(sRootPath, ref sEncryptedText, ref sErr);
                 // The key file is written only when encryption reports success, that is a return
                 // value above 0.
                 if (retSrvRoot > 0)
                 {
                     // Any existing key file is deleted first, so the new file contains only this
                     // ROOT_PATH entry.
-                    if (Directory.Exists(qqqShrdPath))
+                    if (Directory.Exists(sRootPath))
                     {
-                        if (File.Exists(qqqWrFldrKey))
-                            File.Delete(qqqWrFldrKey);
+                        if (File.Exists(sFolderKeyPath))
+                            File.Delete(sFolderKeyPath);
                     }
-                    retSrvRoot = Tools.WriteConfigData("SERVER", "ROOT_PATH", sEncryptedText, qqqWrFldrKey, ref sCipher);
-                    // sCipher is reused as the error output here. Any text in it means the write
+                    retSrvRoot = Tools.WriteConfigData("SERVER", "ROOT_PATH", sEncryptedText, sFolderKeyPath, ref sErr);
+                    // sErr is reused as the error output here. Any text in it means the write
                     // failed, and the method throws before marking the file hidden.
-                    if (sCipher != string.Empty && sCipher.Length > 0)
-                        throw (new Exception(sCipher));
+                    if (sErr != string.Empty && sErr.Length > 0)
+                        throw (new Exception(sErr));
 
-                    File.SetAttributes(qqqWrFldrKey, FileAttributes.Hidden);
+                    File.SetAttributes(sFolderKeyPath, FileAttributes.Hidden);
                 }            
             }
             

@@ -26,7 +26,7 @@ namespace ServerConfig
 
             string sMACIDClause = string.Empty;
             string sEcyImpUsrDmnPsw = string.Empty;
-            string sIV = string.Empty;
+            string sErr = string.Empty;
 
             sSQL = new string[3];
            
@@ -100,7 +100,7 @@ namespace ServerConfig
                 {
                     if (sImpUsr_Password.Trim().Length > 0)
                     {
-                        Cryptography.Encrypt_String(sImpUsr_Password, ref sEcyImpUsrDmnPsw, ref sIV);
+                        Cryptography.Encrypt_String(sImpUsr_Password, ref sEcyImpUsrDmnPsw, ref sErr);
                     }
                 }
                 else
@@ -200,10 +200,10 @@ namespace ServerConfig
                 string sValue = string.Empty;
                 int iRetVal = -1;
 
-                // sIV is reused here. After encryption, WriteConfigData uses it as its error
+                // sErr is reused here. After encryption, WriteConfigData uses it as its error
                 // output, so any non-empty value after that call is treated as an error message
                 // and thrown.
-                iRetVal = Cryptography.Encrypt_String(sRootPath, ref sValue, ref sIV);
+                iRetVal = Cryptography.Encrypt_String(sRootPath, ref sValue, ref sErr);
 
                 if (iRetVal > 0)
                 {
@@ -219,10 +219,10 @@ namespace ServerConfig
 
                     }
 
-                    iRetVal = Tools.WriteConfigData("SERVER", "ROOT_PATH", sValue, sFilePath, ref sIV);
+                    iRetVal = Tools.WriteConfigData("SERVER", "ROOT_PATH", sValue, sFilePath, ref sErr);
                     
-                    if (sIV != string.Empty && sIV.Length > 0)
-                        throw (new Exception(sIV));
+                    if (sErr != string.Empty && sErr.Length > 0)
+                        throw (new Exception(sErr));
 
                     // The file is hidden after writing. This throws if the file was not created.
                     File.SetAttributes(sFilePath, FileAttributes.Hidden);
@@ -245,8 +245,8 @@ namespace ServerConfig
                 string sTargetPath = string.Empty;
                 string sTempTargetPath = string.Empty;
                 string sFileTargetPath = string.Empty;
-                string ChunkName = string.Empty;
-                string sLastFailedChunk = string.Empty;
+                string sComponentName = string.Empty;
+                string sLastFailedComponent = string.Empty;
                 string sNativeVaultPath = string.Empty;
 
                 DataSet oDs = null;
@@ -324,21 +324,21 @@ namespace ServerConfig
                             iReadBytes = 1;
                             iChunkSize = 0;
                             iTotalReadBytes = 0;
-                            ChunkName = oDr["VI_COMPONENT"].ToString();
+                            sComponentName = oDr["VI_COMPONENT"].ToString();
                             // Components whose vault path contains \X86 or \X64 go into the
                             // matching subfolder. All others go into the staging root.
-                            sTempTargetPath = sTargetPath + "T_" + ChunkName;
-                            sFileTargetPath = sTargetPath + ChunkName;
+                            sTempTargetPath = sTargetPath + "T_" + sComponentName;
+                            sFileTargetPath = sTargetPath + sComponentName;
                             sPath = string.Empty;
                             if (oDr["VI_VAULT_PATH"].ToString().ToUpper().Contains("\\X86"))
                             {
                                 sPath = "X86\\";
-                                sFileTargetPath = sTargetPath + "X86\\" + ChunkName;
+                                sFileTargetPath = sTargetPath + "X86\\" + sComponentName;
                             }
                             else if (oDr["VI_VAULT_PATH"].ToString().ToUpper().Contains("\\X64"))
                             {
                                 sPath = "X64\\";
-                                sFileTargetPath = sTargetPath + "X64\\" + ChunkName;
+                                sFileTargetPath = sTargetPath + "X64\\" + sComponentName;
                             }
                             // A leftover temporary copy is removed. A failed delete is ignored and
                             // its error text cleared so it does not carry into later messages.
@@ -393,21 +393,21 @@ namespace ServerConfig
                                                 // Each component gets one retry. A second failure on
                                                 // the same component, whether from an error code or
                                                 // an exception, aborts the whole transfer.
-                                                if (sLastFailedChunk == ChunkName)
+                                                if (sLastFailedComponent == sComponentName)
                                                 {
-                                                    throw (new Exception(ServerMsg.MsgManager.GetMessage("M_095") + ChunkName + "' " + sError));
+                                                    throw (new Exception(ServerMsg.MsgManager.GetMessage("M_095") + sComponentName + "' " + sError));
                                                 }
-                                                sLastFailedChunk = ChunkName;
+                                                sLastFailedComponent = sComponentName;
                                                 bRetry = true;
                                             }
                                         }
                                         catch (Exception Ex)
                                         {
-                                            if (sLastFailedChunk == ChunkName)
+                                            if (sLastFailedComponent == sComponentName)
                                             {
-                                                throw (new Exception(ServerMsg.MsgManager.GetMessage("M_095") + ChunkName + "' " + Ex.Message));
+                                                throw (new Exception(ServerMsg.MsgManager.GetMessage("M_095") + sComponentName + "' " + Ex.Message));
                                             }
-                                            sLastFailedChunk = ChunkName;
+                                            sLastFailedComponent = sComponentName;
                                             bRetry = true;
                                         }
                                         if (bRetry) break;

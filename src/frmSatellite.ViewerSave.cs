@@ -349,13 +349,13 @@ namespace ServerConfig
             // inserted.
             string[] Query = new string[1];
             DataSet ds = new DataSet();
-            string[] Qrystr = new string[1];
-            string[] Qstr = new string[1];
-            string[] Qryr = new string[1];
-            string VALUT_PATH = string.Empty;
-            DataSet dsStr = new DataSet();
-            DataSet dsr = new DataSet();
-            string[] Qry = new string[1];
+            string[] arrUpdateQry = new string[1];
+            string[] arrServerQry = new string[1];
+            string[] arrMaxVaultIdQry = new string[1];
+            string sVaultPath = string.Empty;
+            DataSet dsServer = new DataSet();
+            DataSet dsMaxVaultId = new DataSet();
+            string[] arrInsertQry = new string[1];
             try
             {
                 // The join returns rows only when a type-0 vault row already exists for this
@@ -366,30 +366,30 @@ namespace ServerConfig
                 {
                     // Doubling single quotes keeps a path containing an apostrophe from ending the
                     // SQL string literal.
-                    VALUT_PATH = ds.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
+                    sVaultPath = ds.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
                     // Both the external and the internal vault path receive the same server path.
-                    Qrystr[0] = @" Update VAULT_MASTER SET VAULT_PATH='" + VALUT_PATH + "',VAULT_PATH_INTERNAL='" + VALUT_PATH + "' where SERVER_ID=" + NextServerID + " AND VAULT_TYPE=0 ";
-                    this.ExecuteQuery(ConnectionString, Qrystr);
+                    arrUpdateQry[0] = @" Update VAULT_MASTER SET VAULT_PATH='" + sVaultPath + "',VAULT_PATH_INTERNAL='" + sVaultPath + "' where SERVER_ID=" + NextServerID + " AND VAULT_TYPE=0 ";
+                    this.ExecuteQuery(ConnectionString, arrUpdateQry);
                 }
                 else
                 {
-                    Qstr[0] = string.Format(@"select * from server_mst where server_id = {0} ", NextServerID);
-                    Qryr[0] = string.Format(@"select ISNULL(max(VAULT_ID),0) as max_vault_id from VAULT_MASTER ");
-                    dsStr = this.GetData(ConnectionString, Qstr[0]);
-                    dsr = this.GetData(ConnectionString, Qryr[0]);
+                    arrServerQry[0] = string.Format(@"select * from server_mst where server_id = {0} ", NextServerID);
+                    arrMaxVaultIdQry[0] = string.Format(@"select ISNULL(max(VAULT_ID),0) as max_vault_id from VAULT_MASTER ");
+                    dsServer = this.GetData(ConnectionString, arrServerQry[0]);
+                    dsMaxVaultId = this.GetData(ConnectionString, arrMaxVaultIdQry[0]);
                     // When server_mst has no row for this id, nothing is inserted and no message
                     // is shown.
-                    if (dsStr != null && dsStr.Tables.Count > 0 && dsStr.Tables[0].Rows.Count > 0)
+                    if (dsServer != null && dsServer.Tables.Count > 0 && dsServer.Tables[0].Rows.Count > 0)
                     {
-                        if (dsr != null && dsr.Tables.Count > 0 && dsr.Tables[0].Rows.Count > 0)
+                        if (dsMaxVaultId != null && dsMaxVaultId.Tables.Count > 0 && dsMaxVaultId.Tables[0].Rows.Count > 0)
                         {
                             // An empty VAULT_MASTER counts as a maximum of 0, so the first
                             // VAULT_ID is 1. With a current maximum of 7, the new VAULT_ID is 8.
-                            var max_vlt_id = Convert.ToInt32(dsr.Tables[0].Rows[0]["max_vault_id"].ToString()) + 1;
-                            var server_vlt_path = dsStr.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
-                            Qry[0] = @"INSERT INTO VAULT_MASTER(VAULT_ID,SERVER_ID,VAULT_TYPE,VAULT_PATH,VAULT_PATH_INTERNAL,LAST_EDITED_BY,LAST_EDITED_ON) " +
-                                        " VALUES(" + max_vlt_id.ToString() + "," + NextServerID + ",0,'" + server_vlt_path + "','" + server_vlt_path + "',1,'" + DateTime.Now.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "') ";
-                            this.ExecuteQuery(ConnectionString, Qry);
+                            var iNewVaultID = Convert.ToInt32(dsMaxVaultId.Tables[0].Rows[0]["max_vault_id"].ToString()) + 1;
+                            var sServerVaultPath = dsServer.Tables[0].Rows[0]["SERVER_VAULT_PATH"].ToString().Replace("'", "''");
+                            arrInsertQry[0] = @"INSERT INTO VAULT_MASTER(VAULT_ID,SERVER_ID,VAULT_TYPE,VAULT_PATH,VAULT_PATH_INTERNAL,LAST_EDITED_BY,LAST_EDITED_ON) " +
+                                        " VALUES(" + iNewVaultID.ToString() + "," + NextServerID + ",0,'" + sServerVaultPath + "','" + sServerVaultPath + "',1,'" + DateTime.Now.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "') ";
+                            this.ExecuteQuery(ConnectionString, arrInsertQry);
                         }
                     }
                 }

@@ -462,8 +462,8 @@ namespace ServerConfig
                             // password stays empty.
                             if (sServVltPwd.Trim().Length > 0)
                             {
-                                string tkn = string.Empty;
-                                Cryptography.Decrypt_String(sServVltPwd, ref sImpUsr_Password, ref tkn);
+                                string sDecryptErr = string.Empty;
+                                Cryptography.Decrypt_String(sServVltPwd, ref sImpUsr_Password, ref sDecryptErr);
 
                                 // The decrypted text can carry trailing NUL padding, which is
                                 // removed so the password compares and displays as typed.
