@@ -47,7 +47,7 @@ namespace ServerConfig
                     int nIsRepublish = 0;
                     // A value that does not parse leaves 0, so only a stored 1 checks the box.
                     int.TryParse(oDrSelectedServer["IS_REPUBLISH"].ToString(),out nIsRepublish);
-                    chkRepublish.Checked = ( nIsRepublish == 1 ? true : false );
+                    chkRepublish.Checked = (nIsRepublish == 1);
                     // On a parse failure TryParse sets the out value to 0, not the -1 default.
                     int.TryParse(oDrSelectedServer["PUBLISH_SERV_ID"].ToString(), out iPublishServerID);
                 }

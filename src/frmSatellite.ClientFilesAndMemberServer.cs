@@ -88,7 +88,7 @@ namespace ServerConfig
                 string[] sDirectories = null;
                 string sFilePath = string.Empty;
                 DirectoryInfo di = null;
-                if (Convert.ToInt32(sTransMode.Trim()) == 0)
+                if (Convert.ToInt32(sTransMode.Trim()) == (int)Enumerators.FileTransferMode.Local)
                 {
                     // Only one level of subfolders is mirrored. Deeper nesting under a subfolder
                     // is not copied.
@@ -281,7 +281,7 @@ namespace ServerConfig
                     objServer.Url = txtServerURL.Text.Trim();
                     CommonFunctions objCommon = new CommonFunctions();
 
-                    string sProxyURL = string.Empty; ;
+                    string sProxyURL = string.Empty;
                     string sProxyUserName = string.Empty;
                     string sProxyPassword = string.Empty;
                     GetProxyDetailsFromConfigFile(ref sProxyURL, ref sProxyUserName, ref sProxyPassword);
@@ -534,7 +534,7 @@ namespace ServerConfig
                 {
                     // An empty result sets the data source to null. The delete and properties
                     // handlers check for null before their row-count check.
-                    gcExcelServer.DataSource = (DataView)oDs.Tables[0].DefaultView;
+                    gcExcelServer.DataSource = oDs.Tables[0].DefaultView;
                 }
                 else
                 {

@@ -631,7 +631,7 @@ namespace ServerConfig
                 else if (cmbViewers.SelectedIndex == 1)
                 {
                     pnlAutoDeskForge.Visible = false;
-                    pnlRasterx.Visible = false; ;
+                    pnlRasterx.Visible = false;
                     pnlWrenchWeb.Visible = false;
                     pnlJvue.Visible = true;
                     pnlJvue.Dock = DockStyle.Fill;

@@ -820,8 +820,7 @@ namespace ServerConfig
                 if (oWebService.GetDrives(oCmnFunctions.CreateTokenFromLicenseFile(LicenseFileName), ref sDrives, ref sError) < 0) throw (new Exception(ServerMsg.MsgManager.GetMessage("M_105")));
                 if (sDrives == null || sDrives.Length < 1) throw (new Exception(ServerMsg.MsgManager.GetMessage("M_105")));
 
-                string sSelectedPath = oCmnFunctions.BrowsePathFromSatelliteServer(SelectFilesAlso, sServerURL);
-                return sSelectedPath;
+                return oCmnFunctions.BrowsePathFromSatelliteServer(SelectFilesAlso, sServerURL);
             }
             catch (Exception ex)
             {

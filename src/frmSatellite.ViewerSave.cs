@@ -6,15 +6,13 @@ using System.Data.SqlClient;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
-using XForm = System.Windows.Forms.Form;
-using MasterPageXForm = System.Windows.Forms.Form;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 
 
 namespace ServerConfig
 {
-    public partial class frmSatellite : XForm
+    public partial class frmSatellite : System.Windows.Forms.Form
     {
         #region General Event's
         /// <summary>
@@ -84,7 +82,7 @@ namespace ServerConfig
                         // it otherwise, so a save never adds a second CONFIG_JVUE row for the same
                         // server.
                         Query[0] = @" IF EXISTS(SELECT * FROM CONFIG_JVUE WHERE SERVER_ID = "
-                                       + @Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString())
+                                       + Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString())
                                        + @" ) "
                                        + @" UPDATE CONFIG_JVUE"
                                        + @" SET FILE_VIEW_URL = '" + CompileSQL(txtURLView.Text)
@@ -117,7 +115,7 @@ namespace ServerConfig
                     else
                     {
                         Query[0] = @"DELETE FROM CONFIG_JVUE WHERE SERVER_ID = "
-                                       + @Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString());
+                                       + Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString());
                     }
                 }
                 // If the database write throws, control jumps to the catch, so the success
@@ -201,7 +199,7 @@ namespace ServerConfig
                 if (txtClientId.Text != "" && txtClientSecret.Text != "" && txtAutodeskForgeServerURL.Text != "" && txtRedirectURL.Text != "")
                 {
                     Query[0] = @" IF EXISTS(SELECT * FROM CONFIG_AUTODESK_FORGE WHERE SERVER_ID = "
-                                    + @Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString())
+                                    + Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString())
                                     + @" ) "
                                     + @" UPDATE CONFIG_AUTODESK_FORGE"
                                     + @" SET CLIENT_ID = '" + this.CompileSQL(txtClientId.Text.ToString())
@@ -279,7 +277,7 @@ namespace ServerConfig
                 if (txtRatserisBaseURL.Text != "" && txtRasterixCachePath.Text != "" && txtPDFJSpath.Text != "" && txtNoteImagepath.Text != "")
                 {
                     Query[0] = @" IF EXISTS(SELECT * FROM CONFIG_RASTERIX WHERE SERVER_ID = "
-                                   + @iServerID
+                                   + iServerID
                                    + @" ) "
                                    + @" UPDATE CONFIG_RASTERIX"
                                    + @" SET BASE_URL = '" + this.CompileSQL(txtRatserisBaseURL.Text.ToString())
