@@ -111,7 +111,7 @@ namespace ServerConfig
                         ",PDF_PUBLISH_FOLDER=@PdfPublishFolder WHERE SERVER_ID= " + 
                         Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString()).ToString() + " AND PUBLISH_SERV_ID=" + iPublishServerID.ToString();
                     ExecuteQuery(sConnectionStr, sSQL,
-                        new SqlParameter("@PublishServerUrl", txtPublishSerURL.Text.Trim().ToString()),
+                        new SqlParameter("@PublishServerUrl", txtPublishSerURL.Text.Trim()),
                         new SqlParameter("@DocPublishFolder", sToBePublishFolder),
                         new SqlParameter("@PdfPublishFolder", sPublishFolder));
                     iIsUpdated = 1;
@@ -150,8 +150,8 @@ namespace ServerConfig
                     // Values go in as quoted literals after CompileSQL. nIsRepublish is 1 when
                     // checked and 0 otherwise.
                     sSQL = "INSERT INTO PUBLISH_MST(PUBLISH_SERV_ID,SERVER_ID,PUBLISH_SERVER_URL,DOC_PUBLISH_FOLDER,PDF_PUBLISH_FOLDER,IS_REPUBLISH) VALUES (" +
-                        nNextServer.ToString() + "," + iServerID.ToString() + ",'" + CompileSQL(txtPublishSerURL.Text.Trim().ToString()) +
-                        "','" + CompileSQL(txtToBePublishedFoldr.Text.Trim().ToString()) + "','" + CompileSQL(txtPublishedFolder.Text.Trim().ToString()) + "'," + nIsRepublish.ToString() + ")";
+                        nNextServer.ToString() + "," + iServerID.ToString() + ",'" + CompileSQL(txtPublishSerURL.Text.Trim()) +
+                        "','" + CompileSQL(txtToBePublishedFoldr.Text.Trim()) + "','" + CompileSQL(txtPublishedFolder.Text.Trim()) + "'," + nIsRepublish.ToString() + ")";
 
                     ExecuteQuery(sConnectionStr, sSQL);
                     iIsCreated = 1;

@@ -37,7 +37,7 @@ namespace ServerConfig
             string sKey = string.Empty;
             string sVaultPath = string.Empty;
             string sTransMode = string.Empty;
-            string sBaseVaultPath = txtServerVaultPath.Text.ToString().Trim();
+            string sBaseVaultPath = txtServerVaultPath.Text.Trim();
             // Ensures the vault path ends in a backslash so the folder names below can be appended
             // directly. An empty vault path fails here with an index error, because Length - 1 is
             // -1.
@@ -97,15 +97,15 @@ namespace ServerConfig
                     {
                         // Appending a dummy segment and taking its parent yields a DirectoryInfo
                         // for the subfolder itself, so di.Name is the subfolder's own name.
-                        di = Directory.GetParent(sDirectories[i].ToString() + "\\ABC");
-                        if (!Directory.Exists(sPath + "\\" + di.Name.ToString()))
-                            Directory.CreateDirectory(sPath + "\\" + di.Name.ToString());
+                        di = Directory.GetParent(sDirectories[i] + "\\ABC");
+                        if (!Directory.Exists(sPath + "\\" + di.Name))
+                            Directory.CreateDirectory(sPath + "\\" + di.Name);
 
                         sDirFiles = null;
-                        sDirFiles = Directory.GetFiles(sSourcePath + "\\" + di.Name.ToString());
+                        sDirFiles = Directory.GetFiles(sSourcePath + "\\" + di.Name);
                         foreach (string FilePath in sDirFiles)
                         {
-                            sFilePath = sPath + "\\" + di.Name.ToString() + "\\" + Path.GetFileName(FilePath);
+                            sFilePath = sPath + "\\" + di.Name + "\\" + Path.GetFileName(FilePath);
                             // Existing files at the target are kept, never overwritten. A changed
                             // installer with an unchanged name therefore does not replace the copy
                             // already in the vault.
@@ -172,18 +172,18 @@ namespace ServerConfig
                     sDirectories = Directory.GetDirectories(sSourcePath);
                     for (int i = 0; i < sDirectories.Length; i++)
                     {
-                        di = Directory.GetParent(sDirectories[i].ToString() + "\\ABC");
+                        di = Directory.GetParent(sDirectories[i] + "\\ABC");
                         //Creating Directory
-                        sFilePath = sPath + "\\" + di.Name.ToString();
+                        sFilePath = sPath + "\\" + di.Name;
                         if (!objServer.IsDirectoryExists(objCommon.CreateToken(), sFilePath))
                             if (objServer.CreateDirectory(objCommon.CreateToken(), sFilePath, ref sErr) < 0)
                                 throw new Exception(sErr);
 
                         sDirFiles = null;
-                        sDirFiles = Directory.GetFiles(sSourcePath + "\\" + di.Name.ToString());
+                        sDirFiles = Directory.GetFiles(sSourcePath + "\\" + di.Name);
                         foreach (string FilePath in sDirFiles)
                         {
-                            sFilePath = sPath + "\\" + di.Name.ToString() + "\\" + Path.GetFileName(FilePath);
+                            sFilePath = sPath + "\\" + di.Name + "\\" + Path.GetFileName(FilePath);
                             // Every upload attempt writes a timestamped line to ReportLog.txt,
                             // including attempts for files that already exist and are skipped.
                             File.AppendAllText(Path.Combine(Application.StartupPath, "ReportLog.txt"), DateTime.Now.ToString("dd-MMM-yyyy HH:mm") + "\tCalled from SaveClientFile" + Environment.NewLine);

@@ -149,39 +149,39 @@ namespace ServerConfig
                     // A non-empty URL is trimmed and given one trailing '/' if it lacks one. An
                     // empty box is left empty rather than becoming "/". The result is written back
                     // to the text box, so the saved value matches what the user sees.
-                    if (txtWebAPIUrl.Text.ToString().Trim().Length > 0)
+                    if (txtWebAPIUrl.Text.Trim().Length > 0)
                     {
-                        if (!txtWebAPIUrl.Text.ToString().Trim().EndsWith("/"))
+                        if (!txtWebAPIUrl.Text.Trim().EndsWith("/"))
                         {
-                            txtWebAPIUrl.Text = txtWebAPIUrl.Text.ToString().Trim() + "/";
+                            txtWebAPIUrl.Text = txtWebAPIUrl.Text.Trim() + "/";
                         }
                     }
-                    if (txtInternalAtomURL.Text.ToString().Trim().Length > 0)
+                    if (txtInternalAtomURL.Text.Trim().Length > 0)
                     {
-                        if (!txtInternalAtomURL.Text.ToString().Trim().EndsWith("/"))
+                        if (!txtInternalAtomURL.Text.Trim().EndsWith("/"))
                         {
-                            txtInternalAtomURL.Text = txtInternalAtomURL.Text.ToString().Trim() + "/";
+                            txtInternalAtomURL.Text = txtInternalAtomURL.Text.Trim() + "/";
                         }
                     }
-                    if (txtExternalAtomURL.Text.ToString().Trim().Length > 0)
+                    if (txtExternalAtomURL.Text.Trim().Length > 0)
                     {
-                        if (!txtExternalAtomURL.Text.ToString().Trim().EndsWith("/"))
+                        if (!txtExternalAtomURL.Text.Trim().EndsWith("/"))
                         {
-                            txtExternalAtomURL.Text = txtExternalAtomURL.Text.ToString().Trim() + "/";
+                            txtExternalAtomURL.Text = txtExternalAtomURL.Text.Trim() + "/";
                         }
                     }
-                    if (txtWebAccessServiceInternal.Text.ToString().Trim().Length > 0)
+                    if (txtWebAccessServiceInternal.Text.Trim().Length > 0)
                     {
-                        if (!txtWebAccessServiceInternal.Text.ToString().Trim().EndsWith("/"))
+                        if (!txtWebAccessServiceInternal.Text.Trim().EndsWith("/"))
                         {
-                            txtWebAccessServiceInternal.Text = txtWebAccessServiceInternal.Text.ToString().Trim() + "/";
+                            txtWebAccessServiceInternal.Text = txtWebAccessServiceInternal.Text.Trim() + "/";
                         }
                     }
-                    if (txtWebAccessServiceExternal.Text.ToString().Trim().Length > 0)
+                    if (txtWebAccessServiceExternal.Text.Trim().Length > 0)
                     {
-                        if (!txtWebAccessServiceExternal.Text.ToString().Trim().EndsWith("/"))
+                        if (!txtWebAccessServiceExternal.Text.Trim().EndsWith("/"))
                         {
-                            txtWebAccessServiceExternal.Text = txtWebAccessServiceExternal.Text.ToString().Trim() + "/";
+                            txtWebAccessServiceExternal.Text = txtWebAccessServiceExternal.Text.Trim() + "/";
                         }
                     }
                     // Both root paths are optional. A non-empty one must already exist as a
@@ -582,53 +582,53 @@ namespace ServerConfig
             // no server has one yet.
             string sDriveQry = "SELECT WRENCH_DRIVE_LETTER FROM SERVER_MST WHERE ISNULL(WRENCH_DRIVE_LETTER,'') <> ''";
             DataSet oDsDrive = GetData(ConnectionString, sDriveQry);
-            if (txtWebAPIUrl.Text.ToString().Trim().Length > 0)
+            if (txtWebAPIUrl.Text.Trim().Length > 0)
             {
-                if (!txtWebAPIUrl.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAPIUrl.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAPIUrl.Text = txtWebAPIUrl.Text.ToString().Trim() + "/";
+                    txtWebAPIUrl.Text = txtWebAPIUrl.Text.Trim() + "/";
                 }
             }
-            if (txtWebAPIUrlExt.Text.ToString().Trim().Length > 0)
+            if (txtWebAPIUrlExt.Text.Trim().Length > 0)
             {
-                if (!txtWebAPIUrlExt.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAPIUrlExt.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAPIUrlExt.Text = txtWebAPIUrlExt.Text.ToString().Trim() + "/";
+                    txtWebAPIUrlExt.Text = txtWebAPIUrlExt.Text.Trim() + "/";
                 }
             }
-            if (txtWebAPILocal.Text.ToString().Trim().Length > 0)
+            if (txtWebAPILocal.Text.Trim().Length > 0)
             {
-                if (!txtWebAPILocal.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAPILocal.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAPILocal.Text = txtWebAPILocal.Text.ToString().Trim() + "/";
+                    txtWebAPILocal.Text = txtWebAPILocal.Text.Trim() + "/";
                 }
             }
-            if (txtInternalAtomURL.Text.ToString().Trim().Length > 0)
+            if (txtInternalAtomURL.Text.Trim().Length > 0)
             {
-                if (!txtInternalAtomURL.Text.ToString().Trim().EndsWith("/"))
+                if (!txtInternalAtomURL.Text.Trim().EndsWith("/"))
                 {
-                    txtInternalAtomURL.Text = txtInternalAtomURL.Text.ToString().Trim() + "/";
+                    txtInternalAtomURL.Text = txtInternalAtomURL.Text.Trim() + "/";
                 }
             }
-            if (txtExternalAtomURL.Text.ToString().Trim().Length > 0)
+            if (txtExternalAtomURL.Text.Trim().Length > 0)
             {
-                if (!txtExternalAtomURL.Text.ToString().Trim().EndsWith("/"))
+                if (!txtExternalAtomURL.Text.Trim().EndsWith("/"))
                 {
-                    txtExternalAtomURL.Text = txtExternalAtomURL.Text.ToString().Trim() + "/";
+                    txtExternalAtomURL.Text = txtExternalAtomURL.Text.Trim() + "/";
                 }
             }
-            if (txtWebAccessServiceInternal.Text.ToString().Trim().Length > 0)
+            if (txtWebAccessServiceInternal.Text.Trim().Length > 0)
             {
-                if (!txtWebAccessServiceInternal.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAccessServiceInternal.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAccessServiceInternal.Text = txtWebAccessServiceInternal.Text.ToString().Trim() + "/";
+                    txtWebAccessServiceInternal.Text = txtWebAccessServiceInternal.Text.Trim() + "/";
                 }
             }
-            if (txtWebAccessServiceExternal.Text.ToString().Trim().Length > 0)
+            if (txtWebAccessServiceExternal.Text.Trim().Length > 0)
             {
-                if (!txtWebAccessServiceExternal.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAccessServiceExternal.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAccessServiceExternal.Text = txtWebAccessServiceExternal.Text.ToString().Trim() + "/";
+                    txtWebAccessServiceExternal.Text = txtWebAccessServiceExternal.Text.Trim() + "/";
                 }
             }
             if (oDsDrive != null && oDsDrive.Tables.Count > 0 && oDsDrive.Tables[0].Rows.Count > 0)
@@ -638,7 +638,7 @@ namespace ServerConfig
 			// NULL values are concatenated unquoted, so sParentServerID and sPublisherID must
 			// be either a number or the literal NULL.
 			arrQueries.Add("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, DISABLED, CLIENT_LIC_NO, SERVER_URL,EXT_SERVER_URL, INTERNAL_ATOM_URL, EXTERNAL_ATOM_URL ,SERVER_VAULT_PATH, REMARKS,PDF_LICENSE_KEY, ALLOW_REPLICATION,UPGRADED, SERVER_TYPE,PARENT_SERVER_ID,PUBLISHER_SERVER_ID,GUI_ID,MAC_ID,WRENCH_DRIVE_SHARED_PATH,WRENCH_DRIVE_LETTER ,IS_VAULT_IN_DIFF_DOMAIN,VAULT_USER_NAME,VAULT_PASSWORD,WEB_API_SERVER_PATH,WEB_API_SERVER_URL,WEB_API_SERVER_EXTERNAL_URL,CLOUD_SHARED_PATH,LOCAL_SHARED_PATH,ATOM_SERVICE_URL, EXTERNAL_ATOM_SERVICE_URL,WEB_API_LOCAL_URL) " +
-					"VALUES(" + iNewServerID.ToString() + ", " + "'" + CompileSQL(txtServerName.Text.ToString()) + "', " + ((chkIsDisabled.Checked == true)?1:0) + ", " + nudClientLicenses.Value.ToString() +", " + "'" + CompileSQL(txtServerURL.Text.ToString()) + "', " + "'" + CompileSQL(txtExtServerURL.Text.ToString()) + "', " + "'" + CompileSQL(txtInternalAtomURL.Text.ToString()) + "', " + "'" + CompileSQL(txtExternalAtomURL.Text.ToString()) + "', " + "'" + CompileSQL(txtServerVaultPath.Text.ToString()) + "', " + "'" + CompileSQL(txtRemarks.Text.ToString()) + "', " + "'"+ CompileSQL(txtPdfLicenseKey.Text.ToString()) +"', " + ((chkAllowReplication.Checked==true)?1:0) + ",1," + iServerType.ToString() + "," + sParentServerID + "," + sPublisherID + ",NEWID(),'" + sParentServerMacId + "','"+ CompileSQL(txtWrenchDrive.Text.ToString().Trim())+"','" + sDrive + "'," + ((chkDiffDomain.Checked == true) ? 1 : 0) + ", '" + CompileSQL(sImpUsr_UserName) + "', '" + CompileSQL(sEncryptedPwd) + "','" + CompileSQL(txtWebAPIPath.Text) + "','" + CompileSQL(txtWebAPIUrl.Text) + "','" + CompileSQL(txtWebAPIUrlExt.Text) + "','" + CompileSQL(txtCloudServerRootPath.Text) + "','" + CompileSQL(txtLocalServerRootPath.Text) + "','" + CompileSQL(txtWebAccessServiceInternal.Text) + "','" + CompileSQL(txtWebAccessServiceExternal.Text) + "','"+ CompileSQL(txtWebAPILocal.Text)+ "')");
+					"VALUES(" + iNewServerID.ToString() + ", " + "'" + CompileSQL(txtServerName.Text) + "', " + ((chkIsDisabled.Checked == true)?1:0) + ", " + nudClientLicenses.Value.ToString() +", " + "'" + CompileSQL(txtServerURL.Text) + "', " + "'" + CompileSQL(txtExtServerURL.Text) + "', " + "'" + CompileSQL(txtInternalAtomURL.Text) + "', " + "'" + CompileSQL(txtExternalAtomURL.Text) + "', " + "'" + CompileSQL(txtServerVaultPath.Text) + "', " + "'" + CompileSQL(txtRemarks.Text) + "', " + "'"+ CompileSQL(txtPdfLicenseKey.Text) +"', " + ((chkAllowReplication.Checked==true)?1:0) + ",1," + iServerType.ToString() + "," + sParentServerID + "," + sPublisherID + ",NEWID(),'" + sParentServerMacId + "','"+ CompileSQL(txtWrenchDrive.Text.Trim())+"','" + sDrive + "'," + ((chkDiffDomain.Checked == true) ? 1 : 0) + ", '" + CompileSQL(sImpUsr_UserName) + "', '" + CompileSQL(sEncryptedPwd) + "','" + CompileSQL(txtWebAPIPath.Text) + "','" + CompileSQL(txtWebAPIUrl.Text) + "','" + CompileSQL(txtWebAPIUrlExt.Text) + "','" + CompileSQL(txtCloudServerRootPath.Text) + "','" + CompileSQL(txtLocalServerRootPath.Text) + "','" + CompileSQL(txtWebAccessServiceInternal.Text) + "','" + CompileSQL(txtWebAccessServiceExternal.Text) + "','"+ CompileSQL(txtWebAPILocal.Text)+ "')");
 
             // Local time is written as text in yyyy/MM/dd HH:mm form, for example 2024/03/05
             // 14:07.

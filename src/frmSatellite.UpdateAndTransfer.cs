@@ -34,53 +34,53 @@ namespace ServerConfig
             // Each URL field is given a trailing "/" so stored URLs can be joined with relative
             // paths. The text box is updated too, so the screen shows what is saved. Empty fields
             // stay empty.
-            if (txtWebAPIUrl.Text.ToString().Trim().Length > 0)
+            if (txtWebAPIUrl.Text.Trim().Length > 0)
             {
-                if (!txtWebAPIUrl.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAPIUrl.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAPIUrl.Text = txtWebAPIUrl.Text.ToString().Trim() + "/";
+                    txtWebAPIUrl.Text = txtWebAPIUrl.Text.Trim() + "/";
                 }
             }
-            if (txtWebAPIUrlExt.Text.ToString().Trim().Length > 0)
+            if (txtWebAPIUrlExt.Text.Trim().Length > 0)
             {
-                if (!txtWebAPIUrlExt.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAPIUrlExt.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAPIUrlExt.Text = txtWebAPIUrlExt.Text.ToString().Trim() + "/";
+                    txtWebAPIUrlExt.Text = txtWebAPIUrlExt.Text.Trim() + "/";
                 }
             }
-            if (txtWebAPILocal.Text.ToString().Trim().Length > 0)
+            if (txtWebAPILocal.Text.Trim().Length > 0)
             {
-                if (!txtWebAPILocal.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAPILocal.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAPILocal.Text = txtWebAPILocal.Text.ToString().Trim() + "/";
+                    txtWebAPILocal.Text = txtWebAPILocal.Text.Trim() + "/";
                 }
             }
-            if (txtInternalAtomURL.Text.ToString().Trim().Length > 0)
+            if (txtInternalAtomURL.Text.Trim().Length > 0)
             {
-                if (!txtInternalAtomURL.Text.ToString().Trim().EndsWith("/"))
+                if (!txtInternalAtomURL.Text.Trim().EndsWith("/"))
                 {
-                    txtInternalAtomURL.Text = txtInternalAtomURL.Text.ToString().Trim() + "/";
+                    txtInternalAtomURL.Text = txtInternalAtomURL.Text.Trim() + "/";
                 }
             }
-            if (txtExternalAtomURL.Text.ToString().Trim().Length > 0)
+            if (txtExternalAtomURL.Text.Trim().Length > 0)
             {
-                if (!txtExternalAtomURL.Text.ToString().Trim().EndsWith("/"))
+                if (!txtExternalAtomURL.Text.Trim().EndsWith("/"))
                 {
-                    txtExternalAtomURL.Text = txtExternalAtomURL.Text.ToString().Trim() + "/";
+                    txtExternalAtomURL.Text = txtExternalAtomURL.Text.Trim() + "/";
                 }
             }
-            if (txtWebAccessServiceInternal.Text.ToString().Trim().Length > 0)
+            if (txtWebAccessServiceInternal.Text.Trim().Length > 0)
             {
-                if (!txtWebAccessServiceInternal.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAccessServiceInternal.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAccessServiceInternal.Text = txtWebAccessServiceInternal.Text.ToString().Trim() + "/";
+                    txtWebAccessServiceInternal.Text = txtWebAccessServiceInternal.Text.Trim() + "/";
                 }
             }
-            if (txtWebAccessServiceExternal.Text.ToString().Trim().Length > 0)
+            if (txtWebAccessServiceExternal.Text.Trim().Length > 0)
             {
-                if (!txtWebAccessServiceExternal.Text.ToString().Trim().EndsWith("/"))
+                if (!txtWebAccessServiceExternal.Text.Trim().EndsWith("/"))
                 {
-                    txtWebAccessServiceExternal.Text = txtWebAccessServiceExternal.Text.ToString().Trim() + "/";
+                    txtWebAccessServiceExternal.Text = txtWebAccessServiceExternal.Text.Trim() + "/";
                 }
             }
             // MAC_ID is written only when the list has entries. An empty list leaves the stored
@@ -118,23 +118,23 @@ namespace ServerConfig
             }
 
             sSQL[0] = "UPDATE SERVER_MST " +
-                 "SET SERVER_DESC = '" + CompileSQL(txtServerName.Text.ToString()) +
+                 "SET SERVER_DESC = '" + CompileSQL(txtServerName.Text) +
                  "', DISABLED = " + (chkIsDisabled.Checked ? 1 : 0 ) +
                  ", CLIENT_LIC_NO = " + nudClientLicenses.Value +
-                 ", SERVER_URL = '" + CompileSQL(txtServerURL.Text.ToString()) +
-                 "', EXT_SERVER_URL = '" + CompileSQL(txtExtServerURL.Text.ToString()) +
-                 "', INTERNAL_ATOM_URL = '" + CompileSQL(txtInternalAtomURL.Text.ToString()) +
-                 "', EXTERNAL_ATOM_SERVICE_URL = '" + CompileSQL(txtWebAccessServiceExternal.Text.ToString()) +
-                 "', ATOM_SERVICE_URL = '" + CompileSQL(txtWebAccessServiceInternal.Text.ToString()) +
-                 "', SERVER_VAULT_PATH = '" + CompileSQL(txtServerVaultPath.Text.ToString()) +
-                 "', REMARKS = '" + CompileSQL(txtRemarks.Text.ToString()) +
-                 "', PDF_LICENSE_KEY = '" + CompileSQL(txtPdfLicenseKey.Text.ToString()) +
+                 ", SERVER_URL = '" + CompileSQL(txtServerURL.Text) +
+                 "', EXT_SERVER_URL = '" + CompileSQL(txtExtServerURL.Text) +
+                 "', INTERNAL_ATOM_URL = '" + CompileSQL(txtInternalAtomURL.Text) +
+                 "', EXTERNAL_ATOM_SERVICE_URL = '" + CompileSQL(txtWebAccessServiceExternal.Text) +
+                 "', ATOM_SERVICE_URL = '" + CompileSQL(txtWebAccessServiceInternal.Text) +
+                 "', SERVER_VAULT_PATH = '" + CompileSQL(txtServerVaultPath.Text) +
+                 "', REMARKS = '" + CompileSQL(txtRemarks.Text) +
+                 "', PDF_LICENSE_KEY = '" + CompileSQL(txtPdfLicenseKey.Text) +
                  "', ALLOW_REPLICATION = " + (chkAllowReplication.Checked ? 1 : 0) +
                  ", UPGRADED = " + 1 +
-                 ", EXTERNAL_ATOM_URL = '" + CompileSQL(txtExternalAtomURL.Text.ToString()) +
-                 "',WRENCH_DRIVE_SHARED_PATH = '" + CompileSQL(txtWrenchDrive.Text.ToString()) +
-                  "',LOCAL_SHARED_PATH = '" + CompileSQL(txtLocalServerRootPath.Text.ToString()) +
-                  "',CLOUD_SHARED_PATH = '" + CompileSQL(txtCloudServerRootPath.Text.ToString()) +
+                 ", EXTERNAL_ATOM_URL = '" + CompileSQL(txtExternalAtomURL.Text) +
+                 "',WRENCH_DRIVE_SHARED_PATH = '" + CompileSQL(txtWrenchDrive.Text) +
+                  "',LOCAL_SHARED_PATH = '" + CompileSQL(txtLocalServerRootPath.Text) +
+                  "',CLOUD_SHARED_PATH = '" + CompileSQL(txtCloudServerRootPath.Text) +
                   "',IS_VAULT_IN_DIFF_DOMAIN = " + (chkDiffDomain.Checked ? 1 : 0) + //0or1
                   ", VAULT_USER_NAME = '" + CompileSQL(sImpUsr_UserName) +
                  "', VAULT_PASSWORD = '" + CompileSQL(sEcyImpUsrDmnPsw) +
@@ -164,7 +164,7 @@ namespace ServerConfig
                         // just the leading one. Rows with VAULT_TYPE 1 are excluded, and a NULL
                         // type counts as 0 so those rows are included. Slot 1 of the array stays
                         // null, and ExecuteQuery skips null slots.
-                        sSQL[2] = "UPDATE FILE_INDEX SET VAULT_PATH = REPLACE(VAULT_PATH,'" + CompileSQL(sOldVaultPath) + "','" + CompileSQL(txtServerVaultPath.Text.ToString()) + "') FROM FILE_INDEX"
+                        sSQL[2] = "UPDATE FILE_INDEX SET VAULT_PATH = REPLACE(VAULT_PATH,'" + CompileSQL(sOldVaultPath) + "','" + CompileSQL(txtServerVaultPath.Text) + "') FROM FILE_INDEX"
                                   + " WHERE VAULT_PATH LIKE '" + CompileSQL(sOldVaultPath) + "%' AND ISNULL(VAULT_TYPE,0) <> 1 AND SERVER_ID = " + Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString()).ToString();
                     }
                 }
@@ -253,7 +253,7 @@ namespace ServerConfig
                 WrenchServer oWebService = new WrenchServer();
                 CommonFunctions oCmnFns = new CommonFunctions();
 
-                string sBaseVaultPath = txtServerVaultPath.Text.ToString().Trim();
+                string sBaseVaultPath = txtServerVaultPath.Text.Trim();
                 // This assumes the vault path is not empty. Indexing the last character of an
                 // empty string throws.
                 if (!sBaseVaultPath[sBaseVaultPath.Length - 1].ToString().Equals("\\")) sBaseVaultPath = sBaseVaultPath + "\\";
@@ -486,7 +486,7 @@ namespace ServerConfig
                     {
                         if (Directory.Exists(sOldVaultPath))
                         {
-                            sVaultPath = txtServerVaultPath.Text.ToString().Trim();
+                            sVaultPath = txtServerVaultPath.Text.Trim();
                             if (!sVaultPath[sVaultPath.Length - 1].ToString().Equals("\\")) sVaultPath = sVaultPath + "\\";
 
                             oNGTWObj.GetSchemaBulkCopy(ref oDs, ref sError);
@@ -801,7 +801,7 @@ namespace ServerConfig
             try
             {
                 if (sServerURL.Trim().Equals(string.Empty)) throw (new Exception(ServerMsg.MsgManager.GetMessage("M_103")));
-                if (!CustomRegularExpressions.IsValidURL(sServerURL.ToString().Trim())) throw (new Exception(ServerMsg.MsgManager.GetMessage("M_104")));
+                if (!CustomRegularExpressions.IsValidURL(sServerURL.Trim())) throw (new Exception(ServerMsg.MsgManager.GetMessage("M_104")));
 
                 oWebService = new WrenchServer();
                 oWebService.Url = sServerURL.Trim();

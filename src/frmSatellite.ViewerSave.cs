@@ -135,17 +135,17 @@ namespace ServerConfig
                     drjVue = oDsViewerDetails.Tables["JVUEDETAILS"].Select("SERVER_ID=" + iServerID.ToString());
                     if (drjVue != null && drjVue.Length != 0)   //-----> For Edit Mode
                     {
-                        drjVue[0]["FILE_VIEW_URL"] = txtURLView.Text.ToString();
-                        drjVue[0]["MARKUP_PATH"] = txtMarkUp.Text.ToString();
-                        drjVue[0]["FILE_MARKUP_URL"] = txtURLViewMarkUp.Text.ToString();
-                        drjVue[0]["FILE_COMPARE_URL"] = txtURLCompare.Text.ToString();
-                        drjVue[0]["JVIEW_CASHE_FOLDER"] = txtCacheFolder.Text.ToString();
-                        drjVue[0]["USER_PROFILE_FILE_PATH"] = txtUserProfile.Text.ToString();
-                        drjVue[0]["FILE_MARKUP_MODE_URL"] = txtCreateMarkup.Text.ToString();
-                        drjVue[0]["SERVER_SETTINGS_INI_PATH"] = txtJVueServerIni.Text.ToString();
-                        drjVue[0]["VUESERVLET_DLL"] = txtCODEBASE.Text.ToString();
-                        drjVue[0]["JVUE_CODEBASE"] = txtJVue.Text.ToString();
-                        drjVue[0]["JRE_PATH"] = txtJrepath.Text.ToString();
+                        drjVue[0]["FILE_VIEW_URL"] = txtURLView.Text;
+                        drjVue[0]["MARKUP_PATH"] = txtMarkUp.Text;
+                        drjVue[0]["FILE_MARKUP_URL"] = txtURLViewMarkUp.Text;
+                        drjVue[0]["FILE_COMPARE_URL"] = txtURLCompare.Text;
+                        drjVue[0]["JVIEW_CASHE_FOLDER"] = txtCacheFolder.Text;
+                        drjVue[0]["USER_PROFILE_FILE_PATH"] = txtUserProfile.Text;
+                        drjVue[0]["FILE_MARKUP_MODE_URL"] = txtCreateMarkup.Text;
+                        drjVue[0]["SERVER_SETTINGS_INI_PATH"] = txtJVueServerIni.Text;
+                        drjVue[0]["VUESERVLET_DLL"] = txtCODEBASE.Text;
+                        drjVue[0]["JVUE_CODEBASE"] = txtJVue.Text;
+                        drjVue[0]["JRE_PATH"] = txtJrepath.Text;
                         // This marks the edited row as unchanged, so the dataset holds no pending
                         // changes after the refresh.
                         oDsViewerDetails.Tables["JVUEDETAILS"].AcceptChanges();
@@ -154,17 +154,17 @@ namespace ServerConfig
                     {
                         drNew = oDsViewerDetails.Tables["JVUEDETAILS"].NewRow();
                         drNew["SERVER_ID"] = iServerID;
-                        drNew["FILE_VIEW_URL"] = txtURLView.Text.ToString();
-                        drNew["MARKUP_PATH"] = txtMarkUp.Text.ToString();
-                        drNew["FILE_MARKUP_URL"] = txtURLViewMarkUp.Text.ToString();
-                        drNew["FILE_COMPARE_URL"] = txtURLCompare.Text.ToString();
-                        drNew["JVIEW_CASHE_FOLDER"] = txtCacheFolder.Text.ToString();
-                        drNew["USER_PROFILE_FILE_PATH"] = txtUserProfile.Text.ToString();
-                        drNew["FILE_MARKUP_MODE_URL"] = txtCreateMarkup.Text.ToString();
-                        drNew["SERVER_SETTINGS_INI_PATH"] = txtJVueServerIni.Text.ToString();
-                        drNew["VUESERVLET_DLL"] = txtCODEBASE.Text.ToString();
-                        drNew["JVUE_CODEBASE"] = txtJVue.Text.ToString();
-                        drNew["JRE_PATH"] = txtJrepath.Text.ToString();
+                        drNew["FILE_VIEW_URL"] = txtURLView.Text;
+                        drNew["MARKUP_PATH"] = txtMarkUp.Text;
+                        drNew["FILE_MARKUP_URL"] = txtURLViewMarkUp.Text;
+                        drNew["FILE_COMPARE_URL"] = txtURLCompare.Text;
+                        drNew["JVIEW_CASHE_FOLDER"] = txtCacheFolder.Text;
+                        drNew["USER_PROFILE_FILE_PATH"] = txtUserProfile.Text;
+                        drNew["FILE_MARKUP_MODE_URL"] = txtCreateMarkup.Text;
+                        drNew["SERVER_SETTINGS_INI_PATH"] = txtJVueServerIni.Text;
+                        drNew["VUESERVLET_DLL"] = txtCODEBASE.Text;
+                        drNew["JVUE_CODEBASE"] = txtJVue.Text;
+                        drNew["JRE_PATH"] = txtJrepath.Text;
                         oDsViewerDetails.Tables["JVUEDETAILS"].Rows.Add(drNew);
                     }
                     // This assumes the viewer grid has a row named exactly 'Jvue'. If it does not,
@@ -180,7 +180,7 @@ namespace ServerConfig
             catch (Exception eX)
             {
                 // A message that is empty or only whitespace is not shown.
-                if (eX.Message.ToString().Trim().Length > 0)
+                if (eX.Message.Trim().Length > 0)
                     MessageBox.Show(eX.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -202,7 +202,7 @@ namespace ServerConfig
                                     + Convert.ToInt32(oDrSelectedServer["SERVER_ID"].ToString())
                                     + @" ) "
                                     + @" UPDATE CONFIG_AUTODESK_FORGE"
-                                    + @" SET CLIENT_ID = '" + this.CompileSQL(txtClientId.Text.ToString())
+                                    + @" SET CLIENT_ID = '" + this.CompileSQL(txtClientId.Text)
                                     + @"', CLIENT_SECRET = '" + CompileSQL(txtClientSecret.Text)
                                     + @"', AUTODESK_FORGE_SERVER_URL = '" + CompileSQL(txtAutodeskForgeServerURL.Text)
                                     + @"', REDIRECT_URL = '" + CompileSQL(txtRedirectURL.Text) + " " 
@@ -211,7 +211,7 @@ namespace ServerConfig
                                     + @" ELSE"
                                     + @" INSERT INTO CONFIG_AUTODESK_FORGE (SERVER_ID, CLIENT_ID, CLIENT_SECRET, AUTODESK_FORGE_SERVER_URL, REDIRECT_URL, DATA_RETENTION_POLICY) "
                                     + @" VALUES (" + this.iServerID
-                                    + @",'" + this.CompileSQL(txtClientId.Text.ToString())
+                                    + @",'" + this.CompileSQL(txtClientId.Text)
                                     + @"', '" + CompileSQL(txtClientSecret.Text)
                                     + @"', '" + CompileSQL(txtAutodeskForgeServerURL.Text)
                                     + @"', '" + CompileSQL(txtRedirectURL.Text) + @"', " + cmbDataRetentionPolicy.SelectedIndex + ")";
@@ -225,10 +225,10 @@ namespace ServerConfig
                         // settings just saved.
                         oDsViewerDetails.Tables["AUTODESKFORGEDETAILS"].Rows.Clear();
                         drAutodesk = oDsViewerDetails.Tables["AUTODESKFORGEDETAILS"].NewRow();
-                        drAutodesk["CLIENT_ID"] = txtClientId.Text.ToString();
-                        drAutodesk["CLIENT_SECRET"] = txtClientSecret.Text.ToString();
-                        drAutodesk["AUTODESK_FORGE_SERVER_URL"] = txtAutodeskForgeServerURL.Text.ToString();
-                        drAutodesk["REDIRECT_URL"] = txtRedirectURL.Text.ToString();
+                        drAutodesk["CLIENT_ID"] = txtClientId.Text;
+                        drAutodesk["CLIENT_SECRET"] = txtClientSecret.Text;
+                        drAutodesk["AUTODESK_FORGE_SERVER_URL"] = txtAutodeskForgeServerURL.Text;
+                        drAutodesk["REDIRECT_URL"] = txtRedirectURL.Text;
                         drAutodesk["DATA_RETENTION_POLICY"] = cmbDataRetentionPolicy.SelectedIndex;
                         oDsViewerDetails.Tables["AUTODESKFORGEDETAILS"].Rows.Add(drAutodesk);
                         dr = oDsViewers.Tables[0].Select("NAME = 'Autodesk Forge Viewer'");
@@ -258,7 +258,7 @@ namespace ServerConfig
             }
             catch (Exception eX)
             {
-                if (eX.Message.ToString().Trim().Length > 0)
+                if (eX.Message.Trim().Length > 0)
                     MessageBox.Show(eX.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -280,7 +280,7 @@ namespace ServerConfig
                                    + iServerID
                                    + @" ) "
                                    + @" UPDATE CONFIG_RASTERIX"
-                                   + @" SET BASE_URL = '" + this.CompileSQL(txtRatserisBaseURL.Text.ToString())
+                                   + @" SET BASE_URL = '" + this.CompileSQL(txtRatserisBaseURL.Text)
                                    + @"', RASTERIX_CACHE_PATH = '" + CompileSQL(txtRasterixCachePath.Text)
                                    + @"', PDFJS_PATH = '" + CompileSQL(txtPDFJSpath.Text)
                                    + @"', NOTEIMAGE_PATH = '" + CompileSQL(txtNoteImagepath.Text)
@@ -289,7 +289,7 @@ namespace ServerConfig
                                    + @" ELSE"
                                    + @" INSERT INTO CONFIG_RASTERIX (SERVER_ID, BASE_URL, RASTERIX_CACHE_PATH, PDFJS_PATH, NOTEIMAGE_PATH) "
                                    + @" VALUES (" + this.iServerID
-                                   + @",'" + this.CompileSQL(txtRatserisBaseURL.Text.ToString())
+                                   + @",'" + this.CompileSQL(txtRatserisBaseURL.Text)
                                    + @"', '" + CompileSQL(txtRasterixCachePath.Text)
                                    + @"', '" + CompileSQL(txtPDFJSpath.Text)
                                    + @"', '" + CompileSQL(txtNoteImagepath.Text) + @"')";
@@ -301,10 +301,10 @@ namespace ServerConfig
                         DataRow[] dr;
                         oDsViewerDetails.Tables["RASTERIXDETAILS"].Rows.Clear();
                         drRasterix = oDsViewerDetails.Tables["RASTERIXDETAILS"].NewRow();
-                        drRasterix["BASE_URL"] = txtRatserisBaseURL.Text.ToString();
-                        drRasterix["RASTERIX_CACHE_PATH"] = txtRasterixCachePath.Text.ToString();
-                        drRasterix["PDFJS_PATH"] = txtPDFJSpath.Text.ToString();
-                        drRasterix["NOTEIMAGE_PATH"] = txtNoteImagepath.Text.ToString();
+                        drRasterix["BASE_URL"] = txtRatserisBaseURL.Text;
+                        drRasterix["RASTERIX_CACHE_PATH"] = txtRasterixCachePath.Text;
+                        drRasterix["PDFJS_PATH"] = txtPDFJSpath.Text;
+                        drRasterix["NOTEIMAGE_PATH"] = txtNoteImagepath.Text;
                         oDsViewerDetails.Tables["RASTERIXDETAILS"].Rows.Add(drRasterix);
                         // The filter text must match the NAME value in the viewer grid exactly. A
                         // row that is not found makes dr[0] throw.
@@ -332,7 +332,7 @@ namespace ServerConfig
             }
             catch (Exception eX)
             {
-                if (eX.Message.ToString().Trim().Length > 0)
+                if (eX.Message.Trim().Length > 0)
                     MessageBox.Show(eX.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -394,7 +394,7 @@ namespace ServerConfig
             }
             catch (Exception eX)
             {
-                if (eX.Message.ToString().Trim().Length > 0)
+                if (eX.Message.Trim().Length > 0)
                     MessageBox.Show(eX.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
