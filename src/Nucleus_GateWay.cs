@@ -28,11 +28,10 @@ namespace ServerConfig
         {
             try
             {
-                string sPassWord = string.Empty;
+                string sServiceUrl = string.Empty;
                 string sWebServerName = string.Empty;
                 string sErr = string.Empty;
                 Int32 iRet = -1;
-                Int32 ServerId = -1;
 
                 string sFile = AppDomain.CurrentDomain.BaseDirectory;
                 // Makes sure exactly one backslash comes before the file name.
@@ -49,25 +48,23 @@ namespace ServerConfig
                     throw new Exception("Configuration URL is missing");
                 else
                 {
-                    // sPassWord receives the decrypted URL.
-                    if (Cryptography.Decrypt_String(sWebServerName, ref sPassWord, ref sErr) == -1)
+                    if (Cryptography.Decrypt_String(sWebServerName, ref sServiceUrl, ref sErr) == -1)
                         throw new Exception(sErr);
 
-                    sPassWord = sPassWord.Replace("\0", "");
+                    sServiceUrl = sServiceUrl.Replace("\0", "");
 
                     //added the function for replacing "/" of the Dot net Address (which we got from Decyrpted XML File.)
-                    if (sPassWord.Contains(@"http:\\"))
+                    if (sServiceUrl.Contains(@"http:\\"))
                     {
-                        sPassWord = sPassWord.Replace(@"\", @"/");
+                        sServiceUrl = sServiceUrl.Replace(@"\", @"/");
                     }
 
                     // A case-insensitive swap of the service page name. A URL without that name is
                     // used as it is.
-                    oUtility.Url = Regex.Replace(sPassWord, "WrenchENTService.asmx", "Utilities.asmx", RegexOptions.IgnoreCase);
-                    ServerId = iNativeServerId;
+                    oUtility.Url = Regex.Replace(sServiceUrl, "WrenchENTService.asmx", "Utilities.asmx", RegexOptions.IgnoreCase);
 
                     // The login id is fixed at -1 and the name at "Admin".
-                    sToken = GenerateToken(ServerId.ToString(), "-1", "Admin", GetMachineIp());
+                    sToken = GenerateToken(iNativeServerId.ToString(), "-1", "Admin", GetMachineIp());
                 }
             }
             catch (Exception) { }
@@ -154,15 +151,15 @@ namespace ServerConfig
         /// <returns>MacIp</returns>
         public string GetMachineIp()
         {
-            string macIP = string.Empty;
+            string sMachineName = string.Empty;
             string sWorkStationID = string.Empty;
 
             try
             {
-                macIP = Environment.MachineName;
+                sMachineName = Environment.MachineName;
                 // Takes the first address returned. There is no catch, so a lookup failure or an
                 // empty list reaches the caller.
-                IPHostEntry ipHostEntry = Dns.GetHostByName(macIP);
+                IPHostEntry ipHostEntry = Dns.GetHostByName(sMachineName);
                 IPAddress[] ipaddr = ipHostEntry.AddressList;
                 sWorkStationID = ipaddr[0].ToString();
             }

@@ -458,7 +458,7 @@ namespace ServerConfig
         private void GetWebAPI()
         {
             DataSet ds = new DataSet();
-            string[] sParam = new string[1];
+            string[] sSQL = new string[1];
             string sErr = string.Empty;
 
             try
@@ -477,10 +477,10 @@ namespace ServerConfig
                 int iSrvId = -1;
                 GetServerId(ref iSrvId);
 
-                sParam[0] = "SELECT SERVER_DESC,SERVER_URL,EXT_SERVER_URL,WEB_API_SERVER_URL,WEB_API_SERVER_EXTERNAL_URL FROM SERVER_MST WHERE SERVER_ID = " + iSrvId.ToString();
+                sSQL[0] = "SELECT SERVER_DESC,SERVER_URL,EXT_SERVER_URL,WEB_API_SERVER_URL,WEB_API_SERVER_EXTERNAL_URL FROM SERVER_MST WHERE SERVER_ID = " + iSrvId.ToString();
 
                 // Read data from db
-                ds = GetData(sConnectionString, sParam[0]);
+                ds = GetData(sConnectionString, sSQL[0]);
                 // When no server row is found, WebAPIURL keeps whatever value it had before.
                 if ((ds != null) && (ds.Tables.Count > 0) && (ds.Tables[0].Rows.Count > 0))
                     oTools.WebAPIURL = ds.Tables[0].Rows[0]["WEB_API_SERVER_URL"].ToString();
@@ -514,7 +514,7 @@ namespace ServerConfig
                     else
                         if (sErr.Trim().Length > 0) { MessageBox.Show(sErr, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning); return iRet; }
 
-                    string sSQL = String.Format(" SELECT NATIVE_SERVER_ID FROM SYS_CONFIG");
+                    string sSQL = " SELECT NATIVE_SERVER_ID FROM SYS_CONFIG";
                     DataSet ds = GetData(sConn, sSQL);
 
                     if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)

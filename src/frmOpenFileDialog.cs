@@ -272,7 +272,7 @@ namespace ServerConfig
                     return;
                 }
 
-                if (e.Node.ImageIndex > 3)
+                if (e.Node.ImageIndex > (int)FolderType.OpenFolder)
                     return;
 
                 oSatelliteServer = new SatelliteServer.WrenchServer();

@@ -46,8 +46,7 @@ namespace ServerConfig
                 // ServerID must be set before the token is generated, because the token is built
                 // from it.
                 roTools.ServerID = GetNativeServerID(); string sClientIp = oCommonFunctions.GetMachineIp();
-                string sToken = oCommonFunctions.GenerateToken(roTools.ServerID.ToString(), "-1", roTools.LoginName, sClientIp);
-                roTools.sToken = sToken;
+                roTools.sToken = oCommonFunctions.GenerateToken(roTools.ServerID.ToString(), "-1", roTools.LoginName, sClientIp);
                 // GetData returns one table per query in this order, and the index checks below
                 // rely on that order.
                 squery[0] = "*,SELECT USER_ID FROM USER_MSTR WHERE LOGIN_NAME='" + oTools.CompileSQL(roTools.LoginName) + "'";
@@ -79,9 +78,9 @@ namespace ServerConfig
                 string sResult = string.Empty;int result = -1;
                 OTPAuthentication objRequest = new OTPAuthentication();
                 DataResponse response = new DataResponse();
-                int skey = GetNativeServerID();
-                Nucleus_GateWay gate = new Nucleus_GateWay(skey);
-                string sToken = gate.GenerateToken(skey.ToString(), "-1", "ADMIN", gate.GetMachineIp());
+                int iServerId = GetNativeServerID();
+                Nucleus_GateWay gate = new Nucleus_GateWay(iServerId);
+                string sToken = gate.GenerateToken(iServerId.ToString(), "-1", "ADMIN", gate.GetMachineIp());
                 cWebAPI oWebAPI = new cWebAPI(ref oTools);
                 // The placeholder is not a code, and MaxLength is 4, so only exactly four typed
                 // characters get past this check.
@@ -91,7 +90,7 @@ namespace ServerConfig
                 }
                 if(objRequest!= null && objRequest.Token ==null)
                 {
-                   objRequest = new OTPAuthentication { AUTHENTICATION_ID = roTools.LoginName, OTP = txtOTP.Text, Token = sToken, OBJECT_TYPE = 20, OBJECT_ID = Convert.ToInt32(sUserId.ToString()) };
+                   objRequest = new OTPAuthentication { AUTHENTICATION_ID = roTools.LoginName, OTP = txtOTP.Text, Token = sToken, OBJECT_TYPE = 20, OBJECT_ID = Convert.ToInt32(sUserId) };
                     response = oWebAPI.Post<OTPAuthentication, DataResponse>("Utilities/ValidateOTP", objRequest);
                 }
                
@@ -111,10 +110,10 @@ namespace ServerConfig
                     if (response != null && response.ProcessDetails.Count > 0 && response.ProcessDetails[0].ErrorDetails.Count > 0)
                     {
                         // The loop keeps only the last distinct error message.
-                        var err = response.ProcessDetails[0].ErrorDetails.Cast<ErrorDetail>().Distinct();
-                        foreach (ErrorDetail sErrorMsg in err)
+                        var err = response.ProcessDetails[0].ErrorDetails.Distinct();
+                        foreach (ErrorDetail oErrorDetail in err)
                         {
-                            sResult = sErrorMsg.ErrorMsg.ToString();
+                            sResult = oErrorDetail.ErrorMsg.ToString();
                         }
                     }
                 }
@@ -136,23 +135,22 @@ namespace ServerConfig
         /// </summary>
         private int GetNativeServerID()
         {
-            int sServer_ID = 0;
+            int iServerId = 0;
             string sValue = string.Empty;
-            string sFilePath = string.Empty;
-            if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sValue, oTools.ConfigurationFileName, ref sFilePath) == 1)
+            string sError = string.Empty;
+            if (Tools.ReadConfigData(oTools.ConfigAppName, "Native DB Connect String", ref sValue, oTools.ConfigurationFileName, ref sError) == 1)
             {
                 // NUL characters are removed from the decrypted text before it is used as a
                 // connection string.
-                if (Cryptography.Decrypt_String(sValue, ref sValue, ref sFilePath) == 1)
+                if (Cryptography.Decrypt_String(sValue, ref sValue, ref sError) == 1)
                     sValue = sValue.Replace("\0", "");
             }
             string sSql = "SELECT NATIVE_SERVER_ID FROM SYS_CONFIG";
-            DataSet ds = new DataSet();
-            ds = GetData(sValue, sSql);
+            DataSet ds = GetData(sValue, sSql);
             if (ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0 || ds.Tables[0].Rows[0]["NATIVE_SERVER_ID"].ToString().Length == 0)
                 throw new Exception(MsgManager.GetMessage("M_048"));
-            int.TryParse(ds.Tables[0].Rows[0]["NATIVE_SERVER_ID"].ToString(), out sServer_ID);
-            return sServer_ID;
+            int.TryParse(ds.Tables[0].Rows[0]["NATIVE_SERVER_ID"].ToString(), out iServerId);
+            return iServerId;
         }
         /// <summary>
         /// Blank arguments throw before any connection is attempted. Fill opens and closes the

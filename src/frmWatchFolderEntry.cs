@@ -28,7 +28,7 @@ namespace ServerConfig
         DataTable oDtGenealogy = new DataTable();
         Tools oTools = null;
         /// <summary>
-        /// Stays -1 until a genealogy is picked in this session. On save, -1 means the key already
+        /// Stays -1 until a genealogy is picked on this form. On save, -1 means the key already
         /// on the row is kept.
         /// </summary>
         public int iGenoKey = -1;            // genealogy Key in genealogy table will be kept here
@@ -66,9 +66,7 @@ namespace ServerConfig
         public string GetAppPath()
         {
             // The folder for the roaming current user 
-            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-
-            return folder;
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         }
         #endregion
 
@@ -82,7 +80,7 @@ namespace ServerConfig
 
         private void btnGenealogy_Click(object sender, EventArgs e)
         {
-            int iCappID = -1;
+            int iNewId = -1;
             string sError = string.Empty;
             string sWarning = string.Empty;
             try
@@ -132,12 +130,12 @@ namespace ServerConfig
         /// <param name="e"></param>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            int iCappID = -1;
+            int iNewId = -1;
             string sError = string.Empty;
             string[] sSQL = new string[1];
             string[] sCols = new string[1];
             DataSet oDsWatch = new DataSet();
-            int iAppID = -1;
+            int iRet = -1;
             int iStatus = -1;
             int iExecStatus = -1;
             try
@@ -155,7 +153,7 @@ namespace ServerConfig
                                " FROM WATCH_FOLDER_MST WM INNER JOIN GENEALOGY GE ON GE.GENO_KEY = WM.GENO_KEY";
                     // All configured folders are fetched once, before the branch, so add and
                     // update check duplicates against the same list.
-                    iAppID = oTools.GetData(oTools.Native, sSQL, ref oDsWatch, ref sError);
+                    iRet = oTools.GetData(oTools.Native, sSQL, ref oDsWatch, ref sError);
 
                     oDrSetting = oDrSet;
                     // Edits stay pending until EndEdit or CancelEdit. When an update is refused,
@@ -172,7 +170,7 @@ namespace ServerConfig
                         // If the fetch failed or returned no rows, the duplicate check is skipped.
                         // The match is an exact, case-sensitive string comparison, so C:\In and
                         // c:\in count as different folders.
-                        if (iAppID != -1 && oDsWatch != null && oDsWatch.Tables.Count > 0 && oDsWatch.Tables[0].Rows.Count > 0)
+                        if (iRet != -1 && oDsWatch != null && oDsWatch.Tables.Count > 0 && oDsWatch.Tables[0].Rows.Count > 0)
                         {
                             for (int i = 0; i < oDsWatch.Tables[0].Rows.Count; i++)
                             {
@@ -189,19 +187,19 @@ namespace ServerConfig
                         }
                         // The counter is read before the insert. If reading it fails, nothing is
                         // written.
-                        if (oTools.GetNextID("NEXT_WATCH_ID", "SYS_COUNTERS", ref iCappID, ref sError) == -1)  // get the next id for the new entry
+                        if (oTools.GetNextID("NEXT_WATCH_ID", "SYS_COUNTERS", ref iNewId, ref sError) == -1)  // get the next id for the new entry
                             throw new Exception("Failed to fetch the next Id");
 
                         // add new entry
                         sSQL[0] = " INSERT INTO WATCH_FOLDER_MST (ID, GENO_KEY, WATCH_FOLDER_PATH, SERVER_ID, STATUS_ID) VALUES (" +
-                            iCappID.ToString() + "," + iGenoKey.ToString() + ",'" + oTools.CompileSQL(txtFolder.Text.Trim().ToString()) + "', 1 ," + iStatus.ToString() + ")";
+                            iNewId.ToString() + "," + iGenoKey.ToString() + ",'" + oTools.CompileSQL(txtFolder.Text.Trim()) + "', 1 ," + iStatus.ToString() + ")";
                         iExecStatus = oTools.ExecuteSQL(oTools.Native, sSQL, ref sCols, ref sError);
                         if (iExecStatus == -1)
                             throw new Exception("Watch folder configuration failed");
 
                         // The caller adds this row to its grid, so it needs the new ID for later
                         // edits and deletes.
-                        oDrSetting["ID"] = iCappID;
+                        oDrSetting["ID"] = iNewId;
                     }
                     else          // if form is opened to modify then update the value
                     {
@@ -209,7 +207,7 @@ namespace ServerConfig
                         // from counting as a duplicate. The caller's table is not touched.
                         DataRow[] oDrRows = oDsWatch.Tables[0].Select("ID ='" + oDrSetting["ID"]?.ToString() + "'");                    //  this will remove the row being modified from the duplicate check
                         oDsWatch.Tables[0].Rows.Remove(oDrRows[0]);
-                        if (iAppID != -1 && oDsWatch != null && oDsWatch.Tables.Count > 0 && oDsWatch.Tables[0].Rows.Count > 0)          // this is to check whether the folder already exists
+                        if (iRet != -1 && oDsWatch != null && oDsWatch.Tables.Count > 0 && oDsWatch.Tables[0].Rows.Count > 0)          // this is to check whether the folder already exists
                         {
                             for (int i = 0; i < oDsWatch.Tables[0].Rows.Count; i++)
                             {
@@ -228,7 +226,7 @@ namespace ServerConfig
                             Int32.TryParse(oDrSetting["GENO_KEY"].ToString(), out iGenoKey);
 
                         sSQL[0] = " UPDATE WATCH_FOLDER_MST SET ID =" + iId.ToString() + ", GENO_KEY =" + iGenoKey.ToString() +
-                            ",WATCH_FOLDER_PATH = '" + oTools.CompileSQL(txtFolder.Text.Trim().ToString()) + "' ,SERVER_ID = 1, STATUS_ID = " + iStatus.ToString() + " WHERE ID =" + iId.ToString();
+                            ",WATCH_FOLDER_PATH = '" + oTools.CompileSQL(txtFolder.Text.Trim()) + "' ,SERVER_ID = 1, STATUS_ID = " + iStatus.ToString() + " WHERE ID =" + iId.ToString();
                         iExecStatus = oTools.ExecuteSQL(oTools.Native, sSQL, ref sCols, ref sError);
                         if (iExecStatus == -1)
                             throw new Exception("Watch folder configuration failed");
@@ -260,7 +258,7 @@ namespace ServerConfig
         {
             try
             {
-                int iTemp = -1;
+                int iStatusId = -1;
                 cbActivate.Enabled = true;
                 // A new row has no status, so it defaults to active. Otherwise 0 means inactive
                 // and any other number means active; text that does not parse also gives 0.
@@ -268,8 +266,8 @@ namespace ServerConfig
                     cbActivate.Checked = true;
                 else
                 {
-                    Int32.TryParse(oDrSet["STATUS_ID"].ToString(), out iTemp);
-                    if (iTemp == 0)
+                    Int32.TryParse(oDrSet["STATUS_ID"].ToString(), out iStatusId);
+                    if (iStatusId == 0)
                         cbActivate.Checked = false;
                     else cbActivate.Checked = true;
                 }

@@ -40,16 +40,16 @@ namespace ServerConfig
         private void frmWatchFolders_Load(object sender, EventArgs e)
         {
             string[] sSQL = new string[1];
-            int index = -1;
+            int iRet = -1;
             string sError = string.Empty;
             try
             {
                 sSQL[0] = "*, SELECT WM.ID , GE.GENEALOGY_STRING,GE.GENO_KEY, WM.WATCH_FOLDER_PATH, WM.STATUS_ID" +
                           " FROM WATCH_FOLDER_MST WM INNER JOIN GENEALOGY GE ON GE.GENO_KEY = WM.GENO_KEY";
-                index = oTools.GetData(oTools.Native, sSQL, ref oDsFolderDetails, ref sError);
+                iRet = oTools.GetData(oTools.Native, sSQL, ref oDsFolderDetails, ref sError);
                 // New, Edit and Remove all index Tables[0], so after a failed load they report an
                 // error instead of acting.
-                if (index == -1 || oDsFolderDetails == null || oDsFolderDetails.Tables.Count == 0)
+                if (iRet == -1 || oDsFolderDetails == null || oDsFolderDetails.Tables.Count == 0)
                     throw new Exception("Failed to get folder details");
                 grdWatch.DataSource = oDsFolderDetails.Tables[0].DefaultView;
             }
