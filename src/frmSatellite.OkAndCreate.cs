@@ -518,7 +518,7 @@ namespace ServerConfig
             else if (rbMain.Checked)
             {
                 // Only one main server may exist. Any existing one causes a refusal, with the
-                // message depending on whether its name and MAC are filled in.
+                // message depending on whether its URL and MAC are filled in.
                 if (iParentServerID > 0)
                 {
                     if (sParentServerURL.Length == 0 || sParentServerMacId.Length == 0)

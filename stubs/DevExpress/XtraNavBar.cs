@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress WinForms controls (namespace DevExpress.XtraNavBar), written from the calls in
 // this program: frmServerConfig.cs:65-88,176-227 (fields), frmServerConfig.StartupAndEvents.cs:170-183 (captions),
 // :235-296 (GroupCollapsed and LinkClicked handlers, switch on e.Link.ItemName), :622-649 and
-// frmServerConfig.WizardSteps.cs:77-136,240-241 (Enabled/Visible), frmServerConfig.ViewerAndReports.cs:935 (item LinkClicked).
+// frmServerConfig.WizardSteps.cs:62-121,225-226 (Enabled/Visible), frmServerConfig.ViewerAndReports.cs:938 (item LinkClicked).
 // The nav bar stacks its visible groups top-down: a header button per group (a click expands or collapses
 // it and raises GroupCollapsed), and under an expanded group its control container or one LinkLabel per
 // visible item link. Clicking an enabled link raises the item's LinkClicked, then the bar's LinkClicked.
